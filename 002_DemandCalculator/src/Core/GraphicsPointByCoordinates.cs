@@ -1,0 +1,9 @@
+namespace DemandCalculator.Core
+{
+    /// <summary>
+    /// Plain point placed directly by its coordinates.
+    /// </summary>
+    public class GraphicsPointByCoordinates : GraphicsPoint, IPoint
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace DemandCalculator.Core
+{
+    /// <summary>
+    /// The class name argument is not stored.
+    /// </summary>
+    public class GraphicsPvRail : GraphicsSegmentDetail
+    {
+        public GraphicsPvRail(string className)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DemandCalculator.Core
+{
+    /// <summary>
+    /// Basket detail with the base segment-detail behaviour.
+    /// </summary>
+    public class GraphicsSegmentDetailBasket : GraphicsSegmentDetail
+    {
+    }
+}

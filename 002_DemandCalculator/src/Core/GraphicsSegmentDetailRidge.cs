@@ -1,0 +1,10 @@
+namespace DemandCalculator.Core
+{
+    /// <summary>
+    /// Ridge detail with the base segment-detail behaviour.
+    /// </summary>
+    public class GraphicsSegmentDetailRidge : GraphicsSegmentDetail
+    {
+
+    }
+}

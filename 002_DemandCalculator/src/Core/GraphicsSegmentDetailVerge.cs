@@ -1,0 +1,9 @@
+namespace DemandCalculator.Core
+{
+    /// <summary>
+    /// Verge detail with the base segment-detail behaviour.
+    /// </summary>
+    public class GraphicsSegmentDetailVerge : GraphicsSegmentDetail
+    {
+    }
+}

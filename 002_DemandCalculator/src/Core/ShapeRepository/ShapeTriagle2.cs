@@ -1,0 +1,32 @@
+using System.Windows.Shapes;
+
+namespace DemandCalculator.Core.ShapeRepository
+{
+    /// <summary>
+    /// Right triangle with the right angle at the origin: base A along x, vertical side B along y.
+    /// </summary>
+    public class ShapeTriagle2 : ShapeBuilder
+    {
+        public ShapeTriagle2(string languageID) : base(languageID)
+        {
+            Code = "SR_SHAPETRIAGLE2";
+            Description = string.Empty;
+
+            AddParameter("A", "A", 6000);
+            AddParameter("B", "B", 5000);
+        }
+
+        public override Polyline BuildShape()
+        {
+            var result = base.BuildShape();
+
+            var width = Parameters["A"].Value;
+            var height = Parameters["B"].Value;
+
+            result.Points.Add(new System.Windows.Point(0, 0));
+            result.Points.Add(new System.Windows.Point(width, 0));
+            result.Points.Add(new System.Windows.Point(0, height));
+            return result;
+        }
+    }
+}

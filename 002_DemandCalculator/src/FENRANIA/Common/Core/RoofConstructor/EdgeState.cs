@@ -1,0 +1,10 @@
+namespace FENRANIA.Common.Core.RoofConstructor
+{
+    /// <summary>
+    /// Existing is the default value, being first.
+    /// </summary>
+    public enum EdgeState
+    {
+        Existing, Suspicious, Deleted
+    }
+}

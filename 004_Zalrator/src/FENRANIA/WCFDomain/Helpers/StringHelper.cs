@@ -1,0 +1,10 @@
+namespace FENRANIA.WCFDomain.Helpers
+{
+    public static class StringHelper
+    {
+        public static string DefaultIfNull(string text)
+        {
+            return text != null ? text : string.Empty;
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace Zalrator.BLL.DCalc.Model
+{
+    [DataContract(IsReference = true)]
+    public abstract class BaseEntityModel : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public virtual void BeforeInitialize() { }
+
+        /// <summary>
+        /// Static Equals handles nulls and compares strings by content, so an equal value stores
+        /// nothing, raises no event and returns false. CallerMemberName supplies the property name.
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (Equals(storage, value))
+            {
+                return false;
+            }
+
+            storage = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            // Copied to a local so an unsubscribe between the check and the call cannot leave it
+            // null.
+            var handler = this.PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        /// <summary>
+        /// Not a DataMember, so it never crosses the service boundary.
+        /// </summary>
+        [XmlIgnore]        
+        public object Tag { get; set; }
+    }
+}

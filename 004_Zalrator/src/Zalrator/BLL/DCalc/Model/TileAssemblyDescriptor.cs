@@ -1,0 +1,10 @@
+using BASL.Enumaration;
+using BASL.Geometry;
+using FENRANIA.WCFDomain.Core;
+using FENRANIA.WCFDomain.Core.RoofRepository;
+using FENRANIA.WCFDomain.Helpers;
+using Zalrator.BLL.DCalc.Enumeration;
+
+namespace Zalrator.BLL.DCalc.Model
+{
+}

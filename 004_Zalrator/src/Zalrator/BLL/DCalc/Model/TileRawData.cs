@@ -1,0 +1,8 @@
+using Zalrator.BLL.DCalc.Enumeration;
+using BASL.Geometry;
+using FENRANIA.WCFDomain.Core;
+using FENRANIA.WCFDomain.Core.RoofRepository;
+
+namespace Zalrator.BLL.DCalc.Model
+{
+}
