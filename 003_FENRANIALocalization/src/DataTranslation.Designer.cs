@@ -9,7 +9,7 @@ namespace FENRANIA.Localization {
     // nebo upravte tento soubor .cs a odeberte mu odpovídající volby do--vlastnictví.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class DataTranslation {
+    public partial class DataTranslation {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
