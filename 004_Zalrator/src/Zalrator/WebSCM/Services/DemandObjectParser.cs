@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Xml.Linq;
-using ListWithChange;
 using Zalrator.BLL.DCalc.Model;
 using Svg;
 using System.Text.RegularExpressions;

@@ -4,9 +4,6 @@ using System.Drawing;
 using DevExpress.Drawing;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using Zalrator.BLL.DCalc.Controller;
-using Zalrator.BLL.DCalc.Reports;
-using Zalrator.BLL.DCalc.View;
 using FENRANIA.Localization;
 
 

@@ -1,8 +1,6 @@
-using BASL.Geometry;
 using ClipperLib;
 using DemandCalcLib.Core.ObjectRepository;
 using Newtonsoft.Json;
-using FENRANIA.WCFDomain.Core.ModernRoofLib.Factories;
 using Svg;
 using System.Collections.Generic;
 using System.Xml.Serialization;

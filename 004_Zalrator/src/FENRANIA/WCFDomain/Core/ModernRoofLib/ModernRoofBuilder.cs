@@ -1,8 +1,6 @@
 using System;
-using Zalrator.BLL.DCalc.Calc;
 using Zalrator.BLL.DCalc.Enumeration;
 using Zalrator.BLL.DCalc.Model;
-using Zalrator.BLL.DstnAssist.Numeric;
 using FENRANIA.WCFDomain.Helpers;
 
 namespace FENRANIA.WCFDomain.Core.ModernRoofLib

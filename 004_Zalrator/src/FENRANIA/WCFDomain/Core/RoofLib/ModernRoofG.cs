@@ -8,11 +8,9 @@ using System.Numerics;
 using Zalrator.BLL.DCalc.Enumeration;
 using FENRANIA.WCFDomain.Core.ModernRoofLib;
 using System.Diagnostics.Contracts;
-using FENRANIA.WCFDomain.Approximation;
 using FENRANIA.Localization;
 using System.Diagnostics;
 using FENRANIA.WCFDomain.Helpers;
-using FENRANIA.WCFDomain.Core.Product;
 
 namespace FENRANIA.WCFDomain.Core.RoofLib
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using Zalrator.BLL.DCalc.Model;
-using FENRANIA.WCFDomain.Properties;
-using FENRANIA.WCFDomain.Core.PSRepository;
 using Zalrator.BLL.DCalc.Enumeration;
 using System.Collections.ObjectModel;
 using FENRANIA.Localization;

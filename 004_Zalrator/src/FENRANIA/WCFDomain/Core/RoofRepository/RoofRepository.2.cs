@@ -1,4 +1,3 @@
-using BASL.Geometry;
 using DemandCalcLib.Core.ObjectRepository;
 
 namespace FENRANIA.WCFDomain.Core.RoofRepository

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Zalrator.BLL.DCalc.Model;
 using System.Windows;
-using Zalrator.BLL.DCalc.Helper;
 using FENRANIA.WCFDomain.Helpers;
 
 namespace Zalrator.BLL.DCalc.Enumeration

@@ -1,13 +1,11 @@
 namespace Zalrator.BLL.DCalc.Enumeration
 {
     using DemandCalculator.Core;
-    using FENRANIA.WCFDomain.Constants;
     using FENRANIA.WCFDomain.Enumerations;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows;
-    using Zalrator.BLL.DCalc.Helpers;
     using Zalrator.BLL.DCalc.Model;
 
     /// <summary>

@@ -3,7 +3,6 @@ namespace Zalrator.BLL.DCalc.Enumeration
   
 
     using DemandCalculator.Core;
-    using FENRANIA.WCFDomain.Constants;
     using FENRANIA.WCFDomain.Enumerations;
     using System;
     using System.Collections.Generic;

@@ -1,7 +1,6 @@
 namespace Zalrator.BLL.DCalc.Enumeration
 {
     using DemandCalculator.Core;
-    using FENRANIA.WCFDomain.Constants;
     using FENRANIA.WCFDomain.Enumerations;
     using System;
     using System.Collections.Generic;

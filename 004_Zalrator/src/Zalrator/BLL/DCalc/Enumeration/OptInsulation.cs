@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Zalrator.BLL.DCalc.Database;
 using FENRANIA.Localization;
-using System.Windows.Controls;
 using Zalrator.BLL.DCalc.Model;
 using Zalrator.BLL.DCalc;
 

@@ -2,23 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Microsoft.Data.Services.Client.Metadata;
-using FENRANIA.WCFSerializer.Helpers;
-using FENRANIA.WCFSerializer.Enumerations;
 using FENRANIA.WCFDomain.Helpers;
 using FENRANIA.WCFDomain.Enumerations;
-using FENRANIA.WCFMapService.dtoModels.CalibrationParameters;
-using FENRANIA.WCFMapService.dtoModels.CalibrationParameters.Enumerations;
-using FENRANIA.WCFMapService.dtoModels.TransportMetadata;
-using FENRANIA.WCFMapService.dtoModels.TransportMetadata.Enumerations;
 using Svg;
-using Direction = FENRANIA.WCFDomain.Enumerations.Direction;
 using Zalrator.BLL.DCalc.Model;
-using ZL.pl;
 using Zalrator.BLL.DCalc.Enumeration;
-using Zalrator.BLL.Serialization;
-using Zalrator.BLL.System;
-using ZL.pl.Extensions.StringEx;
 using FENRANIA.Localization;
 
 namespace Zalrator.BLL.DCalc.Enumeration

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.ComponentModel.DataAnnotations;
 using Zalrator.BLL.DCalc.Model;
-using Zalrator.MODEL.DCalc.Metadata;
 using DemandCalculator.Core;
 using System.Globalization;
 namespace Zalrator.BLL.DCalc.Enumeration

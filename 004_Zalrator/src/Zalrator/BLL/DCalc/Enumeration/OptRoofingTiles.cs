@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.ComponentModel.DataAnnotations;
 using Zalrator.BLL.DCalc.Model;
-using Zalrator.MODEL.DCalc.Metadata;
 
 namespace Zalrator.BLL.DCalc.Enumeration
 {

@@ -3,11 +3,7 @@ using System.Linq;
 using System.Windows;
 using Zalrator.BLL.DCalc.Model;
 using DemandCalculator.Core;
-using Zalrator.PlatformContracts.BLL;
 using System.ComponentModel.DataAnnotations;
-using Zalrator.BLL.DCalc.Core;
-using Zalrator.BLL.DCalc.Manager;
-using Zalrator.BLL.DCalc.BizRule;
 
 namespace Zalrator.BLL.DCalc.Enumeration
 {

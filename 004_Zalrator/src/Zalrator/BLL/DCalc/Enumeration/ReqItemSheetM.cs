@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows;
-using Zalrator.BLL.DCalc.ViewModel;
 
     namespace Zalrator.BLL.DCalc.Enumeration
     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 using System.Windows;
-using StatusT = Zalrator.BLL.DCalc.Enumeration.DMDRecordStatusT;
 namespace Zalrator.BLL.DCalc.Enumeration
 {
     public class ReqItemSheetT

@@ -3,7 +3,6 @@ using Zalrator.BLL.DCalc.Model;
 using System;
 using System.Linq;
 using System.Windows;
-using Zalrator.BLL.DCalc.ViewModel;
 
     namespace Zalrator.BLL.DCalc.Enumeration
     {

@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using FENRANIA.WCFDomain.Helpers;
 using Svg;
 using Svg.Transforms;
-using Zalrator.BLL.DCalc.Reader;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using FENRANIA.WCFDomain.Core.ModernRoofLib;

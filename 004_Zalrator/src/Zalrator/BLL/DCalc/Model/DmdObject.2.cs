@@ -1,12 +1,8 @@
-using BASL.LANGBase;
 using System;
 using System.CodeDom;
 using System.ComponentModel.DataAnnotations.Schema;
-using FENRANIA.DataModel;
-using FENRANIA.DynamicDimensions;
 using FENRANIA.WCFDomain.Core;
 using FENRANIA.WCFDomain.Models.Abstaractions;
-using FENRANIA.WCFDomain.Models.GlobalSettings;
 using Zalrator.BLL.DCalc.Enumeration;
 
 namespace Zalrator.BLL.DCalc.Model

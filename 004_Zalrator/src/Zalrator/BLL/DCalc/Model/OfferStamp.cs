@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using FENRANIA.Localization;
-using FENRANIA.WCFDomain.Models.Concretes;
 
 namespace Zalrator.BLL.DCalc.Model
 {

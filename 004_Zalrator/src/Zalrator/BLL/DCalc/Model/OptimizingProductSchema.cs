@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Linq;
-using FENRANIA.WCFDomain.Models.Concretes;
 using FENRANIA.WCFDomain.Models.Abstaractions;
 using FENRANIA.Localization;
 

@@ -1,5 +1,4 @@
 using BASL.Enumaration;
-using BASL.Geometry;
 using FENRANIA.WCFDomain.Core;
 using FENRANIA.WCFDomain.Core.RoofRepository;
 using FENRANIA.WCFDomain.Helpers;

@@ -1,5 +1,4 @@
 using Zalrator.BLL.DCalc.Enumeration;
-using BASL.Geometry;
 using FENRANIA.WCFDomain.Core;
 using FENRANIA.WCFDomain.Core.RoofRepository;
 
