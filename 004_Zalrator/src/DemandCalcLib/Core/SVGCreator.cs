@@ -50,7 +50,6 @@ public static class SVGCreator
         {
             Nodes = { new SvgContentNode { Content=text } },
             Text=text,
-            Visible = true,
             FontSize=scale * 20000,
             StrokeWidth=1,
             FontFamily="Verdana",
@@ -257,6 +256,7 @@ public static class SVGCreator
         int centy = screenWidth/2 - (int)(((svgDocument.Bounds.Width + svgDocument.Bounds.X) * scale)) / 2;
         int centx = (int)screenWidth - screenWidth/2 + ((int)(((svgDocument.Bounds.Height - svgDocument.Bounds.Y) / 2) * scale) - (int)((svgDocument.Bounds.Height / 2) * scale));
         Svg.Transforms.SvgScale svgScale4 = new SvgScale(scale, scale);
+        svgGroup.Transforms = new SvgTransformCollection();
         svgGroup.Transforms.Add(svgScale4);
         // The same scale and translate go on every drawn group, so outlines and any overlay share
         // one coordinate frame.
@@ -266,6 +266,7 @@ public static class SVGCreator
 
         SvgGroup svgGroup2 = new SvgGroup();
         Svg.Transforms.SvgScale svgScale5 = new SvgScale(scale, scale);
+        svgGroup2.Transforms = new SvgTransformCollection();
         svgGroup2.Transforms.Add(svgScale5);
         Svg.Transforms.SvgTranslate translate6 = new SvgTranslate(centy / scale,
             (int)centx / scale);
@@ -453,12 +454,14 @@ public static class SVGCreator
         int centy = screenWidth / 2 - (int)(((svgDocument.Bounds.Width + svgDocument.Bounds.X) * scale)) / 2;
         int centx = (int)screenWidth - screenWidth / 2 + ((int)(((svgDocument.Bounds.Height - svgDocument.Bounds.Y) / 2) * scale) - (int)((svgDocument.Bounds.Height / 2) * scale));
         Svg.Transforms.SvgScale svgScale4 = new SvgScale(scale, scale);
+        svgGroup.Transforms = new SvgTransformCollection();
         svgGroup.Transforms.Add(svgScale4);
         Svg.Transforms.SvgTranslate translate5 = new SvgTranslate(centy / scale,
             (int)centx / scale);
         svgGroup.Transforms.Add(translate5);
 
         Svg.Transforms.SvgScale svgScale5 = new SvgScale(scale, scale);
+        svgParametersGroup.Transforms = new SvgTransformCollection();
         svgParametersGroup.Transforms.Add(svgScale5);
         Svg.Transforms.SvgTranslate translate6 = new SvgTranslate(centy / scale,
             (int)centx / scale);

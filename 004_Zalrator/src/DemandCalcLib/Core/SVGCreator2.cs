@@ -248,6 +248,7 @@ namespace DemandCalcLib.Core
             // by (x, y).
             path.PathData = SvgPathBuilder.Parse("m 0.71428572,0.21934647 0,32.85714253");
             var translate = new SvgTranslate(x, y);
+            path.Transforms = new SvgTransformCollection();
             path.Transforms.Add(translate);
 
             var path2 = new SvgPath();
@@ -256,10 +257,12 @@ namespace DemandCalcLib.Core
             path2.StrokeMiterLimit = 4;
             path2.PathData = SvgPathBuilder.Parse("m 0,0.21934647 62.142857,33.57142853 -61.42857128,0");
             translate = new SvgTranslate(x, y);
+            path2.Transforms = new SvgTransformCollection();
             path2.Transforms.Add(translate);
 
             var text = CreateText("%", 30, 30, Color.Red, new SvgUnit(12), useExternalStyle, style);
             translate = new SvgTranslate(x, y);
+            text.Transforms = new SvgTransformCollection();
             text.Transforms.Add(translate);
 
             group.Children.Add(path);
@@ -281,6 +284,7 @@ namespace DemandCalcLib.Core
             path.StrokeDashArray.Add(new SvgUnit(3));
             path.PathData = SvgPathBuilder.Parse("m 0.71428572,0.21934647 0,32.85714253");
             var translate = new SvgTranslate(x, y);
+            path.Transforms = new SvgTransformCollection();
             path.Transforms.Add(translate);
 
             var path2 = new SvgPath();
@@ -289,6 +293,7 @@ namespace DemandCalcLib.Core
             path2.StrokeMiterLimit = 4;
             path2.PathData = SvgPathBuilder.Parse("m 0,0.21934647 62.142857,33.57142853 -61.42857128,0");
             translate = new SvgTranslate(x, y);
+            path2.Transforms = new SvgTransformCollection();
             path2.Transforms.Add(translate);
 
             var path3 = new SvgPath();
@@ -298,10 +303,12 @@ namespace DemandCalcLib.Core
             path3.PathData = SvgPathBuilder.Parse(
                 "m 12.037121,33.273367 a 48.287472,47.379444 0 0 1 5.9323,-22.752718 l 42.355172,22.75272 z");
             translate = new SvgTranslate(x, y);
+            path3.Transforms = new SvgTransformCollection();
             path3.Transforms.Add(translate);
 
             var text = CreateText("α", 30, 30, Color.Red, new SvgUnit(12), useExternalStyle, style);
             translate = new SvgTranslate(x, y);
+            text.Transforms = new SvgTransformCollection();
             text.Transforms.Add(translate);
 
             group.Children.Add(path);
@@ -341,6 +348,7 @@ namespace DemandCalcLib.Core
             path.StrokeDashArray.Add(new SvgUnit(3));
             path.PathData = SvgPathBuilder.Parse("m 0.71428572,0.21934647 0,32.85714253");
             var translate = new SvgTranslate(x, y);
+            path.Transforms = new SvgTransformCollection();
             path.Transforms.Add(translate);
 
             var path2 = new SvgPath();
@@ -349,6 +357,7 @@ namespace DemandCalcLib.Core
             path2.StrokeMiterLimit = 4;
             path2.PathData = SvgPathBuilder.Parse("m 0.5,33.862203 61.5,0");
             translate = new SvgTranslate(x, y);
+            path2.Transforms = new SvgTransformCollection();
             path2.Transforms.Add(translate);
 
             var path3 = new SvgPath();
@@ -357,10 +366,12 @@ namespace DemandCalcLib.Core
             path3.StrokeMiterLimit = 4;
             path3.PathData = SvgPathBuilder.Parse("M 62.75708,33.873102 0.24536783,0.36501316");
             translate = new SvgTranslate(x, y);
+            path3.Transforms = new SvgTransformCollection();
             path3.Transforms.Add(translate);
 
             var text = CreateText("L", 30, 10, Color.Red, new SvgUnit(12), useExternalStyles, style);
             translate = new SvgTranslate(x, y);
+            text.Transforms = new SvgTransformCollection();
             text.Transforms.Add(translate);
 
             group.Children.Add(path);
@@ -800,7 +811,6 @@ namespace DemandCalcLib.Core
             // The gradient coordinates are plain numbers in the pattern's user space. They are not
             // multiplied by scale, so the gradient bands do not follow the scaled rectangle
             // widths.
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(4);
             grad.X2 = new SvgUnit(12);
             grad.Y1 = new SvgUnit(12);
@@ -828,7 +838,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(rec);
 
             grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(0);
             grad.X2 = new SvgUnit(4);
             grad.Y1 = new SvgUnit(12);
@@ -911,7 +920,6 @@ namespace DemandCalcLib.Core
             pattern.ID = "TrapezLight" + index;
 
             var grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(4);
             grad.X2 = new SvgUnit(12);
             grad.Y1 = new SvgUnit(12);
@@ -937,7 +945,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(rec);
 
             grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(0);
             grad.X2 = new SvgUnit(4);
             grad.Y1 = new SvgUnit(12);
@@ -977,7 +984,6 @@ namespace DemandCalcLib.Core
             pattern.ID = "TileDark" + index;
 
             var grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(955.8438f);
             grad.X2 = new SvgUnit(965.8438f);
             grad.Y1 = new SvgUnit(1231.6064f);
@@ -1024,7 +1030,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(rec);
 
             grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(955.8438f);
             grad.X2 = new SvgUnit(965.8438f);
             grad.Y1 = new SvgUnit(1238.1064f);
@@ -1071,7 +1076,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(rec);
 
             grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(955.8438f);
             grad.X2 = new SvgUnit(965.8438f);
             grad.Y1 = new SvgUnit(1226.1055f);
@@ -1149,7 +1153,6 @@ namespace DemandCalcLib.Core
             pattern.PatternContentUnits = SvgCoordinateUnits.UserSpaceOnUse;
 
             var grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(955.8438f);
             grad.X2 = new SvgUnit(965.8438f);
             grad.Y1 = new SvgUnit(1231.6064f);
@@ -1193,7 +1196,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(rec);
 
             grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(955.8438f);
             grad.X2 = new SvgUnit(965.8438f);
             grad.Y1 = new SvgUnit(1238.1064f);
@@ -1237,7 +1239,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(rec);
 
             grad = new SvgLinearGradientServer();
-            grad.GradientUnits = SvgCoordinateUnits.Inherit;
             grad.X1 = new SvgUnit(955.8438f);
             grad.X2 = new SvgUnit(965.8438f);
             grad.Y1 = new SvgUnit(1226.1055f);
@@ -1306,6 +1307,7 @@ namespace DemandCalcLib.Core
             // downward y, the angle turns clockwise.
             var rotation = new SvgRotate((float) MathAlgorithms.RadiansToDegree(GetAngle(new Point(x1, y1), new Point(x2, y2))),
                 (float) mid.X, (float) mid.Y);
+            svg.Transforms = new SvgTransformCollection();
             svg.Transforms.Add(rotation);
             return svg;
         }
@@ -1328,7 +1330,6 @@ namespace DemandCalcLib.Core
                         }
                     },
                     Text = line,
-                    Visible = true,
                     FontSize = fontSize,
                     TextAnchor = archor
                 };
@@ -1410,6 +1411,7 @@ namespace DemandCalcLib.Core
             // The rotation centre is the shifted anchor, so the offsets above are applied before
             // turning.
             var rotationTranslate = new SvgRotate(rotation, maxx, maxy);
+            svgText.Transforms = new SvgTransformCollection();
             svgText.Transforms.Add(rotationTranslate);
             return svgText;
         }
@@ -1419,8 +1421,8 @@ namespace DemandCalcLib.Core
         {
             var textElement = TextBlock(text, x, y, anchor, fontSize);
             textElement.Color = new SvgColourServer(color);
-            // Colour is also written to StopColor. That attribute only affects gradient stops.
-            textElement.StopColor = new SvgColourServer(color);
+            // Colour is also written to stop-color. That attribute only affects gradient stops.
+            textElement.CustomAttributes["stop-color"] = new SvgColourConverter().ConvertToString(color);
             return textElement;
         }
 
@@ -1436,7 +1438,6 @@ namespace DemandCalcLib.Core
                     }
                 },
                 Text = text,
-                Visible = true,
                 FontSize = fontSize,
                 FontWeight = SvgFontWeight.Bold,
                 FontStyle = SvgFontStyle.Normal
@@ -1971,6 +1972,7 @@ namespace DemandCalcLib.Core
             var offsetX = (screenWidth / 2) - (outgroup.Bounds.Width * scale / 2) - (outgroup.Bounds.X * scale);
             var offsetY = screenHeight - (screenHeight / 2) - (outgroup.Bounds.Y * scale / 2);
             var outGroupTransform = new SvgTranslate(offsetX, offsetY);
+            outgroup.Transforms = new SvgTransformCollection();
             outgroup.Transforms.Add(outGroupTransform);
 
             out_group.Fill = new SvgColourServer(Color.Transparent);
@@ -2126,6 +2128,7 @@ namespace DemandCalcLib.Core
             var outGroupTransform = new SvgTranslate(offsetX, offsetY);
             // The translation comes before the scale in the list, so it is applied in screen units
             // after scaling.
+            outgroup.Transforms = new SvgTransformCollection();
             outgroup.Transforms.Add(outGroupTransform);
 
             out_group.Fill = new SvgColourServer(Color.Transparent);
@@ -2362,6 +2365,7 @@ namespace DemandCalcLib.Core
             var offsetY2 = screenWidth - screenWidth / 2 - ((int) (svgdoc.Bounds.Height / 2 * scale) + (int) (svgdoc.Bounds.Y * scale));
 
             var scaleTransform = new SvgScale(scale, scale);
+            outgroup.Transforms = new SvgTransformCollection();
             outgroup.Transforms.Add(scaleTransform);
 
             // The translation is added after the scale, so its values are in unscaled units.
@@ -2396,10 +2400,10 @@ namespace DemandCalcLib.Core
                 var sr = new StreamReader(stream);
 
                 var str = sr.ReadToEnd();
-                // Everything before the first carriage return is dropped, which removes the first
+                // Everything before the first line break is dropped, which removes the first
                 // line the writer emits (the XML declaration), so the markup can be embedded
-                // inline. If the output contains no '\r', IndexOf returns -1 and Substring throws.
-                return str.Substring(str.IndexOf('\r'));
+                // inline.
+                return str.Substring(str.IndexOfAny(new[] { '\r', '\n' }));
             }
         }
     }

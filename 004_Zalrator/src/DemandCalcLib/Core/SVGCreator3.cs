@@ -305,6 +305,7 @@ namespace DemandCalcLib.Core
             // the pixel offsets are divided by scaleFactor here; change the order and the offsets
             // must no longer be divided.
             SvgScale scale = new SvgScale(scaleFactor, scaleFactor);
+            g4.Transforms = new SvgTransformCollection();
             g4.Transforms.Add(scale);
             // Example: xPosition 190 / 0.14 is about 1357 model units, which lands back on 190
             // pixels after scaling.
@@ -599,6 +600,7 @@ namespace DemandCalcLib.Core
             // Here the translate comes before the scale, so the offsets are in screen pixels and
             // are not divided by scaleFactor, unlike in SvgRoofDesign.
             SvgTranslate translate1 = new SvgTranslate(xPosition, yPosition);
+            g4.Transforms = new SvgTransformCollection();
             g4.Transforms.Add(translate1);
 
             g1.Fill = new SvgColourServer(Color.Transparent);
@@ -624,11 +626,9 @@ namespace DemandCalcLib.Core
                 svgdoc.Write(memoryStream, true);
                 memoryStream.Position = 0L;
                 string end = new StreamReader(memoryStream).ReadToEnd();
-                // The written text is cut at its first carriage return, so the whole first line
-                // the writer emits is dropped and the string starts with that line break. The
-                // output must contain a carriage return; if it has none, IndexOf gives -1 and
-                // Substring throws.
-                return end.Substring(end.IndexOf('\r'));
+                // The written text is cut at its first line break, so the whole first line
+                // the writer emits is dropped and the string starts with that line break.
+                return end.Substring(end.IndexOfAny(new[] { '\r', '\n' }));
             }
         }
 
@@ -878,14 +878,17 @@ namespace DemandCalcLib.Core
             verticalPath.StrokeDashArray.Add(new SvgUnit(1f));
             verticalPath.StrokeDashArray.Add(new SvgUnit(3f));
             verticalPath.PathData = SvgPathBuilder.Parse("m 0.71428572,0.21934647 0,32.85714253");
+            verticalPath.Transforms = new SvgTransformCollection();
             verticalPath.Transforms.Add(new SvgTranslate(x, y));
             SvgPath trianglePath = new SvgPath();
             trianglePath.Stroke = new SvgColourServer(Color.Black);
             trianglePath.Stroke.StrokeWidth = new SvgUnit(1f);
             trianglePath.StrokeMiterLimit = 4f;
             trianglePath.PathData = SvgPathBuilder.Parse("m 0,0.21934647 62.142857,33.57142853 -61.42857128,0");
+            trianglePath.Transforms = new SvgTransformCollection();
             trianglePath.Transforms.Add(new SvgTranslate(x, y));
             SvgGroup label = CreateText("%", 30.0, 30.0, Color.Red, new SvgUnit(12f), useExternalStyle, style, SvgTextAnchor.Start);
+            label.Transforms = new SvgTransformCollection();
             label.Transforms.Add(new SvgTranslate(x, y));
             iconGroup.Children.Add(verticalPath);
             iconGroup.Children.Add(trianglePath);
@@ -904,18 +907,21 @@ namespace DemandCalcLib.Core
             verticalPath.StrokeDashArray.Add(new SvgUnit(1f));
             verticalPath.StrokeDashArray.Add(new SvgUnit(3f));
             verticalPath.PathData = SvgPathBuilder.Parse("m 0.71428572,0.21934647 0,32.85714253");
+            verticalPath.Transforms = new SvgTransformCollection();
             verticalPath.Transforms.Add(new SvgTranslate(x, y));
             SvgPath trianglePath = new SvgPath();
             trianglePath.Stroke = new SvgColourServer(Color.Black);
             trianglePath.Stroke.StrokeWidth = new SvgUnit(1f);
             trianglePath.StrokeMiterLimit = 4f;
             trianglePath.PathData = SvgPathBuilder.Parse("m 0,0.21934647 62.142857,33.57142853 -61.42857128,0");
+            trianglePath.Transforms = new SvgTransformCollection();
             trianglePath.Transforms.Add(new SvgTranslate(x, y));
             SvgPath arcPath = new SvgPath();
             arcPath.Stroke = new SvgColourServer(Color.Red);
             arcPath.StrokeMiterLimit = 0.0f;
             arcPath.Stroke.StrokeWidth = new SvgUnit(2f);
             arcPath.PathData = SvgPathBuilder.Parse("m 12.037121,33.273367 a 48.287472,47.379444 0 0 1 5.9323,-22.752718 l 42.355172,22.75272 z");
+            arcPath.Transforms = new SvgTransformCollection();
             arcPath.Transforms.Add(new SvgTranslate(x, y));
             SvgGroup label = CreateText("α", 30.0, 30.0, Color.Red, new SvgUnit(12f), useExternalStyle, style, SvgTextAnchor.Start);
             label.Transforms.Add(new SvgTranslate(x, y));
@@ -954,18 +960,21 @@ namespace DemandCalcLib.Core
             verticalPath.StrokeDashArray.Add(new SvgUnit(1f));
             verticalPath.StrokeDashArray.Add(new SvgUnit(3f));
             verticalPath.PathData = SvgPathBuilder.Parse("m 0.71428572,0.21934647 0,32.85714253");
+            verticalPath.Transforms = new SvgTransformCollection();
             verticalPath.Transforms.Add(new SvgTranslate(x, y));
             SvgPath basePath = new SvgPath();
             basePath.Stroke = new SvgColourServer(Color.Black);
             basePath.Stroke.StrokeWidth = new SvgUnit(1f);
             basePath.StrokeMiterLimit = 4f;
             basePath.PathData = SvgPathBuilder.Parse("m 0.5,33.862203 61.5,0");
+            basePath.Transforms = new SvgTransformCollection();
             basePath.Transforms.Add(new SvgTranslate(x, y));
             SvgPath slopePath = new SvgPath();
             slopePath.Stroke = new SvgColourServer(Color.Red);
             slopePath.Stroke.StrokeWidth = new SvgUnit(1f);
             slopePath.StrokeMiterLimit = 4f;
             slopePath.PathData = SvgPathBuilder.Parse("M 62.75708,33.873102 0.24536783,0.36501316");
+            slopePath.Transforms = new SvgTransformCollection();
             slopePath.Transforms.Add(new SvgTranslate(x, y));
             SvgGroup label = CreateText("L", 30.0, 10.0, Color.Red, new SvgUnit(12f), useExternalStyles, style, SvgTextAnchor.Start);
             label.Transforms.Add(new SvgTranslate(x, y));
@@ -1253,7 +1262,6 @@ namespace DemandCalcLib.Core
             SvgLinearGradientServer wideGradient = new SvgLinearGradientServer();
             // Each gradient's stops are added both as children and to Stops; keep the two in step
             // when stops change.
-            wideGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             wideGradient.X1 = new SvgUnit(4f);
             wideGradient.X2 = new SvgUnit(12f);
             wideGradient.Y1 = new SvgUnit(12f);
@@ -1277,7 +1285,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(wideRect);
 
             SvgLinearGradientServer narrowGradient = new SvgLinearGradientServer();
-            narrowGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             narrowGradient.X1 = new SvgUnit(0.0f);
             narrowGradient.X2 = new SvgUnit(4f);
             narrowGradient.Y1 = new SvgUnit(12f);
@@ -1351,7 +1358,6 @@ namespace DemandCalcLib.Core
             pattern.ID = "TrapezLight" + index;
 
             SvgLinearGradientServer wideGradient = new SvgLinearGradientServer();
-            wideGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             wideGradient.X1 = new SvgUnit(4f);
             wideGradient.X2 = new SvgUnit(12f);
             wideGradient.Y1 = new SvgUnit(12f);
@@ -1375,7 +1381,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(wideRect);
 
             SvgLinearGradientServer narrowGradient = new SvgLinearGradientServer();
-            narrowGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             narrowGradient.X1 = new SvgUnit(0.0f);
             narrowGradient.X2 = new SvgUnit(4f);
             narrowGradient.Y1 = new SvgUnit(12f);
@@ -1411,7 +1416,6 @@ namespace DemandCalcLib.Core
             pattern.ID = "TileDark" + index;
 
             SvgLinearGradientServer bodyGradient = new SvgLinearGradientServer();
-            bodyGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             bodyGradient.X1 = new SvgUnit(955.8438f);
             bodyGradient.X2 = new SvgUnit(965.8438f);
             bodyGradient.Y1 = new SvgUnit(1231.6064f);
@@ -1444,7 +1448,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(bodyRect);
 
             SvgLinearGradientServer bottomGradient = new SvgLinearGradientServer();
-            bottomGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             bottomGradient.X1 = new SvgUnit(955.8438f);
             bottomGradient.X2 = new SvgUnit(965.8438f);
             // After the same shift, this y is about 13.5, the middle of the 1-high strip at y =
@@ -1475,7 +1478,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(bottomRect);
 
             SvgLinearGradientServer topGradient = new SvgLinearGradientServer();
-            topGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             topGradient.X1 = new SvgUnit(955.8438f);
             topGradient.X2 = new SvgUnit(965.8438f);
             // After the shift, this y is 1.5, the middle of the 3-high top strip.
@@ -1516,7 +1518,6 @@ namespace DemandCalcLib.Core
             pattern.PatternContentUnits = SvgCoordinateUnits.UserSpaceOnUse;
 
             SvgLinearGradientServer bodyGradient = new SvgLinearGradientServer();
-            bodyGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             bodyGradient.X1 = new SvgUnit(955.8438f);
             bodyGradient.X2 = new SvgUnit(965.8438f);
             bodyGradient.Y1 = new SvgUnit(1231.6064f);
@@ -1544,7 +1545,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(bodyRect);
 
             SvgLinearGradientServer bottomGradient = new SvgLinearGradientServer();
-            bottomGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             bottomGradient.X1 = new SvgUnit(955.8438f);
             bottomGradient.X2 = new SvgUnit(965.8438f);
             bottomGradient.Y1 = new SvgUnit(1238.1064f);
@@ -1573,7 +1573,6 @@ namespace DemandCalcLib.Core
             pattern.Children.Add(bottomRect);
 
             SvgLinearGradientServer topGradient = new SvgLinearGradientServer();
-            topGradient.GradientUnits = SvgCoordinateUnits.Inherit;
             topGradient.X1 = new SvgUnit(955.8438f);
             topGradient.X2 = new SvgUnit(965.8438f);
             topGradient.Y1 = new SvgUnit(1226.1055f);
@@ -1618,6 +1617,7 @@ namespace DemandCalcLib.Core
             // The text is turned about the midpoint of the segment by the segment's direction
             // angle.
             SvgRotate svgRotate = new SvgRotate((float)MathAlgorithms.RadiansToDegree(GetAngle(new Point(x1, y1), new Point(x2, y2))), (float)p.X, (float)p.Y);
+            svgGroup.Transforms = new SvgTransformCollection();
             svgGroup.Transforms.Add(svgRotate);
             return svgGroup;
         }
@@ -1636,7 +1636,6 @@ namespace DemandCalcLib.Core
                     Content = line
                 });
                 svgText.Text = line;
-                svgText.Visible = true;
                 svgText.FontSize = fontSize;
                 svgText.TextAnchor = archor;
                 svgText.X.Add(new SvgUnit((float)x));
@@ -1650,7 +1649,7 @@ namespace DemandCalcLib.Core
                 svgText.Stroke = new SvgColourServer(color);
                 svgText.Color = new SvgColourServer(color);
                 svgText.Fill = new SvgColourServer(color);
-                svgText.LengthAdjust = SvgTextLengthAdjust.spacing;
+                svgText.LengthAdjust = SvgTextLengthAdjust.Spacing;
                 svgGroup.Children.Add(svgText);
             }
             return svgGroup;
@@ -1693,6 +1692,7 @@ namespace DemandCalcLib.Core
             // The text is turned about its own anchor, so the offsets above are applied before the
             // rotation.
             SvgRotate svgRotate = new SvgRotate(rotation, textX, textY);
+            svgText.Transforms = new SvgTransformCollection();
             svgText.Transforms.Add(svgRotate);
             return svgText;
         }
@@ -1701,8 +1701,8 @@ namespace DemandCalcLib.Core
         {
             SvgText svgText = TextBlock(text, x, y, anchor, fontSize);
             svgText.Color = new SvgColourServer(color);
-            // StopColor is set to the same colour as the text colour.
-            svgText.StopColor = new SvgColourServer(color);
+            // stop-color is set to the same colour as the text colour.
+            svgText.CustomAttributes["stop-color"] = new SvgColourConverter().ConvertToString(color);
             return svgText;
         }
 
@@ -1714,13 +1714,12 @@ namespace DemandCalcLib.Core
                 Content = text
             });
             svgText.Text = text;
-            svgText.Visible = true;
             svgText.FontSize = fontSize;
             svgText.FontWeight = SvgFontWeight.Lighter;
             svgText.FontStyle = SvgFontStyle.Normal;
             svgText.X.Add(new SvgUnit(x));
             svgText.Y.Add(new SvgUnit(y));
-            svgText.LengthAdjust = SvgTextLengthAdjust.spacing;
+            svgText.LengthAdjust = SvgTextLengthAdjust.Spacing;
             svgText.TextAnchor = anchor;
             return svgText;
         }

@@ -223,6 +223,7 @@ namespace FENRANIA.WCFDomain.Core
 
                     SvgGroup t1 = CreateText(text, x, y, "svg-flat-description", SvgTextAnchor.Middle);
                     SvgRotate sr = new SvgRotate((float)angle, x, y);
+                    t1.Transforms = new SvgTransformCollection();
                     t1.Transforms.Add(sr);
 
                     group.Children.Add(t1);
@@ -277,7 +278,7 @@ namespace FENRANIA.WCFDomain.Core
 
         void PutModals(SvgGroup group)
         {
-            var ev = new NonSvgElement("div");
+            var ev = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             ev.ID = "svgFooter1"; 
 
             foreach (ModernRoofLib.ModernRoofParamMeasure param in roofCalc.Measures)
@@ -339,11 +340,11 @@ namespace FENRANIA.WCFDomain.Core
             {
                 foreach (DmdPoint point in shape.DmdPoints)
                 {
-                    float x = (float)point.X * Scale;
-                    float y = (float)-point.YCalc * Scale;
+                    float px = (float)point.X * Scale;
+                    float py = (float)-point.YCalc * Scale;
 
-                    fig.Points.Add(new SvgUnit(x));
-                    fig.Points.Add(new SvgUnit(y));
+                    fig.Points.Add(new SvgUnit(px));
+                    fig.Points.Add(new SvgUnit(py));
                 }
             }
 
@@ -388,6 +389,7 @@ namespace FENRANIA.WCFDomain.Core
             if (outline.Angle.Equals(180))
             {
                 SvgRotate sr = new SvgRotate((float)outline.Angle, x, y);
+                t1.Transforms = new SvgTransformCollection();
                 t1.Transforms.Add(sr);
             }
             outlineGroup.Children.Add(t1);
@@ -405,6 +407,7 @@ namespace FENRANIA.WCFDomain.Core
 
             SvgTranslate tt1 = new SvgTranslate(translateX, translateY);
             
+            group.Transforms = new SvgTransformCollection();
             group.Transforms.Add(tt1);
 
             group.Fill = new SvgColourServer(Color.Transparent);
@@ -424,7 +427,6 @@ namespace FENRANIA.WCFDomain.Core
 
                 svgText.Nodes.Add(new SvgContentNode() { Content = line });
                 svgText.Text = line;
-                svgText.Visible = true;
 
                 svgText.TextAnchor = archor;
 
@@ -446,7 +448,6 @@ namespace FENRANIA.WCFDomain.Core
             SvgText svgText = new SvgText();
 
             svgText.Text = text;
-            svgText.Visible = true;
 
             svgText.TextAnchor = archor;
 
@@ -473,20 +474,20 @@ namespace FENRANIA.WCFDomain.Core
             // in the list yields -1, which produces a binding to ParamsList()[-1].
             int i = sourceModernRoof.ParamsList.IndexOf(param);
 
-            NonSvgElement divSvg = new NonSvgElement("div");
+            NonSvgElement divSvg = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             divSvg.CustomAttributes.Add("class", "d-none d-xl-block"); ;
 
-            NonSvgElement inputGroupDiv = new NonSvgElement("div");
+            NonSvgElement inputGroupDiv = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             inputGroupDiv.CustomAttributes.Add("class", "input-group");
 
-            NonSvgElement uomLabel = new NonSvgElement("label");
+            NonSvgElement uomLabel = new NonSvgElement("label", SvgNamespaces.SvgNamespace);
             uomLabel.CustomAttributes.Add("class", "input-group-text svg-input-uom");
             uomLabel.CustomAttributes.Add("for", param.RoofParamCode);
 
             string uomString = sourceModernRoof.ParamUom(param.RoofParamCode);
             uomLabel.Content = uomString;
 
-            NonSvgElement input = new NonSvgElement("input");
+            NonSvgElement input = new NonSvgElement("input", SvgNamespaces.SvgNamespace);
             input.CustomAttributes.Add("type", "text");
 
             input.CustomAttributes.Add("data-toggle", "tooltip");
@@ -530,55 +531,55 @@ namespace FENRANIA.WCFDomain.Core
         {
             int i = sourceModernRoof.ParamsList.IndexOf(param);
 
-            NonSvgElement divSvg = new NonSvgElement("div");
+            NonSvgElement divSvg = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             divSvg.CustomAttributes.Add("class", "d-block d-xl-none");
 
-            NonSvgElement dimensions = new NonSvgElement("div");
+            NonSvgElement dimensions = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             dimensions.ID = "roof-dimensions-" + param.RoofParamCode;
             dimensions.CustomAttributes.Add("class", "modal fade");
             dimensions.CustomAttributes.Add("tabindex", "-1");
             dimensions.CustomAttributes.Add("aria-labelledby", "ModalLabel-" + param.RoofParamCode);
             dimensions.CustomAttributes.Add("aria-hidden", "true");
 
-            NonSvgElement modalDialog = new NonSvgElement("div");
+            NonSvgElement modalDialog = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             modalDialog.CustomAttributes.Add("class", "modal-dialog");
             dimensions.Nodes.Add(modalDialog);
 
-            NonSvgElement modalContent = new NonSvgElement("div");
+            NonSvgElement modalContent = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             modalContent.CustomAttributes.Add("class", "modal-content");
             modalDialog.Nodes.Add(modalContent);
 
 
-            NonSvgElement modalHeader = new NonSvgElement("div");
+            NonSvgElement modalHeader = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             modalHeader.CustomAttributes.Add("class", "modal-header");
 
-            NonSvgElement h5 = new NonSvgElement("h5");
+            NonSvgElement h5 = new NonSvgElement("h5", SvgNamespaces.SvgNamespace);
             h5.CustomAttributes.Add("class", "modal-title");
             h5.ID = "ModalLabel-" + param.RoofParamCode;
 
             modalHeader.Nodes.Add(h5);
             modalContent.Nodes.Add(modalHeader);
 
-            NonSvgElement modalBody = new NonSvgElement("div");
+            NonSvgElement modalBody = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             modalBody.CustomAttributes.Add("class", "modal-body");
 
-            NonSvgElement modalForm = new NonSvgElement("form");
+            NonSvgElement modalForm = new NonSvgElement("form", SvgNamespaces.SvgNamespace);
             modalForm.CustomAttributes.Add("class", "form-horizontal");
             // Submitting the form, for example by pressing Enter, closes the dialog instead of
             // posting the page.
             modalForm.CustomAttributes.Add("onsubmit", "$('#" + dimensions.ID + "').modal('hide'); return false;");
 
-            NonSvgElement inputGroupDiv = new NonSvgElement("div");
+            NonSvgElement inputGroupDiv = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             inputGroupDiv.CustomAttributes.Add("class", "input-group");
 
-            NonSvgElement uomLabel = new NonSvgElement("label");
+            NonSvgElement uomLabel = new NonSvgElement("label", SvgNamespaces.SvgNamespace);
             uomLabel.CustomAttributes.Add("class", "input-group-text svg-input-uom");
             uomLabel.CustomAttributes.Add("for", param.RoofParamCode);
 
             string uomString = sourceModernRoof.ParamUom(param.RoofParamCode);
             uomLabel.Content = uomString;
 
-            NonSvgElement input = new NonSvgElement("input");
+            NonSvgElement input = new NonSvgElement("input", SvgNamespaces.SvgNamespace);
             input.CustomAttributes.Add("type", "text");
 
             input.CustomAttributes.Add("data-toggle", "tooltip");
@@ -612,10 +613,10 @@ namespace FENRANIA.WCFDomain.Core
             modalBody.Nodes.Add(modalForm);
             modalContent.Nodes.Add(modalBody);
 
-            NonSvgElement modalFooter = new NonSvgElement("div");
+            NonSvgElement modalFooter = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             modalFooter.CustomAttributes.Add("class", "modal-footer");
 
-            NonSvgElement okBtn = new NonSvgElement("button");
+            NonSvgElement okBtn = new NonSvgElement("button", SvgNamespaces.SvgNamespace);
             okBtn.CustomAttributes.Add("type", "button");
             okBtn.CustomAttributes.Add("class", "btn btn-primary");
             okBtn.CustomAttributes.Add("data-bs-dismiss", "modal");
@@ -634,21 +635,21 @@ namespace FENRANIA.WCFDomain.Core
         {
             int i = sourceModernRoof.ParamsList.IndexOf(param);
 
-            NonSvgElement outter = new NonSvgElement("div");
+            NonSvgElement outter = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             outter.CustomAttributes.Add("class", "d-block d-xl-none");
             outter.CustomAttributes.Add("style", "position: fixed !important");
 
-            NonSvgElement blobContainer = new NonSvgElement("div");
+            NonSvgElement blobContainer = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             blobContainer.CustomAttributes.Add("class", "blob-container");
 
-            NonSvgElement blobCircle = new NonSvgElement("div");
+            NonSvgElement blobCircle = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             blobCircle.CustomAttributes.Add("class", "pulsating-circle");
             blobCircle.CustomAttributes.Add("data-bs-toggle", "modal");
             blobCircle.CustomAttributes.Add("data-bs-target", "#roof-dimensions-" + param.RoofParamCode);
             blobCircle.CustomAttributes.Add("role", "button");
             blobCircle.CustomAttributes.Add("style", "position: fixed !important");
 
-            blobCircle.Nodes.Add(new NonSvgElement("p"));
+            blobCircle.Nodes.Add(new NonSvgElement("p", SvgNamespaces.SvgNamespace));
 
             blobContainer.Nodes.Add(blobCircle);
 
@@ -683,7 +684,7 @@ namespace FENRANIA.WCFDomain.Core
             fObj.CustomAttributes.Add("class", "svg-input-container");
             fObj.CustomAttributes.Add("style", "position: fixed !important");
 
-            NonSvgElement centered = new NonSvgElement("div");
+            NonSvgElement centered = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             centered.CustomAttributes.Add("class", "d-flex align-items-center h-100 position-fixed");
 
             centered.Nodes.Add(InlineParameterDiv(param));
@@ -698,6 +699,7 @@ namespace FENRANIA.WCFDomain.Core
                 angle = angle - 180;
             SvgRotate sr = new SvgRotate(angle.ToFloat(), (float)lineCenter.X, -(float)lineCenter.Y);
 
+            inputGroup.Transforms = new SvgTransformCollection();
             inputGroup.Transforms.Add(sr);
             return inputGroup;
         }
@@ -738,7 +740,7 @@ namespace FENRANIA.WCFDomain.Core
             fObj.CustomAttributes.Add("class", "svg-input-container");
             fObj.CustomAttributes.Add("style", "position: fixed !important");
 
-            NonSvgElement centered = new NonSvgElement("div");
+            NonSvgElement centered = new NonSvgElement("div", SvgNamespaces.SvgNamespace);
             centered.CustomAttributes.Add("class", "d-flex align-items-center h-100 position-fixed");
             centered.CustomAttributes.Add("style", "position: fixed !important");
             centered.Nodes.Add(CircleParameterDiv(param));
@@ -749,6 +751,7 @@ namespace FENRANIA.WCFDomain.Core
 
             SvgRotate sr = new SvgRotate(angle.ToFloat(), (float)lineCenter.X, -(float)lineCenter.Y);
 
+            inputGroup.Transforms = new SvgTransformCollection();
             inputGroup.Transforms.Add(sr);
 
             // Markers that end up vertical or horizontal are wrapped in a group carrying a fix
@@ -762,6 +765,7 @@ namespace FENRANIA.WCFDomain.Core
                 zx.Nodes.Add(inputGroup);
 
                 SvgTranslate st = new SvgTranslate(0f, 0f);
+                zx.Transforms = new SvgTransformCollection();
                 zx.Transforms.Add(st);
 
                 return zx;
@@ -775,6 +779,7 @@ namespace FENRANIA.WCFDomain.Core
                 zx.Nodes.Add(inputGroup);
 
                 SvgTranslate st = new SvgTranslate(0f, 0f);
+                zx.Transforms = new SvgTransformCollection();
                 zx.Transforms.Add(st);
 
                 return zx;
@@ -846,10 +851,9 @@ namespace FENRANIA.WCFDomain.Core
 
                 m.Position = 0;
                 var strr = new StreamReader(m).ReadToEnd();
-                // Drops everything before the first carriage return, i.e. the XML declaration line
-                // the writer emits, so the SVG can be embedded inline. If the output holds no
-                // '\r', IndexOf returns -1 and Substring throws.
-                return strr.Substring(strr.IndexOf('\r'));
+                // Drops everything before the first line break, i.e. the XML declaration line
+                // the writer emits, so the SVG can be embedded inline.
+                return strr.Substring(strr.IndexOfAny(new[] { '\r', '\n' }));
             }
         }
 

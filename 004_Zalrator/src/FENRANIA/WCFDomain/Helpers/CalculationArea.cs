@@ -13,11 +13,14 @@ namespace FENRANIA.WCFDomain.Helpers
         /// Dana sekcja nie jest drukowana
         /// </summary>
         NotPrinted,
+        none = NotPrinted,
         /// <summary>
         /// Every member but NotPrinted prints the section on the named paper size, in landscape.
         /// </summary>
         A4Landscape,
+        print3DLandscape = A4Landscape,
         A3Landscape,
+        print3DAndSheetsLandscape = A3Landscape,
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace FENRANIA.WCFDomain.Helpers
 {
     public static class XmlExtensions
     {
-        public static string SerializeNet(object obj)
+        public static string SerializeNet(this object obj)
         {
             using (var stream = new MemoryStream())
             using (var reader = new StreamReader(stream))
@@ -22,7 +22,7 @@ namespace FENRANIA.WCFDomain.Helpers
             }
         }
 
-        public static object DeserializeNet(string xml, Type toType)
+        public static object DeserializeNet(this string xml, Type toType)
         {
             using (Stream stream = new MemoryStream())
             {

@@ -5,7 +5,7 @@ namespace Zalrator.BLL.DCalc
         /// <summary>
         /// With closed true both ends count as inside; with closed false both are excluded.
         /// </summary>
-        public static bool IsWithin(this double value, double minimum, double maximum, bool closed)
+        public static bool IsWithin(this double value, double minimum, double maximum, bool closed = true)
         {
 
             if (closed)

@@ -15,6 +15,14 @@ namespace FENRANIA.WCFDomain.Core.ModernRoofLib
     public enum SvgView { ViewTop, ViewSide1, ViewSide2, ViewSide3 }
 
     /// <summary>
+    /// Values of the int ModernRoof.SlopeType: 0 is a real length, 1 a percent, 2 an angle in degrees.
+    /// </summary>
+    public static class RoofSlopeTypeEnum
+    {
+        public const int Percent = 1, Angle = 2;
+    }
+
+    /// <summary>
     /// Tells whether a roof parameter was typed in by the user or filled in automatically.
     /// </summary>
     public enum ModernRoofParamInput

@@ -109,7 +109,7 @@ namespace FENRANIA.WCFDomain.Core.ModernRoofLib
         /// <param name="roof"></param>
         /// <param name="code"></param>
         /// <param name="defaultValue"></param>
-        public static void AddControlParam(this ModernRoof roof, string code, bool defaultValue)
+        public static void AddControlParam(this ModernRoof roof, string code, bool defaultValue = false)
         {
             // Control flags are stored as doubles 1 or 0, and LastValue starts in step with Value
             // so a new flag does not count as changed.

@@ -35,7 +35,7 @@ namespace FENRANIA.WCFDomain.Core.ModernRoofLib
 
         private List<DmdOutline> Outlines { get; set; }
 
-        public DmdOutline NewOutline(double slope, int slopeType, double eave, double side, double angle, double offsetX, double offsetY, double roofHeight, double offsetZ)
+        public DmdOutline NewOutline(double slope, int slopeType, double eave, double side, double angle, double offsetX, double offsetY, double roofHeight, double offsetZ = 0)
         {
             // A slopeType of 0 is stored as 2. GetRoofInfo only uses type 2 outlines for MaxSlope.
             if (slopeType == 0)
@@ -92,11 +92,11 @@ namespace FENRANIA.WCFDomain.Core.ModernRoofLib
             return result;
         }
 
-        public Vector2 AddVectorReal(DmdShape shape, double x, double y, Vector2 vector)
+        public Vector2 AddVectorReal(DmdShape shape, double X, double Y, Vector2 vector)
         {
             // The point is (x, y) shifted by vector. The returned vector is read back from the
             // stored point in Uom, so it matches what NewPoint saved and not the raw sum.
-            var calculated = Vector2.Add(new Vector2(x.ToFloat(), y.ToFloat()), vector);
+            var calculated = Vector2.Add(new Vector2(X.ToFloat(), Y.ToFloat()), vector);
 
             DmdPoint result = shape.NewPoint(calculated.X, calculated.Y, Uom, true);
             return new Vector2(DipHelper.ConvertFromBase(result.X, Uom).ToFloat(), DipHelper.ConvertFromBase(result.Y, Uom).ToFloat());

@@ -60,7 +60,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
 
             if (p.RoofParamCode == "HU")
             {
-                if (_Roof.SlopeType != SlopeType.Real)
+                if (_Roof.SlopeType != (int)SlopeType.Real)
                 {
                     // HU is a plan length, so the real cheek length is HU / cos(alfa); at 34° a HU
                     // of 265.3 gives about 320.
@@ -101,22 +101,22 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             _Roof.Param("FU").Visible = _Roof.ParControlValue("BAYUP");
             // G1/G2 and H of a bay are never visible at the same time; exactly one form is shown
             // when the bay is on.
-            _Roof.Param("GU1").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType == SlopeType.Real;
-            _Roof.Param("GU2").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType == SlopeType.Real;
-            _Roof.Param("HU").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType != SlopeType.Real;
+            _Roof.Param("GU1").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("GU2").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("HU").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType != (int)SlopeType.Real;
 
             _Roof.Param("CD").Visible = _Roof.ParControlValue("BAYDOWN");
             _Roof.Param("AD").Visible = _Roof.ParControlValue("BAYDOWN");
             _Roof.Param("ED").Visible = _Roof.ParControlValue("BAYDOWN");
             _Roof.Param("FD").Visible = _Roof.ParControlValue("BAYDOWN");
-            _Roof.Param("GD1").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType == SlopeType.Real;
-            _Roof.Param("GD2").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType == SlopeType.Real;
-            _Roof.Param("HD").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType != SlopeType.Real;
+            _Roof.Param("GD1").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("GD2").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("HD").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType != (int)SlopeType.Real;
 
             // Exactly one of ALFA_PROC, ALFA and L is shown, matching the slope type.
-            _Roof.Param("ALFA_PROC").Visible = _Roof.SlopeType == SlopeType.Percent;
-            _Roof.Param("ALFA").Visible = _Roof.SlopeType == SlopeType.Degree;
-            _Roof.Param("L").Visible = _Roof.SlopeType == SlopeType.Real;
+            _Roof.Param("ALFA_PROC").Visible = _Roof.SlopeType == (int)SlopeType.Percent;
+            _Roof.Param("ALFA").Visible = _Roof.SlopeType == (int)SlopeType.Degree;
+            _Roof.Param("L").Visible = _Roof.SlopeType == (int)SlopeType.Real;
         }
         #endregion
         /// <summary>
@@ -170,7 +170,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckL()
         {
             ModernRoofParam p = _Roof.Param("L");
-            if (_Roof.SlopeType == SlopeType.Real)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 RecalculateSlopeParams();// there is awhole lot of calculations here
 
@@ -201,7 +201,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckALFA()
         {
             ModernRoofParam p = _Roof.Param("ALFA");
-            if (_Roof.SlopeType == SlopeType.Degree)
+            if (_Roof.SlopeType == (int)SlopeType.Degree)
             {
                 if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
                     p.AddError(LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", LangID));
@@ -215,7 +215,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckALFA_PROC()
         {
             ModernRoofParam p = _Roof.Param("ALFA_PROC");
-            if (_Roof.SlopeType == SlopeType.Percent)
+            if (_Roof.SlopeType == (int)SlopeType.Percent)
             {
                 if (_Roof.ParValue("ALFA_PROC") < 7 || _Roof.ParValue("ALFA_PROC") > 100)
                     p.AddError(LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", LangID));
@@ -249,7 +249,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                 p.AddError(String.Format(LocalizedStrings.GetGlobalResourceString("VALUENOTGREATERTHAN", LangID), 6000));
             }
 
-            if (_Roof.SlopeType == SlopeType.Real)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 var lval = Math.Round(0.5 * D / Math.Cos(SlopeMainRad), 1);
                 _Roof.SetParValue("L", lval);
@@ -876,17 +876,17 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam pD = _Roof.Param("D");
             switch (_Roof.SlopeType)
             {
-                case SlopeType.Real:
+                case (int)SlopeType.Real:
                     // acos(0.5·D / L): 400 / 482.5 gives about 34°; throws nothing but yields NaN
                     // when D/2 > L.
                     double val = Math.Acos(0.5 * pD.Value / pL.Value);
                     _Roof.SetParValue("ALFA", Math.Round(DemandCalculator.Core.Math.ToDegrees(val), 1));
                     _Roof.SetupSlopeParam("ALFA");
                     break;
-                case SlopeType.Degree:
+                case (int)SlopeType.Degree:
                     pL.Value = Math.Round(DemandCalculator.Core.Math.RealByProjectionDeg(pD.Value / 2, para.Value), 1);
                     break;
-                case SlopeType.Percent:
+                case (int)SlopeType.Percent:
                     // The percent case calls the same degree routine as the degree case, passing
                     // the ALFA value.
                     pL.Value = Math.Round(DemandCalculator.Core.Math.RealByProjectionDeg(pD.Value / 2, para.Value), 1);

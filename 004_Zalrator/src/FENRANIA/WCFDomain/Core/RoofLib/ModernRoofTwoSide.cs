@@ -28,14 +28,14 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         /// </summary>
         private void HideParams()
         {
-            _Roof.Param("P1B").Visible = _Roof.SlopeType != SlopeType.Real;
-            _Roof.Param("P2B").Visible = _Roof.SlopeType != SlopeType.Real;
-            _Roof.Param("P1ALFA").Visible = _Roof.SlopeType == SlopeType.Degree;
-            _Roof.Param("P2ALFA").Visible = _Roof.SlopeType == SlopeType.Degree;
-            _Roof.Param("P1ALFA_PROC").Visible = _Roof.SlopeType == SlopeType.Percent;
-            _Roof.Param("P2ALFA_PROC").Visible = _Roof.SlopeType == SlopeType.Percent;
-            _Roof.Param("L1").Visible = _Roof.SlopeType == SlopeType.Real;
-            _Roof.Param("L2").Visible = _Roof.SlopeType == SlopeType.Real;
+            _Roof.Param("P1B").Visible = _Roof.SlopeType != (int)SlopeType.Real;
+            _Roof.Param("P2B").Visible = _Roof.SlopeType != (int)SlopeType.Real;
+            _Roof.Param("P1ALFA").Visible = _Roof.SlopeType == (int)SlopeType.Degree;
+            _Roof.Param("P2ALFA").Visible = _Roof.SlopeType == (int)SlopeType.Degree;
+            _Roof.Param("P1ALFA_PROC").Visible = _Roof.SlopeType == (int)SlopeType.Percent;
+            _Roof.Param("P2ALFA_PROC").Visible = _Roof.SlopeType == (int)SlopeType.Percent;
+            _Roof.Param("L1").Visible = _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("L2").Visible = _Roof.SlopeType == (int)SlopeType.Real;
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             var param = _Roof.Param("L1");
             // In Real mode the projections are refreshed before checking, so P1B follows the newly
             // entered L1.
-            if (_Roof.SlopeType == SlopeType.Real)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 RecalculateSlopeParams();
                 if (param.Value > 2500)
@@ -90,7 +90,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckL2()
         {
             var param = _Roof.Param("L2");
-            if (_Roof.SlopeType == SlopeType.Real)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 RecalculateSlopeParams();
                 if (param.Value > 2500)
@@ -111,7 +111,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             var param = _Roof.Param("P1ALFA");
             // The range is checked only in Degree mode; in other modes this returns whatever
             // errors the parameter already holds.
-            if (_Roof.SlopeType == SlopeType.Degree)
+            if (_Roof.SlopeType == (int)SlopeType.Degree)
             {
                 if ((_Roof.ParValue("P1ALFA") < 4) || (_Roof.ParValue("P1ALFA") > 65))
                 {
@@ -123,7 +123,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckP2ALFA()
         {
             var param = _Roof.Param("P2ALFA");
-            if (_Roof.SlopeType == SlopeType.Degree)
+            if (_Roof.SlopeType == (int)SlopeType.Degree)
             {
                 if ((_Roof.ParValue("P2ALFA") < 4) || (_Roof.ParValue("P2ALFA") > 65))
                 {
@@ -135,7 +135,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckP1ALFA_PROC()
         {
             var param = _Roof.Param("P1ALFA_PROC");
-            if (_Roof.SlopeType == SlopeType.Percent)
+            if (_Roof.SlopeType == (int)SlopeType.Percent)
             {
                 // In Percent mode the slope must be between 7 and 100 percent.
                 if ((_Roof.ParValue("P1ALFA_PROC") < 7) || (_Roof.ParValue("P1ALFA_PROC") > 100))
@@ -148,7 +148,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckP2ALFA_PROC()
         {
             var param = _Roof.Param("P2ALFA_PROC");
-            if (_Roof.SlopeType == SlopeType.Percent)
+            if (_Roof.SlopeType == (int)SlopeType.Percent)
             {
                 if ((_Roof.ParValue("P2ALFA_PROC") < 7) || (_Roof.ParValue("P2ALFA_PROC") > 100))
                 {
@@ -239,15 +239,15 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             var P2B = _Roof.ParamsList.Where(p => p.RoofParamCode == "P2B").FirstOrDefault();
             switch (_Roof.SlopeType)
             {
-                case SlopeType.Real:
+                case (int)SlopeType.Real:
                     P1B.Value = System.Math.Round(DemandCalculator.Core.Math.ProjectionByRealDeg(L1.Value, P1ALFA.Value), 1);
                     P2B.Value = System.Math.Round(DemandCalculator.Core.Math.ProjectionByRealDeg(L2.Value, P2ALFA.Value), 1);
                     break;
-                case SlopeType.Degree:
+                case (int)SlopeType.Degree:
                     L1.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionDeg(P1B.Value, P1ALFA.Value), 1);
                     L2.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionDeg(P2B.Value, P2ALFA.Value), 1);
                     break;
-                case SlopeType.Percent:
+                case (int)SlopeType.Percent:
                     L1.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(P1B.Value, P1ALFA.Value), 1);
                     L2.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(P2B.Value, P2ALFA.Value), 1);
                     break;
@@ -263,7 +263,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             // Projected depths go through the sloped vector call, while a real length is added as
             // a real vector. This keeps the plane geometry the same whichever value the user
             // entered.
-            if (_Roof.SlopeType != SlopeType.Real)
+            if (_Roof.SlopeType != (int)SlopeType.Real)
             {
                 moveFrom = builder.AddVectorSloped(shape, moveFrom.X, moveFrom.Y, new Vector2(0, _Roof.ParValue("P1B").ToFloat()));
             }
@@ -283,7 +283,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             var shape = builder.NewShape(outline);
             var moveFrom = builder.AddVectorReal(shape, 0F, 0F, Vector2.Zero);
             moveFrom = builder.AddVectorReal(shape, moveFrom.X, moveFrom.Y, new Vector2(_Roof.ParValue("PA").ToFloat(), 0));
-            if (_Roof.SlopeType != SlopeType.Real)
+            if (_Roof.SlopeType != (int)SlopeType.Real)
             {
                 moveFrom = builder.AddVectorSloped(shape, moveFrom.X, moveFrom.Y, new Vector2(0, _Roof.ParValue("P2B").ToFloat()));
             }

@@ -8,6 +8,9 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
     /// </summary>
     public class RoofDesignT1 : RoofDesign
     {
+        // Degrees to radians (pi / 180).
+        const double ToRadians = 0.017453292519943295;
+
         /// <summary>
         /// Id 2 and the code "ROOFT1" identify this roof type. The base constructor is called
         /// before these assignments, so it runs with its own values.
@@ -60,8 +63,6 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 checkResult.ErrorMesage += @"Bok C nie może być większy od A!" + Environment.NewLine;
             }
 
-            // Degrees to radians (pi / 180).
-            double ToRadians = 0.017453292519943295;
             // cos(90 - ALFA) equals sin(ALFA), so H1Derrivate = H1 / sin(ALFA).
             double alfaToRadians = ToRadians * (90 - ALFA);
             var H1Derrivate = H1 / Math.Cos(alfaToRadians);

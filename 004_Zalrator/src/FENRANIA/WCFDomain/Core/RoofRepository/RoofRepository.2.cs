@@ -21,6 +21,11 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
     public enum RoofParameterType { Common, InsteadOfSlope, Additional, Optional }
 
     /// <summary>
+    /// Values of RoofParameterGroup.ParameterGroup; the main measures are group 1.
+    /// </summary>
+    public enum ParameterGroup { MAIN = 1 }
+
+    /// <summary>
     /// The Potential members mark edges that may still turn into a bisector or joint, not confirmed
     /// ones.
     /// </summary>

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using Zalrator.BLL.DCalc.Model;
+using EnumRoofingAssemblyPlane = Zalrator.BLL.DCalc.Enumeration.RoofingAssemblyPlane;
 
 namespace Zalrator.BLL.DCalc.Enumeration
 {
@@ -68,7 +69,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             return shapePoints;
         }
 
-        public static DmdPoint ShapeMinYPoint(DmdShape shape)
+        public static DmdPoint ShapeMinYPoint(this DmdShape shape)
         {
             if (shape.DmdPoints.Count == 0)
             {
@@ -178,7 +179,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         /// <summary>
         /// Planar distance using only X and Y.
         /// </summary>
-        public static double Edge2DLen(DmdPoint p1, DmdPoint p2)
+        public static double Edge2DLen(this DmdPoint p1, DmdPoint p2)
         {
             return MathAlgorithms.Dist(new Point(p1.X, p1.Y), new Point(p2.X, p2.Y));
         }

@@ -67,12 +67,13 @@ namespace Zalrator.BLL.DCalc.Enumeration
     }
 
     /// <summary>
-    /// The values are explicit, and 1 is skipped, so stored or serialized numbers have to stay 0
-    /// and 2.
+    /// The values are explicit, so stored or serialized numbers must not change. None (no
+    /// rounding) is handled like RealLength.
     /// </summary>
     public enum DimensionRoundingMethod
     {
         RealLength = 0,
+        None = 1,
         GroupingLength = 2
     }
 
@@ -101,9 +102,17 @@ namespace Zalrator.BLL.DCalc.Enumeration
         Bottom
     }
 
+    /// <summary>
+    /// DISCRETE, Overlap and FromCornerToCorner are other names of WholeElements. In this file each
+    /// alias sits before or after its member so that ToString still gives the member's name
+    /// (Enum.GetName takes the binary-search hit among equal values, in declaration order).
+    /// </summary>
     public enum FlashingAssemblyMode : byte
     {
-        WholeElements,
+        DISCRETE = WholeElements,
+        Overlap = WholeElements,
+        WholeElements = 0,
+        FromCornerToCorner = WholeElements,
         SharedElements
     }
 
@@ -193,11 +202,16 @@ namespace Zalrator.BLL.DCalc.Enumeration
     /// </summary>
     public enum PrintVersion : byte
     {
-        Full,
-        WithoutVAT,
+        With_Vat_Price_And_Currency = Full,
+        Full = 0,
+        acceptor = Full,
+        Without_Vat_Price = WithoutVAT,
+        WithoutVAT = 1,
         OnlyValueSummary,
-        OnlyQty,
-        WithoutDiscount
+        Not_Valid = OnlyQty,
+        OnlyQty = 3,
+        WithoutDiscount,
+        Gross_Price = WithoutDiscount
     }
 
     public enum PvMountPlace : byte
@@ -222,26 +236,30 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
     public enum RoofingAssemblyDirectionHorizontal : byte
     {
-        FromLeft,
+        Left = FromLeft,
+        FromLeft = 0,
         FromRight
     }
 
     public enum RoofingAssemblyDirectionVertical : byte
     {
         FromTop,
-        FromBottom
+        FromBottom,
+        FromDown = FromBottom
     }
 
     public enum RoofingAssemblyMode : byte
     {
-        Longest,
+        MaxifySheet = Longest,
+        Longest = 0,
         Proportional,
         DividingLines
     }
 
     public enum RoofingAssemblyPlane : byte
     {
-        Vertical,
+        X1Axis = Vertical,
+        Vertical = 0,
         Horizontal
     }
 
@@ -293,20 +311,29 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
     /// <summary>
     /// How slope is given: Real is a plain ratio, Percent is that ratio times 100, Degree is an
-    /// angle; e.g. 1.0 = 100% = 45°.
+    /// angle; e.g. 1.0 = 100% = 45°. SkeletonToRidge marks an outline built from a roof skeleton.
     /// </summary>
     public enum SlopeType : byte
     {
-        Real,
-        Percent,
-        Degree
+        Specified = Real,
+        Real = 0,
+        ByPercentage = Percent,
+        Percent = 1,
+        Deg = Degree,
+        Degree = 2,
+        ByDegrees = Degree,
+        SkeletonToRidge
     }
 
+    /// <summary>
+    /// All is both Outer and Corner.
+    /// </summary>
     public enum SoffitBorderType : byte
     {
         Common,
         Outer,
-        Corner
+        Corner,
+        All
     }
 
     public enum SoffitMountingMethod : byte
@@ -317,7 +344,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
     public enum SoffitMountingPlane : byte
     {
-        PerpendicularToFacade,
+        Vertical = PerpendicularToFacade,
+        PerpendicularToFacade = 0,
         ParallelToSlope
     }
 

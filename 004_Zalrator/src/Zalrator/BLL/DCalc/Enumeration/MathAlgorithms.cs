@@ -8,7 +8,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 {
     public static class MathAlgorithms
     {
-        public static bool IsBitSet(byte value, byte bitPattern)
+        public static bool IsBitSet(this byte value, byte bitPattern)
         {
             return (value & bitPattern) == bitPattern;
         }

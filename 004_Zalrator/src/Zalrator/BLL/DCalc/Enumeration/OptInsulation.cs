@@ -309,7 +309,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     double y2 = countourCuttingPanels[j].Y2;
                     bandnumber++;
 
-                    List<SheetSizeV> sheetSizes = helper.FindSheetSizeH2(y1, y2, countourCuttingPanels[j].Rect.Left, countourCuttingPanels[j].Rect.Right);
+                    List<SheetSizeV> sheetSizes = helper.FindSheetSizeH2(y1, y2, countourCuttingPanels[j].Rect.Left, countourCuttingPanels[j].Rect.Right).ToList();
 
                     foreach (var sz in sheetSizes)
                     {

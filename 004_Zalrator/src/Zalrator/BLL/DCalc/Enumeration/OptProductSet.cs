@@ -153,7 +153,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         /// </summary>
         private void OptimizeRoofingAccessories(OptimizingProduct product)
         {
-            if (product.RoofTileType != RoofEdgeType.None)
+            if (product.RoofTileType != (int)RoofEdgeType.None)
             {
                 DmdOutlinesLayer layer = null;
                 var req = (DmdObject.Calculator as RequirementsGen);
@@ -401,19 +401,19 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 // member gives the same result as running them once.
                 foreach (var productMember in productsId)
                 {
-                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == RoofEdgeType.Bottom)).Count() == 0)
+                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == (int)RoofEdgeType.Bottom)).Count() == 0)
                     {
                         this.defaultParameters["USING_BOTTOM_FINISH"] = "False";
                     }
-                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == RoofEdgeType.Top)).Count() == 0)
+                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == (int)RoofEdgeType.Top)).Count() == 0)
                     {
                         this.defaultParameters["USING_TOP_FINISH"] = "False";
                     }
-                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == RoofEdgeType.Left)).Count() == 0)
+                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == (int)RoofEdgeType.Left)).Count() == 0)
                     {
                         this.defaultParameters["USING_LEFT_FINISH"] = "False";
                     }
-                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == RoofEdgeType.Right)).Count() == 0)
+                    if (productSet.ProductSetMembers.Where(p => (p.OptimizingProduct.DmdMaterialDefinitionID == 11 && p.OptimizingProduct.RoofTileType == (int)RoofEdgeType.Right)).Count() == 0)
                     {
                         this.defaultParameters["USING_RIGHT_FINISH"] = "False";
                     }

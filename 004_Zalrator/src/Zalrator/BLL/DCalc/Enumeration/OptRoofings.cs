@@ -448,7 +448,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                         double x2 = countourCuttingPanels[i].X2;
                         bandnumber++;
 
-                        List<SheetSizeV> primitivePanels = helper.FindSheetSizeV2(x1, x2, countourCuttingPanels[i].Rect.Top, countourCuttingPanels[i].Rect.Bottom);
+                        List<SheetSizeV> primitivePanels = helper.FindSheetSizeV2(x1, x2, countourCuttingPanels[i].Rect.Top, countourCuttingPanels[i].Rect.Bottom).ToList();
 
                         foreach (SheetSizeV item in primitivePanels)
                         {
@@ -468,7 +468,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                         double x2 = countourCuttingPanels[i].Y2;
                         bandnumber++;
 
-                        List<SheetSizeV> primitivePanels = helper.FindSheetSizeH2(x1, x2, countourCuttingPanels[i].Rect.Left, countourCuttingPanels[i].Rect.Right);
+                        List<SheetSizeV> primitivePanels = helper.FindSheetSizeH2(x1, x2, countourCuttingPanels[i].Rect.Left, countourCuttingPanels[i].Rect.Right).ToList();
 
                         foreach (SheetSizeV item in primitivePanels)
                         {

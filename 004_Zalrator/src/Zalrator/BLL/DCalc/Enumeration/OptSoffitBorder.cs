@@ -50,7 +50,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             double whole = 0f;
             int n;
             // Eave is the overhang depth; without it no strip is produced for the edge.
-            double eave = (roof.Eave.HasValue ? roof.Eave.Value : 0f); //wartość wyróżnika okapu
+            double eave = (roof.Eave.HasValue ? (double)roof.Eave.Value : 0f); //wartość wyróżnika okapu
             if (eave == 0)
             {
                 //jesli nie ma okapu to kończymy
@@ -73,7 +73,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 if (hoodEdges.Where(p => (p[0].PointonRoofRef != null && cornerTypes.Contains((byte)p[0].PointonRoofRef.CornerType))).Count() > 0)
                 {
                     //teraz zgodnie z twierdzeniem pitagorasa oblicz przeciwprostokątna trójkąta wyznaczonego przez kąt prosty
-                    double val = Math.Sqrt(2 * eave * eave);
+                    double val = System.Math.Sqrt(2 * eave * eave);
                     whole += val;/*2Z zagrożeniem ogólnej przypadkowości przyjmujemy zasadę, 
                                 * że obliczenia wykonujemy tylko dla przypadków gdy naroża wewnętrzne 
                                 * nie występują wewnątrz krawędzi*/
@@ -90,11 +90,11 @@ namespace Zalrator.BLL.DCalc.Enumeration
             // long.
             if (whole % effectiveLength > 0)
             {
-                canBeFilled = (int)Math.Floor(whole / effectiveLength) + 1;
+                canBeFilled = (int)System.Math.Floor(whole / effectiveLength) + 1;
             }
             else
             {
-                canBeFilled = (int)Math.Round(whole / effectiveLength);
+                canBeFilled = (int)System.Math.Round(whole / effectiveLength);
             }
 
             int length = 0;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 
 using Zalrator.BLL.DCalc.Model;
+using RoofingAssemblyPlaneType = Zalrator.BLL.DCalc.Enumeration.RoofingAssemblyPlane;
 
 namespace Zalrator.BLL.DCalc.Enumeration
 {

@@ -15,17 +15,38 @@ namespace Zalrator.BLL.DCalc.Enumeration
     public enum RoofEdgeType : byte
     {
         /// <summary>
-        /// The values are bit flags, so edges can be combined, e.g. Hood | Verge = 9.
+        /// The values are bit flags, so edges can be combined, e.g. Hood | Verge = 9. Each alias
+        /// sits before or after its member so that ToString still gives the member's name
+        /// (Enum.GetName takes the binary-search hit among equal values, in declaration order).
         /// </summary>
         None = 0,
+        Eave = Hood,
         Hood = 1,
+        Bottom = Hood,
+        OverHood = Hood,
         Ridge = 2,
+        Top = Ridge,
+        HipRafterAngle = Ridge,
+        Gutter = Ridge,
         Basket = 4,
+        Valley = Basket,
         Verge = 8,
+        Side = Verge,
+        Slope = Verge,
         SideLeft = 16,
+        Left = SideLeft,
+        SlopeLeft = SideLeft,
         SideRight = 32,
+        Right = SideRight,
+        SlopeRight = SideRight,
+        Support = 64,
+        KneeWall = 128,
         /// <summary>
-        /// All is 255, so it sets every bit, including bits that no named member uses.
+        /// No bit is left for it, so it takes both of the two above.
+        /// </summary>
+        EtherGutter = Support | KneeWall,
+        /// <summary>
+        /// All is 255, so it sets every bit.
         /// </summary>
         All = 255
     }
@@ -41,7 +62,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
         Basket = 4,
         Side = 8,
         SideLeft = 16,
+        OutsideContourLeft = SideLeft,
         SideRight = 32,
+        OutsideContourRight = SideRight,
         All = 255
     }
 

@@ -28,6 +28,14 @@ namespace Zalrator.BLL.DCalc.Model
             return true;
         }
 
+        /// <summary>
+        /// The property is named by a lambda, () => Property; its member name is passed on.
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, System.Linq.Expressions.Expression<System.Func<T>> property)
+        {
+            return SetProperty(ref storage, value, ((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+        }
+
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             // Copied to a local so an unsubscribe between the check and the call cannot leave it

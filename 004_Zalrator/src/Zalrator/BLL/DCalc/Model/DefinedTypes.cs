@@ -226,4 +226,44 @@ namespace Zalrator.BLL.DCalc.Model
         public string RegionAssistantTel { get; set; }
     }
 
+    /// <summary>
+    /// A struct, so MetadataOperation.MovePointJS takes it by ref to change the caller's point.
+    /// </summary>
+    public struct PointJS
+    {
+        public int id { get; set; }
+        public double x { get; set; }
+        public double y { get; set; }
+        public double z { get; set; }
+    }
+
+    public class RoofTypeJS
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Code { get; set; }
+        public string ClassName { get; set; }
+        public string Url { get; set; }
+        public List<ParameterGroupJS> ParameterGroups { get; set; }
+    }
+
+    public class ParameterJS
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public int Type { get; set; }
+        public double Value { get; set; }
+        public string Description { get; set; }
+        public string Url { get; set; }
+        public string Uom { get; set; }
+    }
+
+    public class FlatJS { }
+
+    public class CalculationItemJS { }
+
+    public class FlatResultJS { }
+
+    public class ClientJS { }
+
 }

@@ -915,9 +915,9 @@ namespace Zalrator.BLL.DCalc.Model
                             // depends only on the layer. The Find result is dereferenced without a
                             // check, so a layer whose LocationShapeID matches no shape in the
                             // outline throws here.
-                            DmdShape sh = outl.Find((DmdShape p) => p.DmdShapeID == lay.LocationShapeID);
-                            DmdPoint p1 = sh.Find((DmdPoint p) => p.DmdShapeID == lay.LocationShapeID && p.DmdPointID == seg.DmdPoint1ID);
-                            DmdPoint p2 = sh.Find((DmdPoint p) => p.DmdShapeID == lay.LocationShapeID && p.DmdPointID == seg.DmdPoint2ID);
+                            DmdShape sh = outl.Find<DmdShape>((DmdShape p) => p.DmdShapeID == lay.LocationShapeID);
+                            DmdPoint p1 = sh.Find<DmdPoint>((DmdPoint p) => p.DmdShapeID == lay.LocationShapeID && p.DmdPointID == seg.DmdPoint1ID);
+                            DmdPoint p2 = sh.Find<DmdPoint>((DmdPoint p) => p.DmdShapeID == lay.LocationShapeID && p.DmdPointID == seg.DmdPoint2ID);
                             // Segments whose end points are not both found are skipped silently
                             // and add nothing to the length.
                             if (p1 != null && p2 != null)

@@ -474,7 +474,7 @@ namespace Zalrator.BLL.DCalc.Model
                 Point[] polygon = roof.GetPolygon();
 
                 var res = MathAlgorithms.PointInPolygon(pointMidOut, polygon);
-                if (res == MathAlgorithms.PointInPolygonResponse.FALSE)
+                if (res == PolygonLocation.Outside)
                     return CornerType.OutsideCorner90;
                 else
                     return CornerType.InsideCorner90;

@@ -342,7 +342,7 @@ namespace Zalrator.BLL.DCalc.Model
                 if (_slopes == null)
                 {
                     _slopes = new Dictionary<SlopeType, string>();
-                    foreach (SlopeType st in Enum.GetValues(typeof(SlopeType)).Cast<SlopeType>().ToArray<SlopeType>())
+                    foreach (SlopeType st in Enum.GetValues(typeof(SlopeType)).Cast<SlopeType>().Distinct().ToArray<SlopeType>())
                     {
                         _slopes.Add(st, st.ToString());
                     }

@@ -112,6 +112,7 @@ namespace Zalrator.BLL.DCalc.Model
         /// Outlines shared by both endpoints; an empty list is returned when either endpoint is
         /// missing.
         /// </summary>
+        [XmlIgnore]
         public List<Guid> ReferencedOutlineID
         {
             get

@@ -10,7 +10,7 @@ namespace Zalrator.BLL.DCalc.Model
 
     public static class MetadataOperation
     {
-        public static List<Point> ConvertDmdPointsToSysPoints(ObservableCollection<DmdPoint> dmdPointList)
+        public static List<Point> ConvertDmdPointsToSysPoints(this ObservableCollection<DmdPoint> dmdPointList)
         {
             List<Point> sysPointList = new List<Point>();
 
@@ -157,7 +157,7 @@ namespace Zalrator.BLL.DCalc.Model
             point.Y = newY;
         }
 
-        public static Point ConvertDmdPointToSysPoint(DmdPoint dmdPoint)
+        public static Point ConvertDmdPointToSysPoint(this DmdPoint dmdPoint)
         {
             return new Point(dmdPoint.X, dmdPoint.Y);
         }
@@ -195,7 +195,7 @@ namespace Zalrator.BLL.DCalc.Model
         /// <summary>
         /// Expects space-separated "x,y" pairs with a dot decimal separator, as in "1.5,2 3,4.25".
         /// </summary>
-        public static Point[] PatternToArray(string pattern)
+        public static Point[] PatternToArray(this string pattern)
         {
             if (pattern == null)
             {

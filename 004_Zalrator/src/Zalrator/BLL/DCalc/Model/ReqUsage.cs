@@ -329,6 +329,27 @@ namespace Zalrator.BLL.DCalc.Model
             return ReqItemFactory.SheetTooltip(this);
         }
 
+        public System.Windows.Point[] PatternPoints() { return ReqItemFactory.PatternPoints(this); }
+
+        public bool PolygonDrawing() { return ReqItemFactory.PolygonDrawing(this); }
+
+        public bool IsSheetCaption() { return ReqItemFactory.IsSheetCaption(this); }
+
+        public string SheetCaption() { return ReqItemFactory.SheetCaption(this); }
+
+        /// <summary>
+        /// The ReqType values of ReqTransport, one per ReqItem class, as that class stamps them.
+        /// </summary>
+        public static class C
+        {
+            public const string ReqSheetT = ReqItemSheetT.ConstReqType, ReqSheetP = ReqItemSheetP.ConstReqType, ReqSheetM = ReqItemSheetM.ConstReqType,
+                ReqInsulPanel = ReqItemInsulPanel.ConstReqType, ReqInsulRoll = ReqItemInsulRoll.ConstReqType, ReqTile = ReqItemTile.ConstReqType,
+                ReqDiamond = ReqItemDiamond.ConstReqType, ReqFlashing = ReqItemFlashing.ConstReqType, ReqSoffit = ReqItemSoffit.ConstReqType,
+                ReqAcc = ReqItemAccessory.ConstReqType, ReqCorner = ReqItemCorner.ConstReqType, ReqGutter = ReqItemGutter.ConstReqType,
+                ReqGutterC = ReqItemGutterC.ConstReqType, ReqPvAcc = ReqItemPvAcc.ConstReqType, ReqPvPanel = ReqItemPvPanel.ConstReqType,
+                ReqPvRail = ReqItemPvRail.ConstReqType;
+        }
+
 		[DataMember]
 		[Display(ResourceType = typeof(DataTranslation), Name = "REQTRANSPORTID")]
 		public int ReqTransportID
