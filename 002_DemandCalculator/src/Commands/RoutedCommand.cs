@@ -35,9 +35,6 @@ namespace DemandCalculator.Commands
             {
                 OnExecute(this, EventArgs.Empty);
             }
-
-            throw new NotImplementedException("ApplicationEnvironment.ExecuteCommand:" +
-                this.ActionName + "par:" + parameter);
         }
     }
 }

@@ -1,7 +1,6 @@
 #pragma warning disable CS1591 // Missing XML comment for publicly visible type or member
 
 using DemandCalculator.Core;
-using DemandCalculator.WCFDomain;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,3 @@
-using FENRANIA.Common.Extensions.System.Windows.Media;
-using FENRANIA.Common.Extensions.System.Windows.Controls;
-using FENRANIA.Common.Extensions.System.Linq;
-using FENRANIA.Common.Extensions.System.Windows.Shapes;
-
 namespace DemandCalculator.Core
 {
     using FENRANIA.Common;

@@ -2,13 +2,10 @@ namespace DemandCalculator.Core
 {
     using Zalrator.BLL.DCalc;
     using Zalrator.BLL.DCalc.Model;
-    using DemandCalculator.Core.Management;
-    using DemandCalculator.Core.Specifications;
     using System;
     using System.ComponentModel;
     using System.Windows;
 
-    using Geometry3d.Segment;
 
     /// <summary>
     /// Description of Line.

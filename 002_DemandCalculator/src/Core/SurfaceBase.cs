@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using DemandCalculator.Tools;
-using DemandCalculator.Core.Management;
 
 namespace DemandCalculator.Core
 {

@@ -1,9 +1,10 @@
 namespace DemandCalculator.Helpers {
     /// <summary>
-    /// Only two directions, Up and Down.
+    /// Only two directions, Up (also named Left) and Down.
     /// </summary>
     public enum MoveDirection {
         Up,
-        Down
+        Down,
+        Left = Up
     }
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Zalrator.BLL.WCF;
 
 namespace DemandCalculator.Tools
 {

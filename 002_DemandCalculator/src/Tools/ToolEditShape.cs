@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Zalrator.BLL.DCalc.Model;
-using Zalrator.BLL.WCF;
 
 namespace DemandCalculator.Tools
 {

@@ -1,7 +1,6 @@
 using DemandCalculator.Core;
 using System.Windows;
 using System.Windows.Input;
-using Zalrator.BLL.WCF;
 
 namespace DemandCalculator.Tools
 {

@@ -13,5 +13,8 @@ namespace DemandCalculator.Tools {
         ShapeModify,
         ShapeAdd,
         Max,
+        Area = ShapeDraw,
+        Edit = ShapeEdit,
+        Count = Max,
     }
 }

@@ -16,7 +16,6 @@ using DemandCalculator.Helpers;
 using DemandCalculator.Tools;
 using FENRANIA.Common.Common;
 using FENRANIA.Common.Helpers;
-using FENRANIA.Common.Tools;
 
 namespace DemandCalculator.Controls.Document
 {

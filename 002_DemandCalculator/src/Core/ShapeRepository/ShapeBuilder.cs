@@ -106,7 +106,7 @@ namespace DemandCalculator.Core.ShapeRepository
             {
                 var slopeTypeDictionary = new Dictionary<SlopeType, string>();
 
-                foreach (SlopeType type in Enum.GetValues(typeof(SlopeType)).Cast<SlopeType>().ToArray())
+                foreach (SlopeType type in Enum.GetValues(typeof(SlopeType)).Cast<SlopeType>().Distinct().ToArray())
                 {
                     slopeTypeDictionary.Add(type, type.ToString());
                 }

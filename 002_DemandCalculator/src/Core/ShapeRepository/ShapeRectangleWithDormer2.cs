@@ -1,6 +1,4 @@
-using DemandCalculator.Core.Graph;
 using System.Windows.Shapes;
-using WF.Common;
 
 namespace DemandCalculator.Core.ShapeRepository
 {

@@ -1,5 +1,3 @@
-using static DemandCalculator.Core.Report.ReportProject;
-
 namespace DemandCalculator.Core.ShapeRepository
 {
     /// <summary>

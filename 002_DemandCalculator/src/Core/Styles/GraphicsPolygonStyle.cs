@@ -4,7 +4,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 
 using System.Windows.Threading;
-using Zalrator.BLL.DCalc.Enum;
 using Zalrator.BLL.DCalc.Model;
 
 namespace DemandCalculator.Core.Styles

@@ -67,8 +67,8 @@ namespace DemandCalculator.Core.Styles
         private Brush SheetBrush(string className, int xAlternate, List<double> yRows, double xSize, double ySize)
         {
             // Compared by full type name string, so only ResultClassName values equal to
-            // typeof(RqItemSheetM).ToString() get stripes.
-            if (className == typeof(RqItemSheetM).ToString())
+            // ReqUsage.C.ReqSheetM get stripes.
+            if (className == Zalrator.BLL.DCalc.Model.ReqUsage.C.ReqSheetM)
             {
                 LinearGradientBrush fillInternal = new LinearGradientBrush();
 

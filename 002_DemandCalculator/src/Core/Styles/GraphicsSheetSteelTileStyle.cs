@@ -142,7 +142,7 @@ namespace DemandCalculator.Core.Styles
                 brush.Opacity = 0.9;
             }
 
-            if (!Core.Surface.MaterialStyleSettings.TextureVisible)
+            if (!Surface.MaterialStyleSettings.TextureVisible)
             {
                 brush.Opacity = 0;
             }

@@ -68,7 +68,7 @@ namespace DemandCalculator.Core.Styles
         private Brush SheetBrush(string className, int xAlternate, List<double> yRows, double xSize, double ySize, bool vertical, bool doubleSideMounting)
         {
             // Matched by full type name string; other class names use FillBrush.
-            if (className == typeof(RqItemSheetP).ToString())
+            if (className == ReqUsage.C.ReqSheetP)
             {
                 LinearGradientBrush fillInternal = new LinearGradientBrush();
                 // Vertical plane sets a left-to-right gradient, any other plane top-to-bottom.

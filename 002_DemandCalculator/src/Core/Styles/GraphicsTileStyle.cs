@@ -138,7 +138,7 @@ namespace DemandCalculator.Core.Styles
 
             // Checked after selection so a hidden texture stays hidden even on a selected element;
             // the outline is still drawn.
-            if (!Core.Surface.MaterialStyleSettings.TextureVisible)
+            if (!Surface.MaterialStyleSettings.TextureVisible)
             {
                 brush.Opacity = 0;
             }

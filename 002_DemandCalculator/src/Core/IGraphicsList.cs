@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace DemandCalculator.Core
+{
+    /// <summary>
+    /// A list of graphics tied to one surface that recalculates, redraws and hit-tests its items.
+    /// </summary>
+    public interface IGraphicsList
+    {
+        ISurface Surface { get; set; }
+        void Recalculate();
+        void UpdateVisual();
+        IGraphics HitTest(Point point);
+    }
+}
