@@ -197,10 +197,10 @@ namespace DemandCalcLib.Core.ObjectRepository
         #region Helpers
 
         /// <summary>
-        /// Works in two passes. The first copies builder values into the stored rows, adding
-        /// missing ones with the previous value equal to the current. The second validates and
-        /// writes the stored values back. Returns one line per rejected parameter, or empty when
-        /// all pass.
+        /// Works in two passes. The first adds a stored row for each parameter that has none, with
+        /// the previous value equal to the current, and reads the stored values into the builder.
+        /// The second validates the stored values and writes them back. Returns one line per
+        /// rejected parameter, or empty when all pass.
         /// </summary>
         public string PrepareParameters()
         {
@@ -225,7 +225,7 @@ namespace DemandCalcLib.Core.ObjectRepository
                 else
                 {
                     // Existing rows keep their ParPrevValue, which is the rollback target below.
-                    ep.ParValue = (decimal)p.Value;
+                    p.Value = (double)ep.ParValue;
 
                 }
             }
@@ -237,8 +237,8 @@ namespace DemandCalcLib.Core.ObjectRepository
 
                 if (ep != null)
                 {
-                    // After the first pass the stored value equals the builder value, so this
-                    // checks the current value against the other parameters' current values.
+                    // After the first pass the builder holds the stored values, so this checks each
+                    // value against the other parameters' stored values.
                     if (!CheckParameterValue(p, (double)ep.ParValue))
                     {
                         message += string.Format("Wartość parametru {0} niepoprawna!\n", p.ID);

@@ -53,6 +53,7 @@ namespace DemandCalcLib.Core.ObjectRepository
             tmpShape.BuildFromPointsArray(tmpPoint);
 
             tmpOutline.DmdShapes.Add(tmpShape);
+            DmdObject.DmdOutlines.Add(tmpOutline);
         }
 
         public override void RegisterParameters()

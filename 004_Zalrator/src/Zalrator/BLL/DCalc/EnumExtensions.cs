@@ -72,7 +72,8 @@ namespace Zalrator.BLL.DCalc
 
             Dictionary<object, string> dictionary = new Dictionary<object, string>();
 
-            foreach (object value in Enum.GetValues(type))
+            // Alias members (Left = FromLeft) repeat a value; each value is listed once.
+            foreach (object value in Enum.GetValues(type).Cast<object>().Distinct())
             {
                 string name = Enum.GetName(type, value);
                 dictionary.Add(value, name);

@@ -1450,7 +1450,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         }
 
         /// <summary>
-        /// Gutter edges shared by fewer than two outlines are made eaves.
+        /// Type 2 edges shared by fewer than two outlines are made type 4, as in ModernRoofG2.
         /// </summary>
         public void PostSettings()
         {
@@ -1458,7 +1458,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             {
                 foreach (var item1 in item.EdgeList.Where(p => p.RoofEdgeType == (int)RoofEdgeType.Gutter && p.ReferencedOutlineID.Count < 2).ToList())
                 {
-                    item1.RoofEdgeType = (int)RoofEdgeType.Eave;
+                    item1.RoofEdgeType = (int)RoofEdgeType.Valley;
                 }
             }
         }

@@ -138,7 +138,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 }
 
                 // Only verges next to each other in list order are compared. Of two neighbouring
-                // wings, the shorter one loses the flag; on equal length the current verge loses
+                // wings, the longer one loses the flag; on equal length the current verge loses
                 // it.
                 if(i>0)
                 {

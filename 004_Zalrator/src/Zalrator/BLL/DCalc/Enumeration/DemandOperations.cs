@@ -6,9 +6,35 @@ namespace Zalrator.BLL.DCalc.Enumeration
 {
     public static class DemandOperations
     {
+        /// <summary>
+        /// Wczytuje obiekt zapisany w XML (XmlExtensions.SerializeNet, jak dokument w
+        /// DocWrapperHelper) i przenosi jego połacie i parametry do demandObject. Zwraca false,
+        /// gdy pliku nie da się odczytać lub nie zawiera obiektu.
+        /// </summary>
         public static bool LoadObjectFromXML(Model.DmdObject demandObject, string fileName)
         {
-            throw new NotImplementedException("Jeszcze nie gotowe");
+            try
+            {
+                var loaded = FENRANIA.WCFDomain.Helpers.XmlExtensions.DeserializeNet(System.IO.File.ReadAllText(fileName), typeof(Model.DmdObject)) as Model.DmdObject;
+                if (loaded == null) return false;
+                foreach (Model.DmdOutline outline in loaded.DmdOutlines)
+                {
+                    outline.DmdObject = demandObject;
+                    outline.DmdObjectID = demandObject.DmdObjectID;
+                    demandObject.DmdOutlines.Add(outline);
+                }
+                foreach (Model.DmdObjectParameter parameter in loaded.DmdObjectParameters)
+                {
+                    parameter.DmdObject = demandObject;
+                    parameter.DmdObjectID = demandObject.DmdObjectID;
+                    demandObject.DmdObjectParameters.Add(parameter);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>

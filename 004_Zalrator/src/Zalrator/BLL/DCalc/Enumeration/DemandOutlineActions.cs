@@ -62,8 +62,6 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 //Akcje uniwersalne
                 case AcRotate90:
-                    // The result of each shape level call is dropped, and this path returns null,
-                    // not a result object.
                     return Rotate90(items, parameters);
                    
                 //Akcja nieznana
@@ -78,10 +76,12 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             foreach(Model.DmdOutline item in items)
             {
-                // Rotation is passed on to each outline's shapes with the same parameters.
-                DemandShapeActions.Invoke(item.DmdShapes, AcRotate90, parameters);
+                // Rotation is passed on to each outline's shapes with the same parameters; the
+                // first failure is returned.
+                CommandResult result = DemandShapeActions.Invoke(item.DmdShapes, AcRotate90, parameters);
+                if (result.Result != 0) return result;
             }
-            return null;
+            return new CommandResult(); //Sukces
         }
 
         #endregion

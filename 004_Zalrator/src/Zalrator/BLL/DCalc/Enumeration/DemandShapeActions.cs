@@ -129,10 +129,23 @@ namespace Zalrator.BLL.DCalc.Enumeration
             }
         }
 
+        /// <summary>
+        /// Obrót o 90 stopni przeciwnie do ruchu wskazówek zegara wokół początku układu, jak
+        /// DmdPoint.Rotate(90), bez błędu zaokrągleń: (x, y) daje (-y, x).
+        /// </summary>
         private static CommandResult Rotate90(ObservableCollection<Model.DmdShape> items, Dictionary<string, string> parameters)
         {
-            // Rotation does nothing here and returns null, not a CommandResult.
-            return null;
+            foreach (Model.DmdShape shape in items)
+            {
+                foreach (Model.DmdPoint p in shape.DmdPoints)
+                {
+                    double x = p.X;
+                    p.X = -p.Y;
+                    p.Y = x;
+                }
+            }
+
+            return new CommandResult(); //Sukces
         }
 
         #endregion

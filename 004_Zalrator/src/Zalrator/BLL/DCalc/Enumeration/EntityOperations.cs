@@ -545,11 +545,11 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 return usage1;
             }
             ReqTransport? rqTransport = null;
-            // Offcut reuse: an entry qualifies when its Quantity is below 1 and above 1 - usage.
-            // For usage 0.4 the bound is 0.6, so an entry at 0.7 qualifies and one at 0.5 does
+            // Offcut reuse: an entry qualifies when its Quantity is below 1 and at most 1 - usage.
+            // For usage 0.4 the bound is 0.6, so an entry at 0.5 qualifies and one at 0.7 does
             // not.
             double reverseFactor = (1 - usage);
-            var aa = material.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity > reverseFactor).ToList();
+            var aa = material.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity <= reverseFactor).ToList();
             if (aa.Count > 0)
             {
                 // Among the qualifying offcuts, the one with the highest Quantity is taken.
@@ -604,10 +604,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
             // Fraction of a stock rail, rounded to two places: 1500 of a 6000 stock length gives
             // 0.25.
             var curentL = Math.Round((length / (double)calibrationParam), 2);
-            // With 0.25 the bound is 0.75, so only offcuts with Quantity above 0.75 and below 1
-            // can be reused.
+            // With 0.25 the bound is 0.75, so only offcuts with Quantity up to 0.75 can be
+            // reused.
             double reverseFactor = (1 - curentL);
-            var aa = material.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity > reverseFactor).ToList();
+            var aa = material.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity <= reverseFactor).ToList();
             if (aa.Count > 0)
             {
                 rqTransport = aa.OrderByDescending(t => t.Quantity).FirstOrDefault();

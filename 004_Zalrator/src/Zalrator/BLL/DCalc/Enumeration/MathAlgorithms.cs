@@ -249,8 +249,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     countin++;
             }
 
-            //gap w contour mniej niz dwa punkty
-            if (countin > 1)
+            // At least two gap points in the contour and at least one outside it: a gap lying
+            // wholly inside the contour does not cross it.
+            if (countin > 1 && countin < polygonGap.Length)
                 toreturn = true;
 
             return toreturn;

@@ -1420,8 +1420,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
         }
 
         /// <summary>
-        /// Panels are placed and trimmed first. The accessory groups then run in this order: clamps
-        /// and brackets, rails and rail connectors, then screws.
+        /// Panels are placed and trimmed first. The accessory groups then run in this order: clamps,
+        /// rails with rail connectors and brackets (which read the rail layer), then screws.
         /// </summary>
         private void OptimizePVSystem(ProductSet productSet, List<string> dataToDelete = null)
         {
@@ -1445,7 +1445,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 }
             }
 
-            int?[] pvPanelDependentAccessories = new int?[] { 27/*Panel Clamp*/, 28 /*Braket*/ };
+            int?[] pvPanelDependentAccessories = new int?[] { 27/*Panel Clamp*/ };
             var productPVPanelDependent = productSet.ProductSetMembers.Where(m => pvPanelDependentAccessories.Contains(m.OptimizingProductRef.DmdMaterialDefinitionID) && m.Selected).ToList();
 
             if (productPVPanelDependent.Count > 0)
@@ -1456,7 +1456,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 }
             }
 
-            int?[] pvRailDependentAccessories = new int?[] { 26/*Rail*/, 29 /*Rail Connectors*/ };
+            int?[] pvRailDependentAccessories = new int?[] { 26/*Rail*/, 29 /*Rail Connectors*/, 28 /*Braket*/ };
             var productRailsDependent = productSet.ProductSetMembers.Where(m => pvRailDependentAccessories.Contains(m.OptimizingProductRef.DmdMaterialDefinitionID) && m.Selected).ToList();
 
             if (productRailsDependent.Count > 0)

@@ -24,7 +24,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
         private void PrepareElements()
         {
-            var optLayer = this.calculatingOutlineLayer.DmdOutline.DmdOutlinesLayers.Where(p => p.OptimizingProductRef.DmdMaterialDefinitionID == (int)ProductTypeEnum.PV_RAIL).FirstOrDefault();
+            var optLayer = this.calculatingOutlineLayer.DmdOutline.DmdOutlinesLayers.Where(p => p.OptimizingProductRef?.DmdMaterialDefinitionID == (int)ProductTypeEnum.PV_RAIL).FirstOrDefault();
             if (optLayer == null)
             {
                 throw new ArgumentException("No PV Rail layer found");

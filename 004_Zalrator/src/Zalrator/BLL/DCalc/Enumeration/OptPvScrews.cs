@@ -22,7 +22,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             // The count reflects the bracket layer's current results, so brackets must be
             // optimized before screws. Otherwise a stale or empty count is used.
-            var optLayer = this.calculatingOutlineLayer.DmdOutline.DmdOutlinesLayers.Where(p => p.OptimizingProductRef.DmdMaterialDefinitionID == (int)ProductTypeEnum.PV_BRACKET).FirstOrDefault();
+            var optLayer = this.calculatingOutlineLayer.DmdOutline.DmdOutlinesLayers.Where(p => p.OptimizingProductRef?.DmdMaterialDefinitionID == (int)ProductTypeEnum.PV_BRACKET).FirstOrDefault();
             if (optLayer == null)
             {
                 throw new ArgumentException("No PV Bracket layer found");

@@ -39,7 +39,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             Rect dim = DemandOperations.OutlineDimension(calculatingOutlineLayer.DmdOutline);
             int assemblyEffectiveWidth = calculatingOutlineLayer.EffectiveWidth;
             var layersOnLayer = calculatingOutlineLayer.DmdOutline.DmdOutlinesLayers
-                .Where(p => p.OptimizingProductRef.DmdMaterialDefinitionID == 24).ToList();
+                .Where(p => p.OptimizingProductRef?.DmdMaterialDefinitionID == 24).ToList();
             double xStart;
             double xEnd;
             int assemblyStep;
@@ -96,10 +96,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
             while ((xPos < xEnd - lastOffset && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromLeft) ||
                 (xPos > xEnd && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromRight))
             {
-                // This test is true for every strip that still has room after it, not for the
-                // final one, so OnlyRight and OnlyLeftAndRight match on those strips.
-                bool isLast = ((xPos + xStep < (xEnd - lastOffset) && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromLeft) ||
-                (xPos + xStep > xEnd && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromRight));
+                // True for the strip with no room for another one after it.
+                bool isLast = ((xPos + xStep >= (xEnd - lastOffset) && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromLeft) ||
+                (xPos + xStep <= xEnd && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromRight));
                 // The half-span is measured from zero, not from xStart, so it only marks the
                 // centre strip when the span starts at the origin.
                 bool isMiddle = ((( Math.Abs(xEnd- xStart) / 2 ).IsWithin( xPos, xPos + xStep,false))) ;
@@ -264,8 +263,12 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     return false;
                 }
             }
-            // Strips past the end of the pattern are kept, so a short pattern covers the rest of
-            // the roof.
+            // A named pattern that did not match above keeps the strip out. Strips past the end of
+            // a "1010" pattern are kept, so a short pattern covers the rest of the roof.
+            if (assemblyPatternString.Trim('0', '1').Length > 0)
+            {
+                return false;
+            }
             if (assemblyPattern.Length <= rowNo || assemblyPattern[rowNo])
             {
                 return true;
@@ -327,6 +330,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 {
                     return false;
                 }
+            }
+            if (assemblyPatternString.Trim('0', '1').Length > 0)
+            {
+                return false;
             }
             if (assemblyPattern.Length <= rowNo || assemblyPattern[rowNo])
             {
@@ -496,7 +503,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 optimizingArguments?.Clear();
                 // Integer division drops a partial strip; strips beyond the pattern length are
                 // still kept by the index rule.
-                var trapezLenght = (int)(((calculatingOutlineLayer.RoofingAssemblyPlane == RoofingAssemblyPlane.Vertical ? OwnerOutline.ContourShape.Width() : OwnerOutline.ContourShape.Height()) / OutlineLayer.EffectiveWidth));
+                var trapezLenght = (int)(((OutlineLayer.RoofingAssemblyPlane == RoofingAssemblyPlane.Vertical ? OutlineLayer.DmdOutline.ContourShape.Width() : OutlineLayer.DmdOutline.ContourShape.Height()) / OutlineLayer.EffectiveWidth));
                 OutlineLayer.AssemblyPattern = new String('1', trapezLenght);
             }
 

@@ -67,9 +67,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
           ReqTransport rqTran = null;
           double reverseFactor = 1 - usage;
 
-          // Only a bar already part-used and holding more than 1 - usage qualifies. With usage 0.3
-          // the limit is 0.7, so a bar at 0.8 is taken and one at 0.5 is not.
-          List<ReqTransport> listPtr = mat.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity > reverseFactor).ToList();
+          // Only a bar already part-used and holding at most 1 - usage, so the piece still fits,
+          // qualifies. With usage 0.3 the limit is 0.7, so a bar at 0.5 is taken and one at 0.8
+          // is not.
+          List<ReqTransport> listPtr = mat.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity <= reverseFactor).ToList();
           if (listPtr.Count > 0) {
             // Among the bars that qualify, the fullest one is taken.
             rqTran = listPtr.OrderByDescending(t => t.Quantity).FirstOrDefault();
@@ -127,8 +128,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
           double reverseFactor = 1 - usage;
 
           // This is the same reuse rule as in the other overload. Usage 0.75 gives a limit of
-          // 0.25, so any part-used bar above 0.25 qualifies.
-          List<ReqTransport> listPtr = mat.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity > reverseFactor).ToList();
+          // 0.25, so any part-used bar up to 0.25 qualifies.
+          List<ReqTransport> listPtr = mat.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity <= reverseFactor).ToList();
           if (listPtr.Count > 0) {
             rqTran = listPtr.OrderByDescending(t => t.Quantity).FirstOrDefault();
           }

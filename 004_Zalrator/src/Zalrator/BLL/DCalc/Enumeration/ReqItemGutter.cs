@@ -63,9 +63,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 // piece.
                 double reverseFactor = 1 - usePercent;
 
-                // Only partly used items whose quantity exceeds the leftover share are taken, and
-                // the fullest one is chosen first.
-                List<ReqTransport> scraps = doMaterial.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity > reverseFactor ).ToList();
+                // Only partly used items whose quantity is at most the leftover share, so the
+                // piece still fits, are taken, and the fullest one is chosen first.
+                List<ReqTransport> scraps = doMaterial.ResultsSheetList.Where(p => p.Quantity < 1 && p.Quantity <= reverseFactor ).ToList();
                 if (scraps.Count > 0)
                 {
                     rqTran = scraps.OrderByDescending(t => t.Quantity).FirstOrDefault();

@@ -711,7 +711,7 @@ namespace Zalrator.BLL.DCalc.Model
             // This writes the settings list held by DocumentSettings back into the Settings string
             // that is persisted. It must run before saving, or edits made through DocumentSettings
             // are lost.
-            XmlSerializer xmlSerializer = new XmlSerializer(typeof(ObservableCollection<Settings>));
+            XmlSerializer xmlSerializer = new XmlSerializer(typeof(ObservableCollection<SettingItem>));
             using (StringWriter sw = new StringWriter())
             {
                 xmlSerializer.Serialize(sw, this.DocumentSettings.SettingsList);

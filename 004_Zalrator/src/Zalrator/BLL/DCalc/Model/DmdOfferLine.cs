@@ -544,6 +544,9 @@ namespace Zalrator.BLL.DCalc.Model
             DmdObjectMaterial = material;
             UomID = material.UomID;
             DmdObjectMaterialID = material.DmdObjectMaterialID;
+            // The line carries the material's product, which the export and the glass rule read.
+            OptimizingProductID = material.OptimizationProductID;
+            OptimizingProduct = material.OptimizingProduct;
             LineType = 0;
         }
 
