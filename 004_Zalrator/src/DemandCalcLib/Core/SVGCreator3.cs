@@ -924,6 +924,7 @@ namespace DemandCalcLib.Core
             arcPath.Transforms = new SvgTransformCollection();
             arcPath.Transforms.Add(new SvgTranslate(x, y));
             SvgGroup label = CreateText("α", 30.0, 30.0, Color.Red, new SvgUnit(12f), useExternalStyle, style, SvgTextAnchor.Start);
+            label.Transforms = new SvgTransformCollection();
             label.Transforms.Add(new SvgTranslate(x, y));
             iconGroup.Children.Add(verticalPath);
             iconGroup.Children.Add(trianglePath);
@@ -977,6 +978,7 @@ namespace DemandCalcLib.Core
             slopePath.Transforms = new SvgTransformCollection();
             slopePath.Transforms.Add(new SvgTranslate(x, y));
             SvgGroup label = CreateText("L", 30.0, 10.0, Color.Red, new SvgUnit(12f), useExternalStyles, style, SvgTextAnchor.Start);
+            label.Transforms = new SvgTransformCollection();
             label.Transforms.Add(new SvgTranslate(x, y));
             iconGroup.Children.Add(verticalPath);
             iconGroup.Children.Add(basePath);

@@ -88,7 +88,6 @@ namespace DemandCalcLib.Helpers
             row.OptimizingProductCode = line.OptimizingProductCode ?? product?.OptimizingProductCode;
             row.CurrencyID = line.CurrencyID ?? document.CurrencyID;
             row.Qty = line.CalculatedQty;
-            row.SpecialDiscountAmount = line.SpecialDiscountAmount;
             row.SpecialDiscount = document.SpecialDiscount;
             row.DmdSpecification = (material?.ResultsSheetList ?? Enumerable.Empty<ReqTransport>()).Select(rt => new ps_PrnDrariRoOfferSpec_Result { DemandOfferLineID = line.DemandOfferLineID,
                 OfferLineDescription = line.OfferLineDescription, DmdObjectMaterialID = material.DmdObjectMaterialID, DmdObjectID = obj.DmdObjectID, OptimizingProductID = material.OptimizationProductID,

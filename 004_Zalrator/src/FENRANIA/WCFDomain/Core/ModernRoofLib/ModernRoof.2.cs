@@ -19,7 +19,7 @@ namespace FENRANIA.WCFDomain.Core.ModernRoofLib
     /// </summary>
     public static class RoofSlopeTypeEnum
     {
-        public const int Percent = 1, Angle = 2;
+        public const int Percent = (int)Zalrator.BLL.DCalc.Enumeration.SlopeType.Percent, Angle = (int)Zalrator.BLL.DCalc.Enumeration.SlopeType.Degree;
     }
 
     /// <summary>

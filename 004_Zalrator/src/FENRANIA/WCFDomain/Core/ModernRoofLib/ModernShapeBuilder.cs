@@ -94,7 +94,7 @@ namespace FENRANIA.WCFDomain.Core.ModernRoofLib
 
         public Vector2 AddVectorReal(DmdShape shape, double X, double Y, Vector2 vector)
         {
-            // The point is (x, y) shifted by vector. The returned vector is read back from the
+            // The point is (X, Y) shifted by vector. The returned vector is read back from the
             // stored point in Uom, so it matches what NewPoint saved and not the raw sum.
             var calculated = Vector2.Add(new Vector2(X.ToFloat(), Y.ToFloat()), vector);
 

@@ -76,10 +76,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             foreach(Model.DmdOutline item in items)
             {
-                // Rotation is passed on to each outline's shapes with the same parameters; the
-                // first failure is returned.
-                CommandResult result = DemandShapeActions.Invoke(item.DmdShapes, AcRotate90, parameters);
-                if (result.Result != 0) return result;
+                // Rotation is passed on to each outline's shapes with the same parameters.
+                DemandShapeActions.Invoke(item.DmdShapes, AcRotate90, parameters);
             }
             return new CommandResult(); //Sukces
         }

@@ -14,7 +14,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
     /// </summary>
     public class OptPvMount : OptBase
     {
-        private struct RowRange
+        internal struct RowRange
         {
             public double From { get; set; }
 
@@ -34,7 +34,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         /// Splits one row into runs of panels whose left edges are at most allowedDistance apart.
         /// The returned list is ordered by X, and each run holds the X of its first and last panel.
         /// </summary>
-        private List<RowRange> RowRanges(ObservableCollection<ReqUsage> panels, double yposition, double allowedDistance)
+        internal static List<RowRange> RowRanges(ObservableCollection<ReqUsage> panels, double yposition, double allowedDistance)
         {
             var result = new List<RowRange>();
             if (panels == null || panels.Count == 0)
@@ -98,7 +98,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     var mountPlaceList = new List<double>();
                     // Panels up to two panel widths apart still count as one run, so a single
                     // missing panel does not split a row.
-                    var ranges = this.RowRanges(usages, y, panelWidth * 2);
+                    var ranges = RowRanges(usages, y, panelWidth * 2);
 
                     foreach (var rr in ranges)
                     {

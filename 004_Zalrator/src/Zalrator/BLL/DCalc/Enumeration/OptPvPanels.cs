@@ -48,7 +48,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             var area = new Rect(x - leftMargin + 1, y - bottomMargin + 1, panelWidth + leftMargin + rightMargin - 2, panelHeight + bottomMargin + upperMargin - 2);
             var corners = new[] { area.TopLeft, area.TopRight, area.BottomRight, area.BottomLeft };
-            return corners.All(c => DemandOperations.PointInsideContourOutline(outline, c) && !DemandOperations.PointInsideOutlineHoles(outline, c))
+            return corners.All(c => DemandOperations.PointInsideOutline(outline, c))
                 && !outline.GapShapes.Any(g => g.DmdPoints.Any(p => p.X > area.Left && p.X < area.Right && p.Y > area.Top && p.Y < area.Bottom));
         }
 

@@ -32,21 +32,15 @@ namespace Zalrator.BLL.DCalc.Enumeration
             var panelWidth = assemblyPlane == RoofingAssemblyPlane.Horizontal ? width : height;
             var panelHeight = assemblyPlane == RoofingAssemblyPlane.Horizontal ? height : width;
 
-            foreach (var row in optLayer.ResultsList.GroupBy(p => p.PositionY))
+            foreach (var y in optLayer.ResultsList.Select(p => p.PositionY).Distinct().ToList())
             {
-                var xs = row.Select(p => p.PositionX).OrderBy(x => x).ToList();
                 // Runs are split as OptPvMount splits them for the end clamps: a single missing
                 // panel does not end a run.
-                int first = 0;
-                for (int i = 1; i <= xs.Count; i++)
+                foreach (var run in OptPvMount.RowRanges(optLayer.ResultsList, y, panelWidth * 2))
                 {
-                    if (i == xs.Count || xs[i] - xs[i - 1] > panelWidth * 2)
-                    {
-                        double runLength = xs[i - 1] + panelWidth - xs[first];
-                        CreateRail(xs[first], row.Key + 100, runLength);
-                        CreateRail(xs[first], row.Key + panelHeight - 200, runLength);
-                        first = i;
-                    }
+                    double runLength = run.To + panelWidth - run.From;
+                    CreateRail(run.From, y + 100, runLength);
+                    CreateRail(run.From, y + panelHeight - 200, runLength);
                 }
             }
         }

@@ -89,6 +89,10 @@ namespace Zalrator.BLL.DCalc.Model
             set { _edgeList = value; }
         }
 
+        /// <summary>
+        /// Reads what XmlExtensions2.SerializeToXml writes; its DeserializeToXml cannot, as it reads
+        /// the utf-16 declared text through a UTF-8 stream.
+        /// </summary>
         private static ObservableCollection<T> FromXml<T>(string xml)
         {
             if (string.IsNullOrEmpty(xml))
@@ -96,19 +100,10 @@ namespace Zalrator.BLL.DCalc.Model
             return (ObservableCollection<T>)new XmlSerializer(typeof(ObservableCollection<T>)).Deserialize(new StringReader(xml));
         }
 
-        private static string ToXml<T>(ObservableCollection<T> list)
-        {
-            using (var writer = new StringWriter())
-            {
-                new XmlSerializer(typeof(ObservableCollection<T>)).Serialize(writer, list);
-                return writer.ToString();
-            }
-        }
-
         public void Update()
         {
-            Points = ToXml(PointsList);
-            Edges = ToXml(EdgeList);
+            Points = FENRANIA.Domain.Helpers.XmlExtensions2.SerializeToXml(PointsList);
+            Edges = FENRANIA.Domain.Helpers.XmlExtensions2.SerializeToXml(EdgeList);
         }
 
         /// <summary>
