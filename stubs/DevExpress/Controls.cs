@@ -34,7 +34,7 @@ namespace DevExpress.XtraReports.UI
         public PointFloat LocationFloat { get; set; }
         public SizeF SizeF { get; set; }
         public XRControlCollection Controls { get; } = new XRControlCollection();
-        public XRBindingCollection DataBindings { get; } = new XRBindingCollection();
+        public List<XRBinding> DataBindings { get; } = new List<XRBinding>();
 
         public float LeftF
         {
@@ -111,24 +111,18 @@ namespace DevExpress.XtraReports.UI
     /// <summary>
     /// Binds a property of a control ("Text" is printed) to a data member: a field path from the
     /// report's data source, for example "DmdObjects.DmdLines.Qty", or the name of a calculated field.
-    /// The report's own data source is used; dataSource is kept only as given.
+    /// The report's own data source is used; dataSource is not kept.
     /// </summary>
     public class XRBinding
     {
         public XRBinding(string propertyName, object dataSource, string dataMember)
         {
             PropertyName = propertyName;
-            DataSource = dataSource;
             DataMember = dataMember;
         }
 
         public string PropertyName { get; }
-        public object DataSource { get; }
         public string DataMember { get; }
-    }
-
-    public class XRBindingCollection : List<XRBinding>
-    {
     }
 
     /// <summary>
@@ -160,14 +154,11 @@ namespace DevExpress.XtraReports.UI
         public int TextTransparency { get; set; }
     }
 
-    public enum SummaryRunning { None, Group }
-
     /// <summary>
     /// Makes a label in a footer print the sum of its bound value over the rows of its list.
     /// </summary>
     public class XRSummary
     {
-        public SummaryRunning Running { get; set; } = SummaryRunning.Group;
     }
 
     public class XRLabel : XRControl

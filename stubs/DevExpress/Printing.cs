@@ -18,7 +18,7 @@ namespace DevExpress.Utils
         public float Y { get; set; }
     }
 
-    public enum DefaultBoolean { Default, True, False }
+    public enum DefaultBoolean { Default, True }
 }
 
 namespace DevExpress.Drawing
@@ -27,34 +27,25 @@ namespace DevExpress.Drawing
 
     public enum DXGraphicsUnit { Point }
 
+    /// <summary>
+    /// Font settings of the layouts are taken and not kept: fonts are not drawn.
+    /// </summary>
     public class DXFontAdditionalProperty
     {
         public DXFontAdditionalProperty(string name, object value)
         {
-            Name = name;
-            Value = value;
         }
-
-        public string Name { get; }
-        public object Value { get; }
     }
 
     public class DXFont
     {
-        public DXFont(string name, float size) : this(name, size, DXFontStyle.Regular, DXGraphicsUnit.Point, null)
+        public DXFont(string name, float size)
         {
         }
 
         public DXFont(string name, float size, DXFontStyle style, DXGraphicsUnit unit, DXFontAdditionalProperty[] additionalProperties)
         {
-            Name = name;
-            Size = size;
-            Style = style;
         }
-
-        public string Name { get; }
-        public float Size { get; }
-        public DXFontStyle Style { get; }
     }
 }
 
@@ -70,22 +61,16 @@ namespace DevExpress.XtraPrinting
     public enum TextAlignment { TopLeft, TopRight, MiddleLeft, MiddleCenter, MiddleRight }
 
     [Flags]
-    public enum BorderSide { None = 0, Left = 1, Top = 2, Right = 4, Bottom = 8 }
+    public enum BorderSide { None = 0, Top = 2, Right = 4, Bottom = 8 }
 
+    /// <summary>
+    /// Padding of the layouts: taken and not kept, as nothing is drawn with it.
+    /// </summary>
     public struct PaddingInfo
     {
         public PaddingInfo(int left, int right, int top, int bottom, float dpi)
         {
-            Left = left;
-            Right = right;
-            Top = top;
-            Bottom = bottom;
         }
-
-        public int Left { get; }
-        public int Right { get; }
-        public int Top { get; }
-        public int Bottom { get; }
     }
 
     /// <summary>
@@ -99,13 +84,6 @@ namespace DevExpress.XtraPrinting
         internal List<string> Lines = new List<string>();
     }
 
-    /// <summary>
-    /// The pages of a report; AddRange takes the pages of another report into this one.
-    /// </summary>
-    public class PageList : List<Page>
-    {
-    }
-
     public class PrintingSystemBase
     {
         public bool ContinuousPageNumbering { get; set; }
@@ -117,14 +95,14 @@ namespace DevExpress.XtraPrinting.Drawing
 {
     public enum DirectionMode { Horizontal, ForwardDiagonal }
 
+    /// <summary>
+    /// A picture for a picture box; pictures are not drawn, so it is not kept.
+    /// </summary>
     public class ImageSource
     {
         public ImageSource(Image image)
         {
-            Image = image;
         }
-
-        public Image Image { get; }
     }
 
     /// <summary>

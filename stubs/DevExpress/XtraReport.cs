@@ -36,7 +36,7 @@ namespace DevExpress.XtraReports.UI
         public List<FormattingRule> FormattingRuleSheet { get; } = new List<FormattingRule>();
         public XRWatermark Watermark { get; } = new XRWatermark();
         public PrintingSystemBase PrintingSystem { get; } = new PrintingSystemBase();
-        public PageList Pages { get; } = new PageList();
+        public List<Page> Pages { get; } = new List<Page>();
         public object DataSource { get; set; }
         public bool Landscape { get; set; }
         public DXPaperKind PaperKind { get; set; }

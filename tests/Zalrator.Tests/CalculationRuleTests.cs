@@ -26,11 +26,6 @@ namespace Zalrator.Tests
             return Pieces(planes, Sheet, "B");
         }
 
-        static ReqUsage SheetAt(DmdObject planes, double x)
-        {
-            return Pieces(planes, Sheet, "B").Single(s => s.PositionX == x);
-        }
-
         [Fact]
         public void SheetsLongerThanMaxLengthAreSplitWithAnOverlap()
         {

@@ -24,9 +24,7 @@ namespace Zalrator.Tests
         /// <summary>The TORLADOR sample: planes A (with a 600 mm chimney) and B, 10 x 5 m, no roof.</summary>
         internal static DmdObject Planes(Catalog catalog)
         {
-            var parser = new DemandObjectParser { DemandDocument = new DmdDocument() };
-            Assert.True(parser.ParseFromTorladorXml(DomainRunsTests.Sample("torlador-plain.xml"), false));
-            var dmdObject = parser.DemandDocument.DmdObjects.Single();
+            var dmdObject = ImportAndRoofTests.ImportTorlador(DomainRunsTests.Sample("torlador-plain.xml"), false);
             dmdObject.DmdMaterialSystem = catalog.MaterialSystem;
             return dmdObject;
         }

@@ -170,10 +170,8 @@ namespace Zalrator.Tests
         [Fact]
         public void ObjectLoadedFromItsXmlFileGetsThePlanesOfTheSavedObject()
         {
-            var document = new DmdDocument();
-            new DemandObjectParser { DemandDocument = document }.ParseFromTorladorXml(DomainRunsTests.Sample("torlador-plain.xml"), false);
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, document.DmdObjects.Single().SerializeNet());
+            File.WriteAllText(file, ImportAndRoofTests.ImportTorlador(DomainRunsTests.Sample("torlador-plain.xml"), false).SerializeNet());
             var target = new DmdDocument().NewDmdObject();
 
             Assert.True(DemandOperations.LoadObjectFromXML(target, file));

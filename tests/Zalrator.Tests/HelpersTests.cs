@@ -36,9 +36,7 @@ namespace Zalrator.Tests
         [Fact]
         public void ObjectReaderSumsAreasEdgesAndCornersOfAnImportedRoof()
         {
-            var document = new DmdDocument();
-            new EagleViewObjectParser { DemandDocument = document }.ParseFromJson(DomainRunsTests.Sample("eagleview.json"));
-            var obj = document.DmdObjects.Single();
+            var obj = ImportAndRoofTests.ImportEagleView();
             obj.AnalyseEdges();
 
             var reader = new DmdObjectReader(obj);

@@ -14,7 +14,7 @@ namespace Zalrator.Tests
 {
     public class ImportAndRoofTests
     {
-        static DmdObject ImportTorlador(string xml, bool encoded)
+        internal static DmdObject ImportTorlador(string xml, bool encoded)
         {
             var parser = new DemandObjectParser { DemandDocument = new DmdDocument() };
             Assert.True(parser.ParseFromTorladorXml(xml, encoded));

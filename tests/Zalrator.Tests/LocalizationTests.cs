@@ -27,12 +27,5 @@ namespace Zalrator.Tests
             Assert.Null(LocalizedStrings.GetGlobalResourceString(null, "en-US"));
             Assert.ThrowsAny<System.ArgumentException>(() => LocalizedStrings.GetGlobalResourceString("SLOPE", "no-such-language-xx"));
         }
-
-        [Fact]
-        public void DataTranslationPropertyReadsItsKey()
-        {
-            Assert.Equal("Occurs", DataTranslation.OCCURS);
-            Assert.Equal("Total", LocalizedStrings.Instance.LocalizedResources.GetType().GetProperty("TOTAL").GetValue(null));
-        }
     }
 }

@@ -119,9 +119,7 @@ namespace Zalrator.Tests
                 Assert.True(HasInk(drawing));
             }
 
-            var plain = new Zalrator.WebSCM.Services.DemandObjectParser { DemandDocument = new DmdDocument() };
-            plain.ParseFromTorladorXml(DomainRunsTests.Sample("torlador-plain.xml"), false);
-            using (var drawing = new PrnDrawings(100, 100) { ObjectField = plain.DemandDocument.DmdObjects.Single(), UomID = "cm" }.Draw2D())
+            using (var drawing = new PrnDrawings(100, 100) { ObjectField = ImportAndRoofTests.ImportTorlador(DomainRunsTests.Sample("torlador-plain.xml"), false), UomID = "cm" }.Draw2D())
                 Assert.False(HasInk(drawing));
         }
     }

@@ -9,7 +9,8 @@ namespace DemandCalculator.Core
 {
     /// <summary>
     /// Extension methods of the editor: points, collections of graphics and placing WPF elements
-    /// on the surface canvas. Plus, Minus, Scale and NormalizeAA are in PointExtensions.
+    /// on the surface canvas. Plus, Minus, Scale and NormalizeAA are in PointExtensions, AddRange in
+    /// ObservableCollectionExtend.
     /// </summary>
     public static class Extensions
     {
@@ -42,12 +43,6 @@ namespace DemandCalculator.Core
         {
             foreach (T item in source)
                 action(item);
-        }
-
-        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
-        {
-            foreach (T item in items)
-                collection.Add(item);
         }
 
         public static bool IsEmpty<T>(this IEnumerable<T> source)

@@ -1,6 +1,7 @@
 namespace DemandCalculator.Core
 {
     using FENRANIA.Common;
+    using DemandCalculator.Helpers;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Media.Imaging;

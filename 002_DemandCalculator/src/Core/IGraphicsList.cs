@@ -1,5 +1,3 @@
-using System.Windows;
-
 namespace DemandCalculator.Core
 {
     /// <summary>
@@ -7,9 +5,5 @@ namespace DemandCalculator.Core
     /// </summary>
     public interface IGraphicsList
     {
-        ISurface Surface { get; set; }
-        void Recalculate();
-        void UpdateVisual();
-        IGraphics HitTest(Point point);
     }
 }

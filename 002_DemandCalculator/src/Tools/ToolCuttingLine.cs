@@ -1,4 +1,5 @@
 using DemandCalculator.Core;
+using DemandCalculator.Helpers;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

@@ -18,8 +18,7 @@ namespace DemandCalculator.Tools
 
         public override void OnMouseLeftDown(object sender, MouseButtonEventArgs e)
         {
-            MouseDownCoordinates = Coordinates(e);
-            MouseClick(MouseDownCoordinates);
+            MouseClick(Coordinates(e));
         }
 
         public override IGraphics MouseClick(Point coordinates)

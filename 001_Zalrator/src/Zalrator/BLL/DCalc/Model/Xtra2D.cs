@@ -10,7 +10,6 @@ namespace Zalrator.BLL.DCalc.Model
     public class Xtra2D : DevExpress.XtraReports.UI.XtraReport
     {
         protected XRLabel xrTitle, xrObject;
-        protected XRPictureBox xrPictureBox1;
 
         public Xtra2D()
         {
@@ -21,12 +20,12 @@ namespace Zalrator.BLL.DCalc.Model
         {
             this.xrTitle = Label("xrTitle", 0F, 0F);
             this.xrObject = Label("xrObject", 0F, 0F);
-            this.xrPictureBox1 = Control<XRPictureBox>("xrPictureBox1", 0F, 12F);
-            this.xrPictureBox1.DataBindings.Add(new XRBinding("Image", null, "DmdObjects.Drawing2D"));
+            XRPictureBox xrPictureBox1 = Control<XRPictureBox>("xrPictureBox1", 0F, 12F);
+            xrPictureBox1.DataBindings.Add(new XRBinding("Image", null, "DmdObjects.Drawing2D"));
             this.Bands.AddRange(new Band[] {
                 NewBand<DetailBand>("Detail", this.xrTitle, Label("xrLabel1", 300F, 0F, "DmdNumber")),
                 NewDetailReport("DetailReport", "DmdObjects",
-                    NewBand<DetailBand>("Detail1", this.xrObject, Label("xrLabel16", 130F, 0F, "DmdObjects.ObjectName"), this.xrPictureBox1)) });
+                    NewBand<DetailBand>("Detail1", this.xrObject, Label("xrLabel16", 130F, 0F, "DmdObjects.ObjectName"), xrPictureBox1)) });
         }
 
         public void TranslateResources()

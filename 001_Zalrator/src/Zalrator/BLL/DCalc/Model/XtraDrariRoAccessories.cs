@@ -9,7 +9,6 @@ namespace Zalrator.BLL.DCalc.Model
     /// </summary>
     public class XtraDrariRoAccessories : DevExpress.XtraReports.UI.XtraReport
     {
-        protected XRPictureBox xrPicCompanyLogo;
         protected XRLabel xrTitle, xrOfferNumber, xrObject;
         protected XRTableCell xrItemCode, xrItemName, xrItemQty, xrItemUom;
 
@@ -20,7 +19,6 @@ namespace Zalrator.BLL.DCalc.Model
 
         private void InitializeComponent()
         {
-            this.xrPicCompanyLogo = Control<XRPictureBox>("xrPicCompanyLogo", 0F, 0F);
             this.xrTitle = Label("xrTitle", 0F, 0F);
             this.xrOfferNumber = Label("xrOfferNumber", 0F, 0F);
             this.xrObject = Label("xrObject", 0F, 0F);
@@ -29,7 +27,7 @@ namespace Zalrator.BLL.DCalc.Model
             this.xrItemQty = Cell("xrItemQty");
             this.xrItemUom = Cell("xrItemUom");
             this.Bands.AddRange(new Band[] {
-                NewBand<PageHeaderBand>("PageHeader", this.xrPicCompanyLogo, this.xrTitle),
+                NewBand<PageHeaderBand>("PageHeader", Control<XRPictureBox>("xrPicCompanyLogo", 0F, 0F), this.xrTitle),
                 NewBand<DetailBand>("Detail", this.xrOfferNumber, Label("xrLabel1", 130F, 0F, "DmdNumber")),
                 NewDetailReport("DetailReport", "DmdObjects",
                     NewBand<DetailBand>("Detail1", this.xrObject, Label("xrLabel16", 130F, 0F, "DmdObjects.ObjectName")),

@@ -10,9 +10,7 @@ namespace Zalrator.BLL.DCalc.Model
     /// </summary>
     public class XtraDrawing : DevExpress.XtraReports.UI.XtraReport
     {
-        protected XRPictureBox xrPicCompanyLogo, xrPictureBox1;
         protected XRLabel xrTitle, xrOfferNumber, xrObject, xrOutline, xrArea, xrCircuit, xrMaterial, xrMaterialQty, xrMaterialSpec;
-        protected DetailBand Detail2, Detail3;
 
         public XtraDrawing()
         {
@@ -21,7 +19,6 @@ namespace Zalrator.BLL.DCalc.Model
 
         private void InitializeComponent()
         {
-            this.xrPicCompanyLogo = Control<XRPictureBox>("xrPicCompanyLogo", 0F, 0F);
             this.xrTitle = Label("xrTitle", 0F, 0F);
             this.xrOfferNumber = Label("xrOfferNumber", 0F, 0F);
             this.xrObject = Label("xrObject", 0F, 0F);
@@ -31,15 +28,15 @@ namespace Zalrator.BLL.DCalc.Model
             this.xrMaterial = Label("xrMaterial", 0F, 0F);
             this.xrMaterialQty = Label("xrMaterialQty", 0F, 12F);
             this.xrMaterialSpec = Label("xrMaterialSpec", 0F, 36F);
-            this.xrPictureBox1 = Control<XRPictureBox>("xrPictureBox1", 0F, 24F);
-            this.xrPictureBox1.DataBindings.Add(new XRBinding("Image", null, "DmdObjects.DmdOutlines.DmdLayers.OutlineDrawing"));
-            this.Detail2 = NewBand<DetailBand>("Detail2", this.xrMaterial, Label("xrLabel5", 130F, 0F, "DmdObjects.DmdOutlines.DmdLayers.OptimizingProductName"),
+            XRPictureBox xrPictureBox1 = Control<XRPictureBox>("xrPictureBox1", 0F, 24F);
+            xrPictureBox1.DataBindings.Add(new XRBinding("Image", null, "DmdObjects.DmdOutlines.DmdLayers.OutlineDrawing"));
+            DetailBand detail2 = NewBand<DetailBand>("Detail2", this.xrMaterial, Label("xrLabel5", 130F, 0F, "DmdObjects.DmdOutlines.DmdLayers.OptimizingProductName"),
                 this.xrMaterialQty, Label("xrLabel6", 130F, 12F, "DmdObjects.DmdOutlines.DmdLayers.LayerMaterialQty"),
-                Label("xrLabel7", 200F, 12F, "DmdObjects.DmdOutlines.DmdLayers.LayerMaterialUom"), this.xrPictureBox1, this.xrMaterialSpec);
-            this.Detail3 = NewBand<DetailBand>("Detail3", Label("xrLabel8", 0F, 0F, "DmdObjects.DmdOutlines.DmdLayers.DmdSpecification.ResultSize"),
+                Label("xrLabel7", 200F, 12F, "DmdObjects.DmdOutlines.DmdLayers.LayerMaterialUom"), xrPictureBox1, this.xrMaterialSpec);
+            DetailBand detail3 = NewBand<DetailBand>("Detail3", Label("xrLabel8", 0F, 0F, "DmdObjects.DmdOutlines.DmdLayers.DmdSpecification.ResultSize"),
                 Label("xrLabel9", 130F, 0F, "DmdObjects.DmdOutlines.DmdLayers.DmdSpecification.Quantity"));
             this.Bands.AddRange(new Band[] {
-                NewBand<PageHeaderBand>("PageHeader", this.xrPicCompanyLogo, this.xrTitle),
+                NewBand<PageHeaderBand>("PageHeader", Control<XRPictureBox>("xrPicCompanyLogo", 0F, 0F), this.xrTitle),
                 NewBand<DetailBand>("Detail", this.xrOfferNumber, Label("xrLabel1", 130F, 0F, "DmdNumber")),
                 NewDetailReport("DetailReport", "DmdObjects",
                     NewBand<DetailBand>("Detail1", this.xrObject, Label("xrLabel2", 130F, 0F, "DmdObjects.ObjectName")),
@@ -47,8 +44,8 @@ namespace Zalrator.BLL.DCalc.Model
                         NewBand<DetailBand>("Detail4", this.xrOutline, Label("xrLabel3", 130F, 0F, "DmdObjects.DmdOutlines.OutlineName"),
                             this.xrArea, Label("xrLabel4", 430F, 0F, "DmdObjects.DmdOutlines.OutlineArea"),
                             this.xrCircuit, Label("xrLabel10", 430F, 12F, "DmdObjects.DmdOutlines.OutlineCircuit")),
-                        NewDetailReport("DetailReport2", "DmdObjects.DmdOutlines.DmdLayers", this.Detail2,
-                            NewDetailReport("DetailReport3", "DmdObjects.DmdOutlines.DmdLayers.DmdSpecification", this.Detail3)))) });
+                        NewDetailReport("DetailReport2", "DmdObjects.DmdOutlines.DmdLayers", detail2,
+                            NewDetailReport("DetailReport3", "DmdObjects.DmdOutlines.DmdLayers.DmdSpecification", detail3)))) });
         }
 
         public void TranslateResources()

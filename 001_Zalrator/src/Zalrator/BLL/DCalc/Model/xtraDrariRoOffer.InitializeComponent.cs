@@ -13,9 +13,6 @@ namespace Zalrator.BLL.DCalc.Model
         /// </summary>
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.bindingSource1 = new System.Windows.Forms.BindingSource(this.components);
-
             // Seller, customer and performer side by side.
             this.xrSeller = Label("xrSeller", 0F, 0F);
             this.xrLabel32 = Label("xrLabel32", 0F, 12F, "calcSellerName");
@@ -167,7 +164,6 @@ namespace Zalrator.BLL.DCalc.Model
 
             // Line values: the discount is a percentage of the price, the special discount an amount
             // per line, and the VAT rate a percentage of the net value.
-            this.calcValueBeforeDiscount = Calc("calcValueBeforeDiscount", "[Qty] * [SalesPrice]");
             this.calcSalesPriceAfterDiscount = Calc("calcSalesPriceAfterDiscount", "[SalesPrice] * (100 - [Discount]) / 100");
             this.calcValueAfterDiscount = Calc("calcValueAfterDiscount", "[Qty] * [calcSalesPriceAfterDiscount]");
             this.calcSpecialDiscount = Calc("calcSpecialDiscount", "[SpecialDiscountAmount]");
@@ -175,19 +171,14 @@ namespace Zalrator.BLL.DCalc.Model
             this.calcGrossValueAfterDiscount = Calc("calcGrossValueAfterDiscount", "[calcNetValueAfterDiscount] * (100 + [VatRate]) / 100");
             this.calcSalesPriceNetAfterDiscount = Calc("calcSalesPriceNetAfterDiscount", "[calcNetValueAfterDiscount] / [Qty]");
             this.calcSalesPriceGrossAfterDiscount = Calc("calcSalesPriceGrossAfterDiscount", "[calcGrossValueAfterDiscount] / [Qty]");
-            this.calcIsVatSelected = Calc("calcIsVatSelected", "[IsVATSection]");
             this.calcSellerName = Calc("calcSellerName", "[CompanyName]");
             this.calkCompanyAddress = Calc("calkCompanyAddress", "[CompanyStreet] + ', ' + [CompanyPostalCode] + ' ' + [CompanyCity]");
-            this.calcAssembly1 = Calc("calcAssembly1", "");
-            this.calcAssembly2 = Calc("calcAssembly2", "");
-            this.calcAssembly3 = Calc("calcAssembly3", "");
-            this.calcAssembly4 = Calc("calcAssembly4", "");
 
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.Bands.AddRange(new Band[] { this.TopMargin, this.ReportHeader, this.PageHeader, this.Detail, this.DetailReport, this.ReportFooter1, this.PageFooter, this.BottomMargin });
-            this.CalculatedFields.AddRange(new CalculatedField[] { this.calcValueBeforeDiscount, this.calcSalesPriceAfterDiscount, this.calcValueAfterDiscount, this.calcSpecialDiscount,
-                this.calcNetValueAfterDiscount, this.calcGrossValueAfterDiscount, this.calcSalesPriceNetAfterDiscount, this.calcSalesPriceGrossAfterDiscount, this.calcIsVatSelected,
-                this.calcSellerName, this.calkCompanyAddress, this.calcAssembly1, this.calcAssembly2, this.calcAssembly3, this.calcAssembly4 });
+            this.CalculatedFields.AddRange(new CalculatedField[] { this.calcSalesPriceAfterDiscount, this.calcValueAfterDiscount, this.calcSpecialDiscount,
+                this.calcNetValueAfterDiscount, this.calcGrossValueAfterDiscount, this.calcSalesPriceNetAfterDiscount, this.calcSalesPriceGrossAfterDiscount,
+                this.calcSellerName, this.calkCompanyAddress });
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
         }
     }

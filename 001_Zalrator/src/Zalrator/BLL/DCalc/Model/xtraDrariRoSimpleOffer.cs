@@ -10,7 +10,6 @@ namespace Zalrator.BLL.DCalc.Model
     /// </summary>
     public class xtraDrariRoSimpleOffer : DevExpress.XtraReports.UI.XtraReport
     {
-        protected XRPictureBox xrPicCompanyLogo;
         protected XRLabel xrTitle, xrOfferNumber, xrCustomer, xrObject;
         protected XRTableCell xrItemDescription, xrItemQty, xrItemUom, xrItemPrice, xrItemValue;
         protected ReportFooterBand ReportFooter;
@@ -22,7 +21,6 @@ namespace Zalrator.BLL.DCalc.Model
 
         private void InitializeComponent()
         {
-            this.xrPicCompanyLogo = Control<XRPictureBox>("xrPicCompanyLogo", 0F, 0F);
             this.xrTitle = Label("xrTitle", 0F, 0F);
             this.xrOfferNumber = Label("xrOfferNumber", 0F, 0F);
             this.xrCustomer = Label("xrCustomer", 0F, 12F);
@@ -46,7 +44,7 @@ namespace Zalrator.BLL.DCalc.Model
                     Cell("xrTableCell5", "DmdObjects.SummaryLines.CurrencyCode")))));
 
             this.Bands.AddRange(new Band[] {
-                NewBand<PageHeaderBand>("PageHeader", this.xrPicCompanyLogo, this.xrTitle),
+                NewBand<PageHeaderBand>("PageHeader", Control<XRPictureBox>("xrPicCompanyLogo", 0F, 0F), this.xrTitle),
                 NewBand<DetailBand>("Detail", this.xrOfferNumber, Label("xrLabel1", 130F, 0F, "DmdNumber"), Label("xrLabel12", 300F, 0F, "OfferCreateDateText"),
                     this.xrCustomer, Label("xrLabel36", 130F, 12F, "CustomerName"), Label("xrLabel10", 0F, 24F, "Description")),
                 NewDetailReport("DetailReport", "DmdObjects", NewBand<DetailBand>("Detail1", this.xrObject, Label("xrLabel16", 130F, 0F, "DmdObjects.ObjectName")), lines, summary),
