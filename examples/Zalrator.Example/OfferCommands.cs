@@ -4,8 +4,6 @@ using System.Linq;
 using FENRANIA.Print;
 using FENRANIA.WCFDomain.Helpers;
 using Zalrator.BLL.DCalc.Enumeration;
-using Zalrator.BLL.DCalc.Model;
-using Zalrator.WebSCM.Services;
 
 namespace Zalrator.Example
 {
@@ -19,14 +17,14 @@ namespace Zalrator.Example
             Commands["offer"] = Offer;
         }
 
-        /// <summary>offer FULL.pdf SIMPLE.pdf [--qty]: the offer of the TORLADOR4 sample calculated with the sample catalog; --qty prints quantities only.</summary>
+        /// <summary>offer DOCUMENT.xml FULL.pdf SIMPLE.pdf [--qty] [--encoded]: the offer of a TORLADOR4 file calculated as for save; --qty prints quantities only.</summary>
         static void Offer(string[] args)
         {
-            var document = OfferDocument();
+            var document = DocCalculated(args[0], args.Contains("--encoded"));
             var version = args.Contains("--qty") ? PrintVersion.OnlyQty : PrintVersion.Full;
             byte[] full = OfferPrintout.GetOfferBuffer(document, 0, ExampleProfile(), new PrintSections("1120"), new PrintOptions("1"), version);
             byte[] simple = OfferPrintout.GetOfferSimpleBuffer(document, 0, "", 0, false, new PrintSections("1000"), new PrintOptions("0"), version, "en-US", false, "", "selbeto2");
-            foreach (var pdf in new[] { Tuple.Create(args[0], full), Tuple.Create(args[1], simple) })
+            foreach (var pdf in new[] { Tuple.Create(args[1], full), Tuple.Create(args[2], simple) })
             {
                 if (pdf.Item2 != null)
                     File.WriteAllBytes(pdf.Item1, pdf.Item2);
@@ -34,21 +32,6 @@ namespace Zalrator.Example
             }
             foreach (var line in document.VariantAll.DmdOfferLines)
                 Console.WriteLine("{0}: {1} {2} x {3:0.00} = {4:0.00} {5}", line.OfferLineDescription, line.CalculatedQty, line.UomID, line.SalesPrice, line.GrossSalesValue, line.CurrencyID);
-        }
-
-        /// <summary>
-        /// The TORLADOR4 sample calculated with every product set of the sample catalog: each
-        /// material gets its price line and its quantity from the calculation.
-        /// </summary>
-        internal static DmdDocument OfferDocument()
-        {
-            string samples = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "samples");
-            var document = new DmdDocument().NewDocument(ExampleProfile());
-            document.CurrencyID = "EUR";
-            new DemandObjectParser { DemandDocument = document }.ParseFromTorladorXml(File.ReadAllText(Path.Combine(samples, "torlador-plain.xml")), false);
-            Catalog.Calculate(document, Catalog.Load(Path.Combine(samples, "catalog.xml")));
-            document.VariantAll.DmdOfferLines.ToList().ForEach(l => l.VatRate = 23);
-            return document;
         }
     }
 }
