@@ -172,12 +172,13 @@ namespace Zalrator.Tests
         {
             string file = Path.GetTempFileName();
             File.WriteAllText(file, ImportAndRoofTests.ImportTorlador(DomainRunsTests.Sample("torlador-plain.xml"), false).SerializeNet());
-            var target = new DmdDocument().NewDmdObject();
+            var target = new DmdDocument { UomID = "cm" }.NewDmdObject();
 
             Assert.True(DemandOperations.LoadObjectFromXML(target, file));
             Assert.Equal(new[] { "A", "B" }, target.DmdOutlines.Select(o => o.OutlineName));
             Assert.All(target.DmdOutlines, o => Assert.Same(target, o.DmdObject));
             Assert.Equal(10000, target.DmdOutlines.Last().DmdShapes[0].DmdPoints.Max(p => p.X));
+            Assert.Equal(1000, target.DmdOutlines.Last().DmdShapes[0].DmdPoints.Max(p => p.XinUserUom));
 
             File.WriteAllText(file, "<not-an-object/>");
             Assert.False(DemandOperations.LoadObjectFromXML(target, file));

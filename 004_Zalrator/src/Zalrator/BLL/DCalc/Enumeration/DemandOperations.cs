@@ -29,6 +29,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     parameter.DmdObjectID = demandObject.DmdObjectID;
                     demandObject.DmdObjectParameters.Add(parameter);
                 }
+                demandObject.DmdDocument?.SetReferences();
                 return true;
             }
             catch (Exception)
