@@ -1,3 +1,4 @@
+// A replacement of the Clipper library's Clipper class, written for this project: IntPoint and Clipper with only what the code calls, handing the polygon operations on to the NuGet package Clipper2.
 using System.Collections.Generic;
 using System.Linq;
 using Clipper2Lib;
