@@ -465,9 +465,9 @@ namespace FENRANIA.Print
                 DevExpress.XtraReports.UI.XtraReport specPage = CreateCustomizeSpec(companyID, dataTree, companyLogoUrl, logo, id, companyPath);
                 all.Pages.AddRange(specPage.Pages);
 
-                // outlineData is null when dataTree is empty, so this line would throw; the
+                // outlineData is null when dataTree is empty, and then no accessories page is added; the
                 // accessories page is added only if some object has at least one accessory.
-                int accCount = (outlineData.DmdObjects.Where(p => p.DmdAccessories != null && p.DmdAccessories.Count > 0)).Count();
+                int accCount = outlineData == null ? 0 : (outlineData.DmdObjects.Where(p => p.DmdAccessories != null && p.DmdAccessories.Count > 0)).Count();
                 if (accCount > 0)
                 {
                     DevExpress.XtraReports.UI.XtraReport accessoriesSpecPage = CreateAccessoriesSpec(companyID, dataTree, companyLogoUrl, logo);
