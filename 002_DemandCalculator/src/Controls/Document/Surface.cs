@@ -150,7 +150,7 @@ namespace DemandCalculator.Controls.Document
             // is not part of TempResults, IndexOf gives -1 and the next index becomes 0.
             var found = FindPointByID(pointID);
 
-            if (found != null)
+            if (found != null && TempResults != null && TempResults.Count > 0)
             {
                 PrevEditPoint.X = (found as GraphicsFreePoint).X;
                 PrevEditPoint.Y = (found as GraphicsFreePoint).Y;
@@ -640,6 +640,7 @@ namespace DemandCalculator.Controls.Document
                     segment.Selected = true;
                     lastSegment.Selected = false;
                     this.SelectedSegments.Remove(lastSegment);
+                    this.SelectedSegments.Add(segment);
                     this.Selection = segment;
                 }
             }
@@ -665,6 +666,7 @@ namespace DemandCalculator.Controls.Document
                     segment.Selected = true;
                     lastSegment.Selected = false;
                     this.SelectedSegments.Remove(lastSegment);
+                    this.SelectedSegments.Add(segment);
                     this.Selection = segment;
                 }
             }
