@@ -100,7 +100,7 @@ namespace DemandCalculator.Core
                     case "mm":
                         if (ObjectUom == "inch")
                         {
-                            numerator = 100;
+                            numerator = 10;
                             denumerator = 254;
 
                         }
