@@ -42,9 +42,8 @@ namespace DemandCalculator.Core
                   return HitTestResultBehavior.Continue;
               },
               new PointHitTestParameters(point));
-            // Returns the first visual hit only if it is itself an IGraphics element; otherwise
-            // the result is null.
-            return hitResultVisuals.FirstOrDefault() as IGraphics;
+            // Returns this element if its shape was hit; otherwise the result is null.
+            return hitResultVisuals.Count > 0 ? this : null;
         }
 
         public override void UpdateVisual()
