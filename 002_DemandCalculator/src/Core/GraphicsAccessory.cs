@@ -48,8 +48,8 @@ namespace DemandCalculator.Core
                 hitList.Add((UIElement)hit.VisualHit);
                 return HitTestResultBehavior.Continue;
             }, new PointHitTestParameters(point));
-            // Null when nothing is hit or the first hit is not an IGraphics.
-            return hitList.FirstOrDefault() as IGraphics;
+            // Null when nothing is hit, otherwise this accessory.
+            return hitList.Count > 0 ? this : null;
         }
 
         public override void UpdateVisual()
@@ -847,10 +847,16 @@ namespace DemandCalculator.Core
         /// <summary>
         /// Runs after the whole Dependencies list is assigned. Every dependency must be a
         /// GraphicsFreePoint, because Recalculate casts each one. Points and measurements from an
-        /// earlier call stay in points and Children, and each call appends another full set.
+        /// earlier call are removed from points and Children before a new set is built.
         /// </summary>
         public override void DependenciesCollectionChanged()
         {
+            foreach (var old in points)
+                Children.Remove(old);
+            foreach (var old in Children.OfType<DistanceMeasurement>().ToList())
+                Children.Remove(old);
+            points.Clear();
+
             //recalculate the framesize
             Recalculate();
 
