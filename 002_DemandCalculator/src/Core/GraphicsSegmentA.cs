@@ -40,8 +40,8 @@ namespace DemandCalculator.Core
                 return HitTestResultBehavior.Continue;
             }, new PointHitTestParameters(point));
 
-            // Returns the first hit visual only when it also implements IGraphics, otherwise null.
-            return hitTestResults.FirstOrDefault() as IGraphics;
+            // Returns this segment when any visual of its shape was hit, otherwise null.
+            return hitTestResults.Any() ? this : null;
         }
 
         public override void UpdateVisual()
