@@ -34,10 +34,22 @@ namespace DemandCalculator.Core
 
                 if (shape != null)
                 {
-                    // Set when the shape is assigned; a ZIndex changed later reaches this shape
-                    // only if it is assigned again.
                     Panel.SetZIndex(shape, ZIndex);
                 }
+            }
+        }
+
+        /// <summary>
+        /// A new ZIndex is copied onto the shape at once.
+        /// </summary>
+        public override int ZIndex
+        {
+            get { return base.ZIndex; }
+            set
+            {
+                base.ZIndex = value;
+                if (shape != null)
+                    Panel.SetZIndex(shape, value);
             }
         }
 
@@ -51,8 +63,7 @@ namespace DemandCalculator.Core
 
         protected virtual void InitilizeGraphics()
         {
-            // The shape is created before ZIndex is set, so it takes the previous ZIndex here and
-            // not DefaultZOrder.
+            // The shape is created first; the ZIndex setter then copies DefaultZOrder onto it.
             Shape = CreateShape();
             ZIndex = DefaultZOrder();
         }
