@@ -51,12 +51,14 @@ namespace DemandCalculator.Core.PropertyGrid.Editors.Types
         public override void UpdateEditor()
         {
             var currentValue = this.GetValue();
+            var typeIdentifier = this.Value.Type.ToString().Split('.').Last().ToUpper();
+            var currentCaption = LocalizedStrings.GetGlobalResourceString($"{typeIdentifier}_{currentValue.ToString().ToUpper()}");
             foreach (var item in this.Items)
             {
-                // An item is selected only if its text equals the current value's string.
+                // An item is selected only if its text equals the current value's localized caption.
                 // Otherwise the selection is left unchanged, and if several items match, the last
                 // one wins.
-                if (item.Equals(currentValue.ToString()))
+                if (item.Equals(currentCaption))
                 {
                     this.Selector.SelectedItem = item;
                 }
