@@ -162,7 +162,7 @@ namespace DemandCalculator.Core.PropertyGrid
                 {
                     BorderThickness = new Thickness(1, 1, 1, 0.5),
                     BorderBrush = new SolidColorBrush(Colors.LightGray),
-                    Child = (control as LabeledValueEditor).Caption
+                    Child = (control as LabeledValueEditor)?.Caption
                 };
                 this.grid.Children.Add(label);
                 label.SetValue(Grid.ColumnProperty, 0);
@@ -181,7 +181,7 @@ namespace DemandCalculator.Core.PropertyGrid
             }
             // The splitter spans every row, so dragging it resizes the caption and editor columns
             // for the whole list.
-            this.spliter.SetValue(Grid.RowSpanProperty, i);
+            this.spliter.SetValue(Grid.RowSpanProperty, System.Math.Max(1, i));
         }
 
         /// <summary>
