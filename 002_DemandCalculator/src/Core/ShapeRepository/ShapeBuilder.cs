@@ -200,6 +200,8 @@ namespace DemandCalculator.Core.ShapeRepository
         {
             Polyline pl = BuildShape();
             pl.StrokeThickness = 1;
+            if (FlipVertical) Flip_Vertical(pl.Points);
+            if (FlipHorizontal) Flip_Horizontal(pl.Points);
             RotateTransform rt = new RotateTransform();
             rt.Angle = Angle;
             // Centre is half the width and height measured from the minimum, which equals the true
