@@ -40,9 +40,9 @@ namespace DemandCalculator.Core.ShapeRepository
             double w = (widht - x - y) / 2;
             // Offset of the raised top segment. Example: (10000 - 8000) / 2 = 1000.
             double t = (widht - widthAll) / 2;
-            // Left edge of the dormer base, equal to twice w; with defaults 4000, so the base
+            // Left edge of the dormer base, F plus the base width short of the right edge; with defaults 4000, so the base
             // spans 4000 to 8000 and ends F short of the right edge.
-            double z = widht - x - y;
+            double z = widht - x - 2 * w;
 
             result.Points.Add(new System.Windows.Point(0, 0));
             result.Points.Add(new System.Windows.Point(z, 0));
