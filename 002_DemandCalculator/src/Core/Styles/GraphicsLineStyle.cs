@@ -51,13 +51,14 @@ namespace DemandCalculator.Core.Styles
             // Uses the private field, not the virtual StrokeWidth, so a subclass override does not
             // change this setter's value.
             double newStrokeWidth = strokeWidth;
+            Color newColor = Color;
 
             // A null graphic counts as unselected. When selected, the dash becomes 2 on, 1 off,
             // the stroke turns red and the width grows by 3, so 1 becomes 4.
             if (graphic != null && graphic.Selected)
             {
                 strokeDashArrayProperty = new DoubleCollection {2, 1};
-                color = Colors.Red;
+                newColor = Colors.Red;
                 newStrokeWidth += 3;
             }
             else
@@ -68,9 +69,9 @@ namespace DemandCalculator.Core.Styles
             var dashedSetter = new Setter(Shape.StrokeDashArrayProperty, strokeDashArrayProperty);
             existingStyle.Setters.Add(dashedSetter);
 
-            // Reads the virtual Color, so a subclass colour such as the corner's blue is used
-            // here.
-            var colorSetter = new Setter(Shape.StrokeProperty, new SolidColorBrush(Color));
+            // Uses the virtual Color, so a subclass colour such as the corner's blue is used
+            // here when unselected.
+            var colorSetter = new Setter(Shape.StrokeProperty, new SolidColorBrush(newColor));
             existingStyle.Setters.Add(colorSetter);
 
             var strokeWidthSetter = new Setter(Shape.StrokeThicknessProperty, newStrokeWidth);
