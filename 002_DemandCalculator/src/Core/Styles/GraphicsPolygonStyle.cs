@@ -47,7 +47,7 @@ namespace DemandCalculator.Core.Styles
 
             // A fill setter is added only when Data is a DmdShape. Any other data gets no fill
             // from this style.
-            if (graphic.Data != null)
+            if (graphic != null && graphic.Data != null)
             {
                 if (graphic.Data is DmdShape)
                 {
