@@ -51,13 +51,14 @@ namespace DemandCalculator.Core.Styles
             base.ApplyToWPFStyle(existingStyle, graphic);
 
             double newStrokeWidth = strokeWidth;
+            Color newColor = Color;
 
             // A null graphic counts as unselected. When selected, the dash becomes 2 on, 1 off,
             // the stroke turns blue and the width grows by 3, so 1 becomes 4.
             if (graphic != null && graphic.Selected)
             {
                 strokeDashArrayProperty = new DoubleCollection { 2, 1 };
-                color = Colors.Blue;
+                newColor = Colors.Blue;
                 newStrokeWidth += 3;
             }
             else
@@ -70,8 +71,8 @@ namespace DemandCalculator.Core.Styles
             var dashedSetter = new Setter(Shape.StrokeDashArrayProperty, strokeDashArrayProperty);
             existingStyle.Setters.Add(dashedSetter);
 
-            // Reads the virtual Color, so a subclass override supplies this stroke colour.
-            var colorSetter = new Setter(Shape.StrokeProperty, new SolidColorBrush(Color));
+            // The unselected stroke colour comes from the virtual Color, so a subclass override supplies it.
+            var colorSetter = new Setter(Shape.StrokeProperty, new SolidColorBrush(newColor));
             existingStyle.Setters.Add(colorSetter);
 
             var strokeWidthSetter = new Setter(Shape.StrokeThicknessProperty, newStrokeWidth);
