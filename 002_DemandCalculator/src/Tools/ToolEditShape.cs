@@ -28,6 +28,7 @@ namespace DemandCalculator.Tools
             var p = Coordinates(e);
             p = AdjustCurrentCoordinates(p);
             MouseDownCoordinates = p;
+            oldCoordinates = p;
             // The hit test decides the mode: a segment inserts a point, a free point starts a
             // drag.
             found = Surface.GraphicsList.HitTest(p);
@@ -54,7 +55,9 @@ namespace DemandCalculator.Tools
 
         public IGraphics SubmitPoint(Point point)
         {
-            return AppendPoint(0);
+            var selectedPolygon = Surface.Selection as GraphicsPolygon;
+            int selectedIndex = selectedPolygon != null ? selectedPolygon.Dependencies.IndexOf(Surface.SelectedPoint) : 0;
+            return AppendPoint(selectedIndex < 0 ? 0 : selectedIndex);
         }
 
         public IGraphics AppendPoint(int index)
@@ -169,8 +172,13 @@ namespace DemandCalculator.Tools
         public IGraphics AddPointToSegment(Point coordinates)
         {
             foundSegment = Surface.GraphicsList.HitTest(coordinates);
-            // The new point is created only when the hit is a segment; the rest runs on whatever
-            // was hit.
+            // The new point is created only when the hit is a segment; otherwise nothing is
+            // changed.
+            if (!(foundSegment is GraphicsSegment))
+            {
+                foundSegment = null;
+                return null;
+            }
             if (foundSegment is GraphicsSegment)
             {
                 Surface.Selection = foundSegment;
@@ -265,7 +273,7 @@ namespace DemandCalculator.Tools
                 {
                     return;
                 }
-                if (newFreePoint != null)
+                if (newFreePoint != null || found == null)
                 {
                     // No item under the press pans the coordinate system by the distance from the
                     // last stored coordinates.
@@ -337,7 +345,7 @@ namespace DemandCalculator.Tools
             {
                 Surface.GraphicsList.Remove(newSegmentB);
             }
-            if (newFreePoint != null)
+            if (newFreePoint != null && !newFreePoint.Dependents.Any())
             {
                 Surface.GraphicsList.Remove(newFreePoint);
             }
