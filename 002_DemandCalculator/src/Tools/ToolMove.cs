@@ -51,7 +51,7 @@ namespace DemandCalculator.Tools
             if (found != null)
             {
                 IMovable movable = found as IMovable;
-                if (movable != null)
+                if (movable != null && !found.Locked)
                 {
                     // The item is moved to the mouse position itself, with no grab offset, so it
                     // jumps to the cursor.
@@ -74,8 +74,8 @@ namespace DemandCalculator.Tools
             if (found is IMovable)
             {
                 var movable = found as IMovable;
-                // Only unlocked points store their start coordinates; the drag in OnMouseMove does
-                // not check Locked.
+                // Only unlocked points store their start coordinates; the drag in OnMouseMove also
+                // skips locked items.
                 if (!found.Locked)
                 {
                     if (movable is IPoint)
