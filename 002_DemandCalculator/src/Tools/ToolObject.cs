@@ -119,9 +119,16 @@ namespace DemandCalculator.Tools
             var pointA = foundSegment.Dependencies[0];
             var pointB = foundSegment.Dependencies[1];
             var gr = foundSegment.Data;
+            var polygon = Surface.GraphicsList.FindPolygon(pointA as IPoint);
+            if (polygon == null)
+            {
+                Surface.GraphicsList.Remove(newFreePoint as GraphicsFreePoint);
+                newFreePoint = null;
+                foundSegment = null;
+                return null;
+            }
             Surface.GraphicsList.Remove(foundSegment);
             var point2 = CreatePointAtCurrentPosition((newFreePoint as GraphicsFreePoint).Coordinates);
-            var polygon = Surface.GraphicsList.FindPolygon(pointA as IPoint);
             if (polygon != null)
             {
                 if (index >= 0)
@@ -140,7 +147,7 @@ namespace DemandCalculator.Tools
             startedAddingPoint = false;
             startedMoving = false;
             List<IGraphics> temp = new List<IGraphics>();
-            // Polygon is dereferenced here even when FindPolygon returned null above.
+            // Polygon is known to be non-null here, since a missing polygon returns early above.
             foreach (var ctrl in polygon.Dependencies)
             {
                 temp.Add(ctrl);
@@ -202,10 +209,9 @@ namespace DemandCalculator.Tools
 
         public void DeletePoint(IGraphics point)
         {
-            var polygon = Surface.GraphicsList.Where(p => p is GraphicsPolygon).FirstOrDefault();
-            // Assumes the surface holds a polygon, since the first match is used without a null
-            // check.
-            if (polygon.Dependencies.IndexOf(point) >= 0)
+            var polygon = Surface.GraphicsList.Where(p => p is GraphicsPolygon && p.Dependencies.Contains(point)).FirstOrDefault();
+            // Uses the polygon that holds the point; nothing is done when no polygon holds it.
+            if (polygon != null && polygon.Dependencies.IndexOf(point) >= 0)
             {
                 polygon.Dependencies.Remove(point);
                 FoundDependencies.Remove(point);
