@@ -114,9 +114,9 @@ namespace DemandCalcLib.Core.ObjectRepository
             if (par.ID == "h1")
                 return (newValue * 2 > B);
             if (par.ID == "B")
-                return (newValue > B1);
+                return (newValue > 2 * B1 && newValue < 2 * h1);
             if (par.ID == "B1")
-                return (newValue < B);
+                return (newValue * 2 < B);
             if (par.ID == "A1")
                 return (newValue < A);
             return true;
@@ -126,7 +126,7 @@ namespace DemandCalcLib.Core.ObjectRepository
         {
             base.RegisterParameters();
 
-            // The defaults pass every check: 16000 > 6000, 6000 > 1000 and 6000 < 12000.
+            // The defaults pass every check: 16000 > 6000, 6000 > 2000 and 6000 < 12000.
             AddParameter("A", "ROOFWIDTH", 12000);
             AddParameter("B", "ROOFLENGTH", 6000);
             AddParameter("A1", "IDENTATIONWIDTH", 6000);
