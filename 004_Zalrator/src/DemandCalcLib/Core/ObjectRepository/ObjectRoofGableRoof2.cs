@@ -59,7 +59,7 @@ namespace DemandCalcLib.Core.ObjectRepository
             DmdObject.DmdOutlines.Add(outline1);
 
             //panel 2
-            double[] cpArray2 = new double[12] { 0.0, 0.0, 0.0, h1, A, h1, A,  h2, A1,  h2, A1, 0.0 };
+            double[] cpArray2 = new double[12] { 0.0, 0.0, 0.0, h1, A, h1, A,  h2, A - A1,  h2, A - A1, 0.0 };
             DmdOutline outline2 = new DmdOutline() { Slope = new decimal(alfa), SlopeType = 2, 
                 OutlineName = "Połać2" ,
                 DmdObject = DmdObject };
@@ -102,7 +102,7 @@ namespace DemandCalcLib.Core.ObjectRepository
             if (par.ID == "h1")
                 return (newValue * 2) > B;
             else if (par.ID == "B")
-                return newValue > B1;
+                return newValue > (B1 * 2) && newValue < (h1 * 2);
             else if (par.ID == "B1")
                 return newValue < (B * 0.5);
             else if (par.ID == "A1")
@@ -149,7 +149,7 @@ namespace DemandCalcLib.Core.ObjectRepository
                 case "h1":
                     return A/2;
                 case "A1":
-                    return A-A1;
+                    return 0;
                 case "B1":
                     return A + 500;
                 default:
@@ -202,7 +202,7 @@ namespace DemandCalcLib.Core.ObjectRepository
                 case "B":
                     return -(500);
                 case "A1":
-                    return A;
+                    return A1;
                 case "B1":
                     return A+500;
                 case "h1":
