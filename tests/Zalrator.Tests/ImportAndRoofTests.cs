@@ -246,6 +246,11 @@ namespace Zalrator.Tests
             obj.DmdObjectParameters.First(p => p.ParID == "A").ParValue = 20000;
             ObjectLibraryCreator.Instance.Prepare(obj, "DemandCalcLib.Core.ObjectRepository.ObjectRoofL");
             Assert.Equal(20000, obj.DmdOutlines.Single(o => o.OutlineName == "P2").ContourShape.DmdPoints.Max(p => p.X), 0);
+            // B at or above 2*h1 (9000) makes the slope height NaN: B is refused and kept.
+            obj.DmdObjectParameters.First(p => p.ParID == "C").ParValue = 10000;
+            obj.DmdObjectParameters.First(p => p.ParID == "B").ParValue = 9500;
+            Assert.Equal("Wartość parametru B niepoprawna!\n", ObjectLibraryCreator.Instance.Prepare(obj, "DemandCalcLib.Core.ObjectRepository.ObjectRoofL"));
+            Assert.Equal(6000m, obj.DmdObjectParameters.First(p => p.ParID == "B").ParValue);
 
             ObjectLibraryCreator.Instance.Prepare(obj, "DemandCalcLib.Core.ObjectRepository.ObjectOutlineTriagle1");
             Assert.Single(obj.DmdOutlines);

@@ -158,7 +158,7 @@ namespace DemandCalcLib.Core.ObjectRepository
             else if (par.ID == "A")
                 return newValue > B;
             else if (par.ID == "B")
-                return newValue <= C;
+                return newValue <= C && (h1 * 2) > newValue;
             else if (par.ID == "C")
                 return newValue >= B;
 
