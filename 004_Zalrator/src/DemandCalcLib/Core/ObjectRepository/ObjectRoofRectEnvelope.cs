@@ -111,18 +111,15 @@ namespace DemandCalcLib.Core.ObjectRepository
             double B = this.Parameters["B"].Value;
             double H = Math.Sqrt(h1 * h1 - 0.25 * B * B);
             double hh2 = Math.Sqrt(h2 * h2 - H * H);
-            // Because H*H is h1*h1 - B*B/4, hh3 works out to B/2 when the values are real. hh3*2
-            // >= B is therefore true only up to rounding, and is false when H is NaN.
-            double hh3 = Math.Sqrt(h1 * h1 - H * H); //ostnatni dodany sprawdza czy h1 nie jest z małe
 
             if (par.ID == "h1")
-                return (newValue * 2) > B && hh3 * 2 >= B;
+                return (newValue * 2) > B && Math.Sqrt(h2 * h2 - newValue * newValue + 0.25 * B * B) * 2 <= A;
             else if (par.ID == "A")
                 return hh2 * 2 <= newValue;
             else if (par.ID == "h2")
-                return newValue * 2 > A && newValue >= H && hh2 * 2 <= A;
+                return newValue * 2 > A && newValue >= H && Math.Sqrt(newValue * newValue - H * H) * 2 <= A;
             else if (par.ID == "B")
-                return newValue <= hh3 * 2 && (h1 * 2) > newValue;
+                return Math.Sqrt(h2 * h2 - h1 * h1 + 0.25 * newValue * newValue) * 2 <= A && (h1 * 2) > newValue;
             return true;
         }
 
