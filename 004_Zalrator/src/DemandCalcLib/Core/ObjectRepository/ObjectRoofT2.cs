@@ -93,7 +93,7 @@ namespace DemandCalcLib.Core.ObjectRepository
             else if (par.ID == "h2")
                 return newValue > (D / 2) && newValue <= (h1);
             else if (par.ID == "D")
-                return newValue < (h1 * 2);
+                return newValue < (h2 * 2);
             else if (par.ID == "E")
                 return (newValue + D) <= (A);
             return true;
