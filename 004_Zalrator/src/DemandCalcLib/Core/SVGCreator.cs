@@ -187,11 +187,11 @@ public static class SVGCreator
             outlineGroup.Children.Add(polyline);
         }
         // Bounds are read before any scale is applied, so they are in model units and take the far
-        // right or bottom edge of all outlines. Markers and the view group's transforms are added
+        // right or top edge of all outlines. Markers and the view group's transforms are added
         // only after this, so they do not affect the measurement.
         float max = svgDocument.Bounds.Width + svgDocument.Bounds.X;
-        if (max < svgDocument.Bounds.Height + svgDocument.Bounds.Y)
-            max = svgDocument.Bounds.Height + svgDocument.Bounds.Y;
+        if (max < -svgDocument.Bounds.Y)
+            max = -svgDocument.Bounds.Y;
         // The 1000 adds margin and 0.8 leaves a fifth of the view free. For example, screenWidth
         // 800 and max 9000 give 800 / 10000 * 0.8 = 0.064.
         scale = (float)screenWidth / (max + 1000)*0.8f;
@@ -362,8 +362,8 @@ public static class SVGCreator
         }
 
         float max = svgDocument.Bounds.Width + svgDocument.Bounds.X;
-        if (max < svgDocument.Bounds.Height + svgDocument.Bounds.Y)
-            max = svgDocument.Bounds.Height + svgDocument.Bounds.Y;
+        if (max < -svgDocument.Bounds.Y)
+            max = -svgDocument.Bounds.Y;
         scale = (float)screenWidth / (max + 1000) * 0.8f;
 
         SvgMarker start = new SvgMarker();
