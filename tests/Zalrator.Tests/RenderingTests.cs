@@ -72,6 +72,11 @@ namespace Zalrator.Tests
             Assert.Contains("id=\"Ridge_2_3\"", svg);
             Assert.Contains("id=\"A_selection\"", svg);
             Assert.Contains("class=\"svg-selection svg-corner\"", svg);
+
+            // A roof just created has no points yet; it is drawn without edge labels.
+            obj.DmdObjectRoofs.Clear();
+            obj.CreateRoof();
+            Assert.Contains("id=\"A_selection\"", obj.DmdObjectSVG("1", 800, 600, PatternType.Tile));
         }
 
         [Fact]

@@ -2023,10 +2023,12 @@ namespace DemandCalcLib.Core
                 outgroup.Children.Add(outputOutline);
             }
 
-            // DmdObjectRoofs is read here without the null check used further down. Max and Min
-            // also throw on an empty PointsList.
+            // DmdObjectRoofs may be null, as checked further down. Roofs without points are
+            // skipped, since Max and Min need at least one point.
+            if (obj.DmdObjectRoofs != null)
             foreach (var roof in obj.DmdObjectRoofs)
             {
+                if (!roof.PointsList.Any()) continue;
                 var maxx = roof.PointsList.Max(x => x.X);
                 var minx = roof.PointsList.Min(x => x.X);
                 var maxy = roof.PointsList.Max(x => x.Y);
