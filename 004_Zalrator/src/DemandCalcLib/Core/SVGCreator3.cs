@@ -595,7 +595,7 @@ namespace DemandCalcLib.Core
             // Example: screenWidth 900, Bounds.Width 4000, Bounds.X 0 and scale 0.18 give 450 -
             // 360 = 90.
             float xPosition = screenWidth / 2 - ((g4.Bounds.Width * scaleFactor) / 2) - g4.Bounds.X * scaleFactor;
-            float yPosition = screenHeight - screenHeight / 2 - ((g4.Bounds.Y * scaleFactor) / 2);
+            float yPosition = screenHeight - screenHeight / 2 - ((g4.Bounds.Height * scaleFactor) / 2) - g4.Bounds.Y * scaleFactor;
 
             // Here the translate comes before the scale, so the offsets are in screen pixels and
             // are not divided by scaleFactor, unlike in SvgRoofDesign.
