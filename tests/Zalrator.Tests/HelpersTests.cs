@@ -71,7 +71,6 @@ namespace Zalrator.Tests
             Assert.Equal(0, document.DocumentSettings.MeasurementSystem);
             document.DocumentSettings.MeasurementSystem = 1;
             document.DocumentSettings.InputUnits = 2;
-            // Not registered by default and absent from the text: the value is dropped.
             document.DocumentSettings.SheetRoundingValue = 50;
             document.Update();
 
@@ -79,7 +78,7 @@ namespace Zalrator.Tests
             Assert.Equal(1, loaded.MeasurementSystem);
             Assert.Equal(2, loaded.InputUnits);
             Assert.Equal(0, loaded.OutputUnits);
-            Assert.Equal(0, loaded.SheetRoundingValue);
+            Assert.Equal(50, loaded.SheetRoundingValue);
             Assert.Equal(document.Settings, loaded.Serialize());
         }
 

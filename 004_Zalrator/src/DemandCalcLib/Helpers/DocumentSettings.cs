@@ -20,11 +20,11 @@ namespace DemandCalcLib.Helpers
 
         /// <summary>
         /// Adds only names missing from the loaded text, so stored values win over these "0"
-        /// defaults. SHEET_ROUNDING_VALUE is not registered here, so it exists only if the loaded
-        /// text had it.
+        /// defaults.
         /// </summary>
         protected override void RegisterDefaultSettingItems() {
             this.RegisterSettingItem("MEASUREMENT_SYSTEM", "0");
+            this.RegisterSettingItem("SHEET_ROUNDING_VALUE", "0");
             this.RegisterSettingItem("INPUT_UNITS", "0");
             this.RegisterSettingItem("OUTPUT_UNITS", "0");
         }
@@ -58,7 +58,7 @@ namespace DemandCalcLib.Helpers
             set
             {
                 SettingItem setting = SettingsList.Where(p => p.SettingName == "SHEET_ROUNDING_VALUE").FirstOrDefault();
-                // Has effect only when SHEET_ROUNDING_VALUE came from the loaded text.
+                // SHEET_ROUNDING_VALUE is registered as a default at construction.
                 if (setting != null) setting.SettingValue = value.ToString();
             }
         }
