@@ -55,10 +55,12 @@ namespace FENRANIA.Domain.Helpers
         public static T DeserializeToXml<T>(string data)
         { 
             var serializer = new XmlSerializer(typeof(T)); 
-            // The stream is never disposed. The StreamWriter inside it is flushed but not closed,
-            // so the MemoryStream stays open to be read.
-            Stream stream = GenerateStreamFromString(data); 
-            return (T)serializer.Deserialize(stream); 
+            // The string is read as characters, so the encoding named in its XML declaration
+            // does not have to match any byte encoding.
+            using (var reader = new StringReader(data))
+            {
+                return (T)serializer.Deserialize(reader);
+            }
         }
 
         private static Stream GenerateStreamFromString(string s)

@@ -90,8 +90,7 @@ namespace Zalrator.BLL.DCalc.Model
         }
 
         /// <summary>
-        /// Reads what XmlExtensions2.SerializeToXml writes; its DeserializeToXml cannot, as it reads
-        /// the utf-16 declared text through a UTF-8 stream.
+        /// Reads what XmlExtensions2.SerializeToXml writes.
         /// </summary>
         private static ObservableCollection<T> FromXml<T>(string xml)
         {
