@@ -206,7 +206,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
 
         /// <summary>
         /// Runs only while some bay is on. In degree mode it applies the 4–65 range, reading the
-        /// ALFA value.
+        /// BAYALFA value.
         /// </summary>
         private bool CheckBAYALFA()
         {
@@ -215,7 +215,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             {
                 if (_Roof.SlopeType == 2)
                 {
-                    if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
+                    if (_Roof.ParValue("BAYALFA") < 4 || _Roof.ParValue("BAYALFA") > 65)
                         p.AddError(Localization.LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", this.LangID));
                 }
             }
@@ -224,7 +224,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
 
         /// <summary>
         /// Runs only while some bay is on. In percent mode it applies the 7–100 range, reading the
-        /// ALFA_PROC value.
+        /// BAYALFA_PROC value.
         /// </summary>
         private bool CheckBAYALFA_PROC()
         {
@@ -233,7 +233,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             {
                 if (_Roof.SlopeType == 1)
                 {
-                    if (_Roof.ParValue("ALFA_PROC") < 7 || _Roof.ParValue("ALFA_PROC") > 100)
+                    if (_Roof.ParValue("BAYALFA_PROC") < 7 || _Roof.ParValue("BAYALFA_PROC") > 100)
                         p.AddError(Localization.LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", this.LangID));
                 }
             }
@@ -986,10 +986,10 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                     return _Roof.ParValue("BAYLDOWN");
                 else if (_Roof.ParControlValue("BAYUP") && _Roof.Param("BAYUP").Visible)
                     return _Roof.ParValue("BAYLUP");
-                else if (_Roof.ParControlValue("BAYRIGHT") && _Roof.Param("BAYRIGHT").Visible)
-                    return _Roof.ParValue("BAYLRIGHT");
                 else if (_Roof.ParControlValue("BAYLEFT") && _Roof.Param("BAYLEFT").Visible)
                     return _Roof.ParValue("BAYLLEFT");
+                else if (_Roof.ParControlValue("BAYRIGHT") && _Roof.Param("BAYRIGHT").Visible)
+                    return _Roof.ParValue("BAYLRIGHT");
                 else
                     return 0;
             }
@@ -1003,10 +1003,10 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                     return _Roof.ParValue("A2D") / 2;
                 else if (_Roof.ParControlValue("BAYUP") && _Roof.Param("BAYUP").Visible)
                     return _Roof.ParValue("A2U") / 2;
-                else if (_Roof.ParControlValue("BAYRIGHT") && _Roof.Param("BAYRIGHT").Visible)
-                    return _Roof.ParValue("B2R") / 2;
                 else if (_Roof.ParControlValue("BAYLEFT") && _Roof.Param("BAYLEFT").Visible)
                     return _Roof.ParValue("B2L") / 2;
+                else if (_Roof.ParControlValue("BAYRIGHT") && _Roof.Param("BAYRIGHT").Visible)
+                    return _Roof.ParValue("B2R") / 2;
                 else
                     return 0;
             }
