@@ -172,13 +172,15 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("L");
             if (_Roof.SlopeType == (int)SlopeType.Real)
             {
-                RecalculateSlopeParams();// there is awhole lot of calculations here
+                if (_Roof.ParValue("D") / 2 <= _Roof.ParValue("L"))
+                    RecalculateSlopeParams();// there is awhole lot of calculations here
 
                 // L is the rafter, and half the span D can never exceed it; otherwise acos in
                 // RecalculateSlopeParams has no real result.
                 if (_Roof.ParValue("D") / 2 > _Roof.ParValue("L"))
                 {
                     p.AddError(String.Format(LocalizedStrings.GetGlobalResourceString("VALUENOTGREATERTHAN", LangID), _Roof.ParValue("D") / 2));
+                    return false;
                 }
 
                 if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
@@ -1171,10 +1173,10 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             if (Gd1 * Math.Sin(SlopeMainRad) / Math.Sin(SlopeMainRad) > bd)
             {
                 max = bd * Math.Sin(SlopeMainRad) / Math.Sin(SlopeMainRad);
-                // This branch uses the parameter code "GD", while InitializeParameters only
-                // registers GD1 and GD2.
-                _Roof.Param("GD").HeaderError("<b>Uwaga! zmieniono wymiar. Sprawdź rysunek dachu.</b><br/>");
-                _Roof.SetParValueAndDefault("GD", Math.Round(max, 1));
+                // Both cheeks are limited, and the warning is shown on GD1.
+                _Roof.Param("GD1").HeaderError("<b>Uwaga! zmieniono wymiar. Sprawdź rysunek dachu.</b><br/>");
+                _Roof.SetParValueAndDefault("GD1", Math.Round(max, 1));
+                _Roof.SetParValueAndDefault("GD2", Math.Round(max, 1));
                 _Roof.SetParValueAndDefault("HD", Math.Round(Gdp1, 1));
             }
         }
