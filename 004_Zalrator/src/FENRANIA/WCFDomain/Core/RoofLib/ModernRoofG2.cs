@@ -63,11 +63,11 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                 }
                 else
                 {
-                    _Roof.SetParValueAndDefaultAndLast("GU1", Math.Round(Gup1, 1));
-                    _Roof.SetParValueAndDefaultAndLast("GU2", Math.Round(Gup2, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GU1", Math.Round(Gu1, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GU2", Math.Round(Gu2, 1));
 
-                    _Roof.SetParValueAndDefaultAndLast("GD1", Math.Round(Gdp1, 1));
-                    _Roof.SetParValueAndDefaultAndLast("GD2", Math.Round(Gdp2, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GD1", Math.Round(Gd1, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GD2", Math.Round(Gd2, 1));
                 }
             }
         }
@@ -943,8 +943,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                 case SlopeType.Real:
                     {
                         // Acos needs 0.5 * D / L within [-1, 1]; with L shorter than half of D
-                        // this yields NaN. Example: D 800, L 482.5 gives about 34.0 degrees.
-                        double a = Math.Acos(0.5 * roofD.Value / roofSlopeL.Value);
+                        // the ratio is capped at 1, giving 0 degrees, which the range check
+                        // rejects. Example: D 800, L 482.5 gives about 34.0 degrees.
+                        double a = Math.Acos(Math.Min(1.0, 0.5 * roofD.Value / roofSlopeL.Value));
                         _Roof.SetParValue("ALFA", Math.Round(DemandCalculator.Core.Math.ToDegrees(a), 1));
                         // Called after ALFA changes so the dependent slope parameter is updated
                         // from the new angle.
