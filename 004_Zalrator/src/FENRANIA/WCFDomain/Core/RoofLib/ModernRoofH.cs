@@ -177,8 +177,8 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                     {
                         // Half of D is the horizontal run of one main slope. For D 800 and L
                         // 482.5, cos = 400 / 482.5 ≈ 0.829 and ALFA ≈ 34.0°. When D/2 is more than
-                        // L, Acos returns NaN.
-                        double angle = Math.Acos(0.5 * paramD.Value / paramL.Value);
+                        // L, the ratio is capped at 1, which gives 0°.
+                        double angle = Math.Acos(Math.Min(1.0, 0.5 * paramD.Value / paramL.Value));
                         _Roof.SetParValue("ALFA", Math.Round(DemandCalculator.Core.Math.ToDegrees(angle), 1));
                         _Roof.SetupSlopeParam("ALFA");
                         break;
@@ -772,9 +772,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
 
                 RecalculateSlopeParams();
 
-                if (_Roof.ParValue("ALFA_PROC") < 7 || _Roof.ParValue("ALFA_PROC") > 100)
+                if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
                 {
-                    paramD.AddError(LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", LangID));
+                    paramD.AddError(LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", LangID));
                 }
             }
 
@@ -1079,7 +1079,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             {
                 double maxGd = (_Roof.ParValue("A") - _Roof.ParValue("CD") - _Roof.ParValue("BD")) / 2 / Math.Cos(SlopeMainRad);
 
-                if (Math.Round(_Roof.ParValue("A") - _Roof.ParValue("CD") - _Roof.ParValue("BD"), 1) > Math.Round(2 * Gdp, 1))
+                if (Math.Round(_Roof.ParValue("A") - _Roof.ParValue("CD") - _Roof.ParValue("BD")) > Math.Round(2 * Gdp))
                 {
                     _Roof.SetParValueAndDefaultAndLast("GD", Math.Round(maxGd, 1));
                     _Roof.SetParValueAndDefaultAndLast("HD", Math.Round(Gdp, 1));
