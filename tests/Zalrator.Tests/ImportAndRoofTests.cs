@@ -200,6 +200,10 @@ namespace Zalrator.Tests
             Assert.Equal(108, roof.RoofInfo.TotalRoofArea, 1);
             Assert.Equal(new double[] { 12000, 12000 }, roof.RoofInfo.HoodLenght);
             Assert.Single(builder.DmdObject.DmdObjectRoofs.Single().EdgeList, e => e.RoofEdgeType == (byte)RoofEdgeType.Ridge);
+
+            roof.SlopeType = (int)SlopeType.Percent;
+            builder.Build();
+            Assert.Equal(450, roof.ParValue("L1"), 0);
         }
 
         [Fact]

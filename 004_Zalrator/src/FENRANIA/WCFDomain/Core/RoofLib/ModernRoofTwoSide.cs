@@ -248,8 +248,8 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                     L2.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionDeg(P2B.Value, P2ALFA.Value), 1);
                     break;
                 case (int)SlopeType.Percent:
-                    L1.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(P1B.Value, P1ALFA.Value), 1);
-                    L2.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(P2B.Value, P2ALFA.Value), 1);
+                    L1.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(P1B.Value, _Roof.ParValue("P1ALFA_PROC")), 1);
+                    L2.Value = System.Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(P2B.Value, _Roof.ParValue("P2ALFA_PROC")), 1);
                     break;
             }
         }
