@@ -137,6 +137,10 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
 
         public bool PointOnFunc(RoofPoint point)
         {            
+            if (IsVertical)
+            {
+                return point.X == C;
+            }
             float Result = point.Y;
             float CalculatedPoint = ((A * point.X) + B);            
             // Exact float equality, so rounding can make a point on the line fail.
