@@ -157,6 +157,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
         [DataMember]
         public RoofParameterGroupCollection ParameterGroupsWOSpecial
         {
+            private set { }
             get
             {
                 RoofParameterGroupCollection ret=  new RoofParameterGroupCollection();
@@ -440,7 +441,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
             {
                 if (A >= B)
                 {
-                    return Math.Sqrt(.25 * A * A + Height * Height);
+                    return Math.Sqrt(.25 * B * B + Height * Height);
                 }
                 else
                 {
@@ -592,9 +593,11 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                    {
                        if (r.ParameterEdge == selMeasure.ParameterEdge && r.Parameter != selPar)
                        {
-                           // The comparisons are strict, so measures that only share an endpoint,
-                           // or that span exactly the same range, are kept.
-                           if ((r.BeginEdge > selMeasure.BeginEdge && r.BeginEdge < selMeasure.EndEdge) || (r.EndEdge > selMeasure.BeginEdge && r.EndEdge < selMeasure.EndEdge) || (r.BeginEdge < selMeasure.BeginEdge && r.EndEdge > selMeasure.EndEdge))
+                           // Ends are ordered first, as some measures run backwards. Measures that
+                           // only share an endpoint, or that span exactly the same range, are kept.
+                           double rb = Math.Min(r.BeginEdge, r.EndEdge), re = Math.Max(r.BeginEdge, r.EndEdge);
+                           double sb = Math.Min(selMeasure.BeginEdge, selMeasure.EndEdge), se = Math.Max(selMeasure.BeginEdge, selMeasure.EndEdge);
+                           if (re > sb && rb < se && !(rb == sb && re == se))
                            {
                                return true;
                            }
