@@ -127,6 +127,8 @@ namespace Zalrator.Tests
 
             Assert.Equal(6, withHips.DmdObject.DmdOutlines.Count);
             Assert.Equal(4800, withHips.DmdObject.DmdOutlines.Single(o => o.OutlineName == "P5").ContourShape.DmdPoints.Max(p => p.X), 0);
+            // The hip face has the roof slope: its height on the slope is 2400 / cos 36°.
+            Assert.Equal(2966.6, withHips.DmdObject.DmdOutlines.Single(o => o.OutlineName == "P5").ContourShape.DmdPoints.Max(p => p.Y), 1);
             Assert.Equal(4, withoutHips.DmdObject.DmdOutlines.Count);
             Assert.Equal(14000, withoutHips.DmdObject.DmdOutlines.First().ContourShape.DmdPoints.Max(p => p.X), 0);
             Assert.Contains(withHips.DmdObject.DmdObjectRoofs.Single().EdgeList, e => e.RoofEdgeType == (byte)RoofEdgeType.Basket);

@@ -239,9 +239,8 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 {
                    // prawy bezel
                     double rdC = 0.5 * E / System.Math.Cos(ALFA_rad);
-                    // 0.25*E is subtracted here, not 0.25*E*E, so the result is not in consistent
-                    // units. With E=-1 the argument of Sqrt can be negative and give NaN.
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * E);
+                    // The gable face has the roof slope, so its height measured on the slope is rdC.
+                    double hc = rdC;
                     //ewentualne przesuniecie
                     double dX = System.Math.Sin(ALFA_rad) * hc / (System.Math.Tan(ALFA_rad));
                     double dYc = CalculateSlopeByBase(0.5 * E);
@@ -290,7 +289,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 {
                     //gorny bezel
                     double rdC = 0.5 * E / System.Math.Cos(ALFA_rad);
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * E);
+                    double hc = rdC;
                     double dX = System.Math.Sin(ALFA_rad) * hc / (System.Math.Tan(ALFA_rad));
             
                     double dYc = CalculateSlopeByBase(0.5 * E);
@@ -348,7 +347,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 {
                     //gorny bezel
                     double rdC = 0.5 * E / System.Math.Cos(ALFA_rad);
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * E);
+                    double hc = rdC;
                     double dX = System.Math.Sin(ALFA_rad) * hc / (System.Math.Tan(ALFA_rad));
                     double dYc = CalculateSlopeByBase(0.5 * E);
 
@@ -399,7 +398,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                     //gorny bezel               
                     double dYc = CalculateSlopeByBase(0.5 * E);
                     double rdC = 0.5 * E / System.Math.Cos(ALFA_rad);
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * E);
+                    double hc = rdC;
                     double dX = System.Math.Sin(ALFA_rad) * hc / (System.Math.Tan(ALFA_rad));
 
                     if (E < C)
@@ -466,7 +465,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 {
                     //gorny bezel                    
                     double rdC = 0.5 * F / cosAlpha;
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * F);
+                    double hc = rdC;
                     double dX = sinAlpha * hc / tanAlpha;
                     double dYc = CalculateSlopeByBase(0.5 * F);                   
                     
@@ -522,7 +521,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
 
                     double dYc = CalculateSlopeByBase(0.5 * F);
                     double rdC = 0.5 * F / cosAlpha;
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * F);
+                    double hc = rdC;
                     double hL = sinAlpha * hc;
                     double dX;
                     // This check is never true, because a zero tangent has already been replaced
@@ -583,7 +582,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 {
                     //gorny bezel                    
                     double rdC = 0.5 * F / cosAlpha;
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * F);
+                    double hc = rdC;
                     double dX = sinAlpha * hc / tanAlpha;
                     double dYc = CalculateSlopeByBase(0.5 * F);
                     if (F < D)
@@ -644,7 +643,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 {
                     //gorny bezel
                     double rdC = 0.5 * F / cosAlpha;
-                    double hc = System.Math.Sqrt(rdC * rdC - 0.25 * F);
+                    double hc = rdC;
                     double dX = sinAlpha * hc / tanAlpha;
                     double dYc = CalculateSlopeByBase(0.5 * F);
                     // dYc is clamped to zero only in this branch, so the offset point never lies
@@ -684,7 +683,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
             {
               
                 double rdC = 0.5 * E / System.Math.Cos(ALFA_rad);
-                double hc = System.Math.Sqrt(rdC * rdC - 0.25 * E);
+                double hc = rdC;
                 result = new double[6];
                 result[0] = 0;
                 result[1] = 0;
@@ -704,7 +703,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
             {
 
                 double rdC = 0.5 * F / System.Math.Cos(ALFA_rad);
-                double hc = System.Math.Sqrt(rdC * rdC - 0.25 * F);
+                double hc = rdC;
                 result = new double[6];
                 result[0] = 0;
                 result[1] = 0;
