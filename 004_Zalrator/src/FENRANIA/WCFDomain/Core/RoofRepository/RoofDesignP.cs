@@ -434,8 +434,8 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
 		{
 			get
 			{
-				// Same rafter formula as RoofDesignB. It uses the half width (B + D)/2.
-				return Math.Sqrt(0.25 * (B + D) * (B + D) + Height_A * Height_A);
+				// Rafter over the half width B/2, matching Height_A.
+				return Math.Sqrt(0.25 * B * B + Height_A * Height_A);
 			}
 		}
 		/// <summary>
