@@ -82,6 +82,8 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
                 // Rebuilt on every read by reference equality of the group, and the same list
                 // instance is returned, so an earlier reference changes too. Throws if RoofDesign
                 // is null.
+                if (parameters == null)
+                    parameters = new List<RoofParameter>();
                 parameters.Clear();
                 parameters.AddRange(RoofDesign.Parameters.Where(p => p.RoofParameterGroup == this).ToList());
                 return parameters;
