@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Numerics;
 using System.Windows;
@@ -38,9 +39,9 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
             RoofPoint point = new RoofPoint();
             // The key must have at least three comma-separated parts, or indexing throws.
             string[] dimension = dimensionKey.Split(',');
-            point.X = float.Parse(dimension[0]);
-            point.Y = float.Parse(dimension[1]);
-            point.Z = float.Parse(dimension[2]);
+            point.X = float.Parse(dimension[0], CultureInfo.InvariantCulture);
+            point.Y = float.Parse(dimension[1], CultureInfo.InvariantCulture);
+            point.Z = float.Parse(dimension[2], CultureInfo.InvariantCulture);
             point.LayerNo = layerNo;
             // The ID is the count before adding, so it equals the list index while points are only
             // added here.
@@ -110,7 +111,7 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
         /// <summary>
         /// Format "X,Y,Z"; CreatePoint parses the same layout.
         /// </summary>
-        public string DimensionKey { get { return $"{X},{Y},{Z}"; } }
+        public string DimensionKey { get { return FormattableString.Invariant($"{X},{Y},{Z}"); } }
         /// <summary>
         /// Połączenia z punktem
         /// </summary>
