@@ -98,9 +98,8 @@ namespace FENRANIA.WCFDomain.Enumerations
                 Point1 = ParsePointFromString(_p1);
                 PID2 = ParsePointIDFromString(_p2);
                 Point2 = ParsePointFromString(_p2);
-                // An empty list section still splits into one empty entry, which adds a single
-                // (0,0) point.
-                string[] _points = _l.Split('|');
+                // An empty list section yields no entries, so no point is added for it.
+                string[] _points = _l.Length > 0 ? _l.Split('|') : new string[0];
                 foreach (string _p in _points)
                 {
                     // Points are appended, so calling this twice on the same object accumulates
