@@ -60,8 +60,8 @@ namespace FENRANIA.WCFDomain.Enumerations
                     IEnumerable<LenghtResult> _r1 = CheckSolution(_p, edgeLength, alreadyLength + sekcja.NominalLength, availableLengths, _r);
                     if (_r1 != null)
                     {
-                        // Deeper results go into the shared resultList, so results pile up across
-                        // repeated FindSolution calls on one instance.
+                        // Deeper results go into the shared resultList, which FindSolution clears
+                        // at the start of each call.
                         resultList.AddRange(_r1);
                     }
                 }
@@ -72,6 +72,7 @@ namespace FENRANIA.WCFDomain.Enumerations
 
         public LenghtResult FindSolution(Point point1, Point point2, List<RecomendedLengthConfiguration> availableLengths, List<RecomendedLengthConfiguration> availablePieces)
         {
+            resultList.Clear();
             pointStart = point1;
             pointStop = point2;
             // Truncated to whole units, so 1000.9 becomes 1000.
@@ -140,9 +141,8 @@ namespace FENRANIA.WCFDomain.Enumerations
                     returnDict.Clear();
                     for (int i = 0; i < maxElementCount; i++)
                     {
-                        // Adding the same key more than once throws, so any count above one fails
-                        // here.
-                        returnDict.Add(segmentLength.Key, segmentLength.Value);
+                        // The indexer keeps a single entry per segment key, whatever the count.
+                        returnDict[segmentLength.Key] = segmentLength.Value;
                     }
                     minWaste = _waste;
                 }
