@@ -165,6 +165,8 @@ namespace Zalrator.Tests
 
             Assert.Equal(new[] { "\"Offer 1\";\"Jan Nowak\";\"Gableroof\";\"\";2026-03-04;\"1\";\"\";\"\";\"T18\";\"Trapezoidal sheet T18\";16;5000;12.5;10;\"m\"" },
                 export.offerlines.Select(l => export.ExtractLine(l)));
+            export.offerheader.description = "Gable\nroof";
+            Assert.Contains("\"Gableroof\"", export.ExtractLine(export.offerlines[0]));
         }
 
         [Fact]

@@ -15,10 +15,10 @@ public class export
     /// <returns>String rozdzielony ";"</returns>
     public string ExtractLine(offerline detail)
     {
-        // The pattern matches only the literal three-character sequence tab, newline, carriage
-        // return, so lone line breaks stay in the exported description.
+        // The pattern matches any single tab, newline or carriage return, so no line break stays
+        // in the exported description.
         var description = offerheader.description != null
-            ? Regex.Replace(offerheader.description, "\t\n\r", "")
+            ? Regex.Replace(offerheader.description, "[\t\n\r]", "")
             : string.Empty;
         // Text fields are wrapped in double quotes and numeric or date fields are not; fields are
         // separated by ";" and the date is written as yyyy-MM-dd.
