@@ -36,8 +36,10 @@ namespace Zalrator.BLL.DCalc
         {
             Type enumType = Assembly.Load("FENRANIA.WCFDomain").GetType(calibrationParameterType);
             // If no member matches the given value, row is the default pair with a null Key and
-            // the following ToString call throws.
+            // null is returned.
             var row = GetAllMembers(enumType).Where(x => x.Key.Equals(calibrationParameterValue)).FirstOrDefault();
+            if (row.Key == null)
+                return null;
             return new EnumValue() { ID = row.Key, Caption = LocalizedStrings.GetGlobalResourceString(enumType.Name.ToUpper() + "_" + row.Key.ToString().ToUpper()) };            
         }
 
