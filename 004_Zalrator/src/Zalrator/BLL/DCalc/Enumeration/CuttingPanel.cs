@@ -88,9 +88,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             get
             {
-                // Width and height are taken as absolute values, but the origin is always X1,Y1,
-                // so the Rect only covers the panel when X1 and Y1 are the smaller coordinates.
-                return new Rect(this.x1, this.y1, System.Math.Abs(this.x2-this.x1), System.Math.Abs(this.y2 - this.y1));
+                // Width and height are taken as absolute values and the origin is the smaller X and Y,
+                // so the Rect covers the panel whichever corner is given first.
+                return new Rect(System.Math.Min(this.x1, this.x2), System.Math.Min(this.y1, this.y2), System.Math.Abs(this.x2-this.x1), System.Math.Abs(this.y2 - this.y1));
             }
         }
 
