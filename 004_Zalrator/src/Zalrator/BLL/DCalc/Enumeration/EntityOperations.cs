@@ -102,8 +102,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
         public static DmdPoint OutlineMaxXPoint(DmdOutline outline)
         {
-            // Stays null for an outline with no shapes; otherwise it starts from the first shape's
-            // point so the comparisons run against a real point.
+            // Stays null for an outline with no shapes or no points; otherwise it starts from the
+            // first shape's point, or from the first point found when that shape has none.
             DmdPoint pointMax = null!;
             if (outline.DmdShapes.Count > 0)
             {
@@ -113,7 +113,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 var point = EntityOperations.ShapeMaxXPoint(item);
                 // Shapes without points return null and are skipped.
-                if (point != null && point.X > pointMax.X)
+                if (point != null && (pointMax == null || point.X > pointMax.X))
                 {
                     pointMax = point;
                 }
