@@ -32,8 +32,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             double theta1 = Math.Atan2((p1.Y - p2.Y), (p1.X - p2.X));
             double theta2 = Math.Atan2((p3.Y - p4.Y), (p3.X - p4.X));
-            double dtheta = Math.Abs(theta1 - theta2);
-            return Math.Min(dtheta, Math.Abs(180 - dtheta));
+            double dtheta = Math.Abs(theta1 - theta2) % Math.PI;
+            return Math.Min(dtheta, Math.Abs(Math.PI - dtheta));
         }
 
         private static double ArcX(double x, double y, double degree)
@@ -142,7 +142,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
                 x = (-B - Math.Sqrt(delta)) / (2 * A);
                 double xAdd = Distance2D(new Point((-B - Math.Sqrt(delta)) / (2 * A), a * x + b), p2);
-                double xSub = Distance2D(new Point((-B + Math.Sqrt(delta)) / (2 * A), a * x + b), p2);
+                double xSub = Distance2D(new Point((-B + Math.Sqrt(delta)) / (2 * A), a * ((-B + Math.Sqrt(delta)) / (2 * A)) + b), p2);
                 if (foundNearest && xSub < xAdd)
                     x = (-B + Math.Sqrt(delta)) / (2 * A);
 
