@@ -48,8 +48,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
             Point P0 = new Point(0, 0);
 
             patternPoints[0] = P0.Minus(dirVector90).Plus(dirVector);
-            patternPoints[1] = P0.Plus(dirVector90).Plus(dirVector90);
-            patternPoints[2] = P0.Minus(dirVector).Minus(dirVector);
+            patternPoints[1] = P0.Plus(dirVector90).Plus(dirVector);
+            patternPoints[2] = P0.Plus(dirVector90).Minus(dirVector);
             patternPoints[3] = P0.Minus(dirVector90).Minus(dirVector);
             patternPoints[4] = P0.Minus(dirVector90).Plus(dirVector);
 
