@@ -97,7 +97,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     Rect holeRect = DemandOperations.ShapeDimention(hole);
                     // Clips the opening's points to the current strip so only the part of the
                     // opening inside the strip is measured.
-                    List<Point> list = MathAlgorithms.SutherlandHodgman(new Rect(holeRect.Left, y, holeRect.Height, deltaY), MetadataOperation.ConvertDmdPointsToSysPoints(hole.DmdPoints));
+                    List<Point> list = MathAlgorithms.SutherlandHodgman(new Rect(holeRect.Left, y, holeRect.Width, deltaY), MetadataOperation.ConvertDmdPointsToSysPoints(hole.DmdPoints));
                     List<Point> list2 = new List<Point>();
                     list2.AddRange(list);
                     list.Sort((p1, p2) =>
