@@ -86,9 +86,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
 
             points[0] = PointExtensions.Plus(PointExtensions.Minus(center, scaledB), scaledA);
-            points[1] = PointExtensions.Plus(PointExtensions.Plus(center, scaledB), scaledB);
+            points[1] = PointExtensions.Plus(PointExtensions.Plus(center, scaledA), scaledB);
 
-            points[2] = PointExtensions.Minus(PointExtensions.Minus(center, scaledA), scaledA);
+            points[2] = PointExtensions.Plus(PointExtensions.Minus(center, scaledA), scaledB);
             points[3] = PointExtensions.Minus(PointExtensions.Minus(center, scaledB), scaledA);
             points[4] = PointExtensions.Plus(PointExtensions.Minus(center, scaledB), scaledA);
             ru.Pattern = Model.MetadataOperation.ArrayToPattern(points);
