@@ -68,9 +68,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
 
             points[0] = PointExtensions.Plus(PointExtensions.Minus(center, scaledB), scaledA);
-            points[1] = PointExtensions.Plus(PointExtensions.Plus(center, scaledB), scaledB);
+            points[1] = PointExtensions.Plus(PointExtensions.Plus(center, scaledB), scaledA);
 
-            points[2] = PointExtensions.Minus(PointExtensions.Minus(center, scaledA), scaledA);
+            points[2] = PointExtensions.Minus(PointExtensions.Plus(center, scaledB), scaledA);
             points[3] = PointExtensions.Minus(PointExtensions.Minus(center, scaledB), scaledA);
             points[4] = PointExtensions.Plus(PointExtensions.Minus(center, scaledB), scaledA);
             ru.Pattern = MetadataOperation.ArrayToPattern(points);
