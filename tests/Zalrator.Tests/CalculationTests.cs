@@ -273,6 +273,9 @@ namespace Zalrator.Tests
             Assert.All(rails.GroupBy(r => r.PositionY), row => Assert.Equal(new[] { 300.0, 4300, 8300 }, row.Select(r => r.PositionX)));
             Assert.Equal(16, Pieces(planes, "PV rail connector", "B").Count);
             Assert.Equal(16, Pieces(planes, "PV end clamp", "B").Count);
+            // On A the chimney leaves the panel at X 300 alone in two rows; a lone panel gets end
+            // clamps on both edges: 4 + 2 x (4 + 4) + 4.
+            Assert.Equal(24, Pieces(planes, "PV end clamp", "A").Count);
             Assert.Equal(32, Pieces(planes, "PV middle clamp", "B").Count);
             // Brackets at both ends of each rail and every 1000 along it: 5 + 5 + 2 a row.
             Assert.Equal(96, Pieces(planes, "PV bracket", "B").Count);

@@ -108,8 +108,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
                         if (this.mountPlace == PvMountPlace.Edge)
                         {
-                            // A single-panel run has From equal to To. It matches only the first
-                            // branch, so it gets the left-edge pair only.
+                            // A single-panel run has From equal to To. It matches both branches,
+                            // so it gets the left-edge and the right-edge pairs.
                             foreach (var p in usages.Where(p => p.PositionY == y && (p.PositionX == minPanelX || p.PositionX == maxPanelX)).ToList())
                             {
                                 if (p.PositionX == minPanelX)
@@ -122,7 +122,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                                     point1 = new System.Windows.Point(p.PositionX, p.PositionY - 200 + panelHeight);
                                     this.CreateMount(point1);
                                 }
-                                else if (p.PositionX == maxPanelX)
+                                if (p.PositionX == maxPanelX)
                                 {
                                     Point point1 = new System.Windows.Point(p.PositionX + panelWidth - 100, p.PositionY + 100);
 
