@@ -127,7 +127,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             divider[i] = divider[i] - this.alternationjoin;
           }
 
-          if ((divider.Count > 0) && (length - divider[divider.Count - 1] > this.maxLength))
+          if ((divider.Count > 0) && ((this.assemblyPlane == RoofingAssemblyPlane.Vertical ? y1 : x1) + length - divider[divider.Count - 1] > this.maxLength))
           {
             divider.Add(divider[divider.Count - 1] + maxLength);
           }
