@@ -324,9 +324,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 {
                     Rect rect1 = DemandOperations.ShapeDimention(shape);
 
-                    // The window is passed width rect1.Height, not rect1.Width, so its X extent
-                    // follows the opening height.
-                    List<Point> intersections = MathAlgorithms.SutherlandHodgman(new Rect(rect1.Left, x, rect1.Height, (double)effectiveWidth)
+                    // The window is passed width rect1.Width, so its X extent follows the
+                    // opening width.
+                    List<Point> intersections = MathAlgorithms.SutherlandHodgman(new Rect(rect1.Left, x, rect1.Width, (double)effectiveWidth)
                         , MetadataOperation.ConvertDmdPointsToSysPoints(shape.DmdPoints));
 
                     //Analiza czy istenije otwor wiszacy
