@@ -67,10 +67,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 //naroża 
                 var hoodEdges = roof.GetHoodEdges();
-                // The corner addition applies once per edge if any eave edge of the roof starts at
-                // a corner of type 1 to 4, not only the current edge.
+                // The corner addition applies only when the current eave edge starts at a corner
+                // of type 1 to 4.
                 byte[] cornerTypes = new byte[] { 1, 2, 3, 4 };
-                if (hoodEdges.Where(p => (p[0].PointonRoofRef != null && cornerTypes.Contains((byte)p[0].PointonRoofRef.CornerType))).Count() > 0)
+                if (hoodEdges.Where(p => (p[0].PointonRoofRef != null && p[0].ConvertDmdPointToSysPoint() == gen.P1 && cornerTypes.Contains((byte)p[0].PointonRoofRef.CornerType))).Count() > 0)
                 {
                     //teraz zgodnie z twierdzeniem pitagorasa oblicz przeciwprostokątna trójkąta wyznaczonego przez kąt prosty
                     double val = System.Math.Sqrt(2 * eave * eave);
