@@ -52,11 +52,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 if (FindLinesIntersection(p1, p2, start, end, out found))
                 {
                     // Skips exact duplicates, such as the same point found on two edges meeting at
-                    // a vertex. FirstOrDefault returns default(Point), which is (0,0), when
-                    // nothing matches. So a genuine hit at (0,0) is dropped whenever the list
-                    // already holds any (0,0) entry.
-                    var ret = result.FirstOrDefault(g => g.X == found.X && g.Y == found.Y);
-                    if (result.IndexOf(ret) == -1)
+                    // a vertex. A point is added only when no entry with the same coordinates
+                    // is already in the list.
+                    var ret = result.Any(g => g.X == found.X && g.Y == found.Y);
+                    if (!ret)
                     {
                         result.Add(found);
                     }
