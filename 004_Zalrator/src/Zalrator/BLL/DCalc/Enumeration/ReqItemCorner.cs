@@ -12,10 +12,10 @@ namespace Zalrator.BLL.DCalc.Enumeration {
 		public const string ConstReqType = "Zalrator.BLL.DCalc.Enumeration.ReqItemCorner";
 
       public static ReqTransport FindReqTransport(DmdOutlinesLayer layer) {
-         // Reuses the requirement record already on the material when there is one, creating it
-         // only if the list is empty.
+         // Reuses the corner record for this product already on the material when there is one,
+         // creating it only if none matches.
          var dm = layer.DmdOutline.DmdObject.DmdObjectMaterialByID(layer);
-         var rqTran = dm.ResultsSheetList.FirstOrDefault();
+         var rqTran = dm.ResultsSheetList.FirstOrDefault(p => p.ReqType == ConstReqType && p.OptimizationProductID == layer.OptimizationProductID);
          if (rqTran == null) {
             rqTran = new ReqTransport {
                DmdObjectMaterialsRef = dm,
