@@ -105,7 +105,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             ReqUsage reqUsage = new ReqUsage();
             DmdObjectMaterial doMaterial = layer.DmdOutline.DmdObject.DmdObjectMaterialByID(layer);            
-            ReqTransport rqTran = doMaterial.FindOrCreateRT(p => p != null);
+            ReqTransport rqTran = doMaterial.FindOrCreateRT(p => p != null && p.ReqType == ConstReqType && p.OptimizationProductID == layer.OptimizationProductID);
             SetReqTransport(rqTran, layer);
             if (rqTran.ReqTransportID == 0)
             {
