@@ -364,7 +364,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             // The same single-element array is reused for every item in the layer.
             double[] cutters = new double[] { cutter };
-            foreach (ReqUsage item in layer.ResultsList)
+            foreach (ReqUsage item in layer.ResultsList.ToList())
                 DivideInH(item, cutters, fillWholeRange);
         }
         public static bool IsSheetCaption(ReqUsage item)
