@@ -237,14 +237,14 @@ using System.Windows;
                 double singleWaveWidth = roofEffectiveWidth / wavesCount;
                 Point fp = ReqItemSheetM.Position(item);
                 if (HSensitivePassed(item, newPosition)) {
-                    // Math.Floor rounds toward negative infinity, so the two directions round
-                    // differently. Example: a -1.2 step ratio gives -2, but 1.2 gives 1.
-                    int stepsX = Convert.ToInt32(Math.Floor(xMove / singleWaveWidth));
+                    // Steps are rounded to the nearest whole step, the same way in both
+                    // directions. Example: a -1.2 step ratio gives -1, and 1.2 gives 1.
+                    int stepsX = Convert.ToInt32(Math.Round(xMove / singleWaveWidth, MidpointRounding.AwayFromZero));
                     fp.X = fp.X - stepsX * singleWaveWidth;
                     item.PositionX = fp.X;
                 }
                 if (VSensitivePassed(item, newPosition)) {
-                    int stepsY = Convert.ToInt32(Math.Floor(yMove / moduleLength));
+                    int stepsY = Convert.ToInt32(Math.Round(yMove / moduleLength, MidpointRounding.AwayFromZero));
                     fp.Y = fp.Y - stepsY * moduleLength;
                     item.PositionY = fp.Y;
                 }
@@ -281,9 +281,9 @@ using System.Windows;
                 if(useWaste == UseWaste.Yes || useWaste == UseWaste.YesSplitInto2Parts) {
                     double requiredQty = Math.Round(width / roofEffectiveWidth, 2);
                     if (requiredQty < 1) {
-                        // Picks the offcut with the smallest used share whose free part (1 -
-                        // Quantity) still covers the need; full sheets are skipped.
-                        List<ReqTransport> orderList = dmdObjectMaterial.ResultsSheetList.Where(p => (1 - p.Quantity) >= requiredQty && p.Quantity < 1)
+                        // Picks the offcut of the same height with the smallest used share whose
+                        // free part (1 - Quantity) still covers the need; full sheets are skipped.
+                        List<ReqTransport> orderList = dmdObjectMaterial.ResultsSheetList.Where(p => (1 - p.Quantity) >= requiredQty && p.Quantity < 1 && p.Height == height)
                             .OrderBy(x => x.Quantity).ToList();
                         if (orderList.Count > 0) {
                            transport = orderList.FirstOrDefault();
