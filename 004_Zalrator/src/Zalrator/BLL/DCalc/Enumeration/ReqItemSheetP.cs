@@ -164,7 +164,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     sj.Usage1 = item.PositionX < merge.PositionX ? item : merge;
                     sj.Usage2 = item.PositionX < merge.PositionX ? merge : item;
                     sj.NewLength1 = item.ReqTransportRef.Height + merge.ReqTransportRef.Height - item.OutlineLayer.OverlapLenth;
-                    sj.FixedPoint = new Point(0, sj.Usage2.PositionX + sj.Usage2.ReqTransportRef.Height);
+                    sj.FixedPoint = new Point(sj.Usage2.PositionX + sj.Usage2.ReqTransportRef.Height, 0);
                 }
                 else
                 {
