@@ -38,6 +38,14 @@ namespace Zalrator.Tests
             // 5050 needs two pieces: 3000 from -50, then the rest from 3000 - 200 overlap higher.
             Assert.All(Pieces(planes, Sheet, "B").GroupBy(s => s.PositionX),
                 strip => Assert.Equal(new[] { "-50:3000", "2750:2250" }, strip.OrderBy(s => s.PositionY).Select(s => s.PositionY + ":" + s.ReqTransportRef.Height)));
+
+            // Sheet-metal tiles cut in equal parts (cuts at 1650 and 3350): each piece reaches past its cut.
+            var tile = Product(catalog, "Sheet-metal tile");
+            tile.CalibrationDefByName("MAX_LENGTH").CalibrationParamValue = "2000";
+            tile.CalibrationDefList.Add(new CalibrationDefinition { CalibrationParamName = "VERTICAL_ASSEMBLY_MODE", CalibrationParamValue = "Proportional" });
+            Run(planes, catalog, 1, "Sheet-metal tile");
+            Assert.All(Pieces(planes, "Sheet-metal tile", "B").GroupBy(s => s.PositionX),
+                strip => Assert.Equal(new[] { "-50:1950", "1700:1950", "3450:1600" }, strip.OrderBy(s => s.PositionY).Select(s => s.PositionY + ":" + s.ReqTransportRef.Height)));
         }
 
         [Fact]

@@ -363,9 +363,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
         public static void SetFullModularDown(Model.ReqUsage item) {
             double overlapLength = Convert.ToDouble(item.OutlineLayer.OutlineLayerCalibrationDefByName("OVERLAP_LENGTH").CalibrationParamValue);
             double moduleHeigth = Convert.ToDouble(item.OutlineLayer.OutlineLayerCalibrationDefByName("MODULE_LENGTH").CalibrationParamValue);
-            // Floors the whole height, not the height less the overlap, e.g. 1300 with module 350
+            // Floors the height less the overlap, e.g. 1300 with module 350
             // and overlap 150 gives 1200. No MIN_LENGTH check.
-            double newheight = Math.Floor(Height(item) / moduleHeigth) * moduleHeigth + overlapLength;
+            double newheight = Math.Floor((Height(item) - overlapLength) / moduleHeigth) * moduleHeigth + overlapLength;
             ReqItemSheetT.SetHeight(item, newheight);
         }
 
@@ -374,7 +374,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             double overlapLength = Convert.ToDouble(item.OutlineLayer.OutlineLayerCalibrationDefByName("OVERLAP_LENGTH").CalibrationParamValue);
             double moduleHeigth = Convert.ToDouble(item.OutlineLayer.OutlineLayerCalibrationDefByName("MODULE_LENGTH").CalibrationParamValue);
             // No MAX_LENGTH check, unlike IncreaseSheet.
-            double newheight = Math.Ceiling(Height(item) / moduleHeigth) * moduleHeigth + overlapLength;
+            double newheight = Math.Ceiling((Height(item) - overlapLength) / moduleHeigth) * moduleHeigth + overlapLength;
             ReqItemSheetT.SetHeight(item, newheight);
         }
 
@@ -722,7 +722,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     var reqLength = FindEndSheet(layer, beginy, cutters[i]) - beginy;
                     reqLength = CheckHeight(layer, reqLength);
                     var usage1 = ReqItemSheetT.CreateItem(layer, pos, reqLength);
-                    beginy += reqLength;
+                    beginy += reqLength - overlapLength;
                     // The next piece starts one overlap before the previous end, so consecutive
                     // pieces overlap.
                     pos.Y = pos.Y + reqLength - overlapLength;
