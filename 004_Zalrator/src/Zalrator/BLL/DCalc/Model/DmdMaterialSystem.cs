@@ -190,14 +190,14 @@ namespace Zalrator.BLL.DCalc.Model
         /// <summary>
         /// Update writes the cached list back into SystemParams as XML, which raises change
         /// notification through its setter. If the getter was never read and no list was assigned,
-        /// the field is still null and a null list gets serialized.
+        /// the list is first parsed from SystemParams through the getter.
         /// </summary>
         public void Update()
         {
             XmlSerializer serializer = new XmlSerializer(typeof(List<CalibrationDefinition>));
             using (StringWriter writer = new StringWriter())
             {
-                serializer.Serialize(writer, this._systemParamsList);
+                serializer.Serialize(writer, this.SystemParamsList);
                 SystemParams = writer.ToString();
                 writer.Close();
             }
