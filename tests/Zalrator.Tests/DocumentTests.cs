@@ -131,6 +131,12 @@ namespace Zalrator.Tests
             Assert.Equal(1230m, decimal.Parse(wrapper.MarkerMetaData["OfferAmount"]));
             Assert.Equal("Trapezoidal sheet T18" + Environment.NewLine, wrapper.MarkerMetaData["OfferContent"]);
             Assert.Same(document, document.VariantAll.DmdDocument);
+            // Sheets stored in ResultsSheet survive an Update before the list is read, and an emptied list stays empty.
+            var stored = new DmdObjectMaterial { ResultsSheet = document.DmdObjects.Single().DmdObjectMaterials.Single().ResultsSheet };
+            stored.Update();
+            Assert.Single(stored.ResultsSheetList);
+            stored.ResultsSheetList.Clear();
+            Assert.Empty(stored.ResultsSheetList);
 
             var restored = Restore(new DmdDocumentWrapper { CompressedDocument = wrapper.CompressedDocument });
 

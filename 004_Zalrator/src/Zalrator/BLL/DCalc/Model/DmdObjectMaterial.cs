@@ -44,6 +44,7 @@ namespace Zalrator.BLL.DCalc.Model
         private string _propertyValueName4;
         private string _propertyValueName5;
         private ObservableCollection<ReqTransport> resultsSheetList;
+        private string _loadedResultsSheet;
         private bool snapSheet = true;
         #endregion Fields
 
@@ -911,13 +912,13 @@ namespace Zalrator.BLL.DCalc.Model
                 {
                     resultsSheetList = new ObservableCollection<ReqTransport>();
                 }
-                if (resultsSheetList.Count == 0 && !string.IsNullOrEmpty(ResultsSheet))
+                if (resultsSheetList.Count == 0 && !string.IsNullOrEmpty(ResultsSheet) && ResultsSheet != _loadedResultsSheet)
                 {
                     var serializer = new XmlSerializer(typeof(ObservableCollection<ReqTransport>));
                     // The serialized sheet list is parsed lazily, only while the in-memory list is
-                    // empty and ResultsSheet has text; an emptied list is therefore refilled from
-                    // the stored XML on the next read until Update writes it back.
+                    // empty and ResultsSheet has text not yet parsed or written by Update.
                     resultsSheetList = (ObservableCollection<ReqTransport>)serializer.Deserialize(new StringReader(ResultsSheet));
+                    _loadedResultsSheet = ResultsSheet;
                     // Deserialized sheets carry no back reference or product ID, so both are
                     // restored here; code reading a sheet's owner depends on this loop.
                     foreach (var rt in resultsSheetList)
@@ -941,10 +942,11 @@ namespace Zalrator.BLL.DCalc.Model
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(ObservableCollection<ReqTransport>));
             using (StringWriter textWriter = new StringWriter())
             {
-                // Serializes the backing field, not the property, so nothing is read back from
-                // ResultsSheet here; if the list was never loaded the field is null.
-                xmlSerializer.Serialize(textWriter, resultsSheetList);
+                // Serializes the property, so a list never read is first loaded from
+                // ResultsSheet.
+                xmlSerializer.Serialize(textWriter, ResultsSheetList);
                 this.ResultsSheet = textWriter.ToString();
+                _loadedResultsSheet = this.ResultsSheet;
                 textWriter.Close();
             }
         }
