@@ -766,7 +766,7 @@ namespace Zalrator.BLL.DCalc.Model
 
         public DmdPoint FindPointByID(int id)
         {
-            foreach (DmdShape shape in this._dmdDmdShapes)
+            foreach (DmdShape shape in this.DmdShapes)
                 foreach (DmdPoint point in shape.DmdPoints)
                     if (point.DmdPointID == id)
                         return point;
@@ -900,12 +900,12 @@ namespace Zalrator.BLL.DCalc.Model
                 if (_dmdDmdShapes == null)
                 {
                     _dmdDmdShapes = new ObservableCollection<DmdShape>();
-                    _dmdDmdShapes.CollectionChanged += _dmdDmdShapes_CollectionChanged;
                     if (!string.IsNullOrEmpty(this.OutlineDataXML))
                     {
                         var x = new XmlSerializer(typeof(ObservableCollection<DmdShape>));
                         _dmdDmdShapes = (ObservableCollection<DmdShape>)x.Deserialize(new StringReader(this.OutlineDataXML));
                     }
+                    _dmdDmdShapes.CollectionChanged += _dmdDmdShapes_CollectionChanged;
                 }
                 return _dmdDmdShapes;
             }
@@ -1267,8 +1267,7 @@ namespace Zalrator.BLL.DCalc.Model
 
         /// <summary>
         /// True when no contour edge that overlaps this edge's X range has an end with a smaller Y
-        /// than either end of this edge. The edge itself is in the loop but never fails, because
-        /// its own Y values are not smaller than themselves.
+        /// than either end of this edge. The edge itself is skipped.
         /// </summary>
         bool NoneEdgeBelow(DmdPoint p1, DmdPoint p2)
         {
@@ -1287,6 +1286,9 @@ namespace Zalrator.BLL.DCalc.Model
                     {
                         second = shape.DmdPoints[i + 1];
                     }
+
+                    if ((first == p1 && second == p2) || (first == p2 && second == p1))
+                        continue;
 
                     if (EdgesHasCommonRangeX(p1, p2, first, second))
                     {
