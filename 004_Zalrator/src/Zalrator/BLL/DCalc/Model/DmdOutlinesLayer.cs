@@ -324,8 +324,8 @@ namespace Zalrator.BLL.DCalc.Model
                 }
                 else
                 {
-                    // After deselection, Visible takes the value of hidden rather than !hidden.
-                    Visible = hidden;
+                    // After deselection, Visible takes the value of !hidden.
+                    Visible = !hidden;
                 }
             }
         }
