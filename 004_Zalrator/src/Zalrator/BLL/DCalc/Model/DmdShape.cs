@@ -244,7 +244,7 @@ namespace Zalrator.BLL.DCalc.Model
         }
 
         /// <summary>
-        /// Width and Height hold the largest X and Y while the loop runs. They become sizes only
+        /// The largest X and Y are tracked while the loop runs. They become sizes only
         /// after the subtractions at the end. With no points this is a zero-size rect at (0,0).
         /// </summary>
         public Rect ShapeBoundary
@@ -256,8 +256,8 @@ namespace Zalrator.BLL.DCalc.Model
                 {
                     rect.X = this.DmdPoints[0].X;
                     rect.Y = this.DmdPoints[0].Y;
-                    rect.Width = 0;
-                    rect.Height = 0;
+                    double maxX = this.DmdPoints[0].X;
+                    double maxY = this.DmdPoints[0].Y;
                     foreach (DmdPoint point in this.DmdPoints)
                     {
                         if (rect.X > point.X)
@@ -268,17 +268,17 @@ namespace Zalrator.BLL.DCalc.Model
                         {
                             rect.Y = point.Y;
                         }
-                        if (rect.Width < point.X)
+                        if (maxX < point.X)
                         {
-                            rect.Width = point.X;
+                            maxX = point.X;
                         }
-                        if (rect.Height < point.Y)
+                        if (maxY < point.Y)
                         {
-                            rect.Height = point.Y;
+                            maxY = point.Y;
                         }
                     }
-                    rect.Width -= rect.X;
-                    rect.Height -= rect.Y;
+                    rect.Width = maxX - rect.X;
+                    rect.Height = maxY - rect.Y;
                 }
                 return rect;
             }
@@ -302,7 +302,23 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 if (!ReferenceEquals(_dmdPoints, value))
                 {
+                    if (_dmdPoints != null)
+                    {
+                        _dmdPoints.CollectionChanged -= _dmdPoints_CollectionChanged;
+                        foreach (object dmdPoint in _dmdPoints)
+                        {
+                            (dmdPoint as System.ComponentModel.INotifyPropertyChanged).PropertyChanged -= DmdShape_PropertyChanged;
+                        }
+                    }
                     _dmdPoints = value;
+                    if (_dmdPoints != null)
+                    {
+                        _dmdPoints.CollectionChanged += _dmdPoints_CollectionChanged;
+                        foreach (object dmdPoint in _dmdPoints)
+                        {
+                            (dmdPoint as System.ComponentModel.INotifyPropertyChanged).PropertyChanged += DmdShape_PropertyChanged;
+                        }
+                    }
                 }
             }
         }
