@@ -211,28 +211,35 @@ namespace Zalrator.BLL.DCalc.Model
             // A copy of the current culture with "." as the decimal separator, so the comma stays
             // free to split X from Y.
             var separatorBackup = new CultureInfo(Thread.CurrentThread.CurrentCulture.Name);
+            var originalCulture = Thread.CurrentThread.CurrentCulture;
 
-            if (separatorBackup.NumberFormat.NumberDecimalSeparator != ".")
+            try
             {
-                separatorBackup.NumberFormat.NumberDecimalSeparator = ".";
-                // This replaces the culture of the whole calling thread and leaves it set after
-                // return.
-                Thread.CurrentThread.CurrentCulture = separatorBackup;
-            }
+                if (separatorBackup.NumberFormat.NumberDecimalSeparator != ".")
+                {
+                    separatorBackup.NumberFormat.NumberDecimalSeparator = ".";
+                    // This replaces the culture of the whole calling thread until return.
+                    Thread.CurrentThread.CurrentCulture = separatorBackup;
+                }
 
-            // Splits on single spaces only, so doubled spaces give an empty entry that fails to
-            // parse.
-            string[] points = pattern.Split(' ');
-            Point[] pathPoints = new Point[points.Length];
-            for (int p = 0; p < points.Length; p++)
+                // Splits on single spaces only, so doubled spaces give an empty entry that fails to
+                // parse.
+                string[] points = pattern.Split(' ');
+                Point[] pathPoints = new Point[points.Length];
+                for (int p = 0; p < points.Length; p++)
+                {
+                    string[] coords = points[p].Split(',');
+                    pathPoints[p] = new Point(
+                        Convert.ToDouble(coords[0], separatorBackup),
+                        Convert.ToDouble(coords[1], separatorBackup));
+                }
+
+                return pathPoints;
+            }
+            finally
             {
-                string[] coords = points[p].Split(',');
-                pathPoints[p] = new Point(
-                    Convert.ToDouble(coords[0], separatorBackup),
-                    Convert.ToDouble(coords[1], separatorBackup));
+                Thread.CurrentThread.CurrentCulture = originalCulture;
             }
-
-            return pathPoints;
         }
 
         /// <summary>
@@ -243,24 +250,32 @@ namespace Zalrator.BLL.DCalc.Model
             string pattern = string.Empty;
 
             var separatorBackup = new CultureInfo(Thread.CurrentThread.CurrentCulture.Name);
-            if (separatorBackup.NumberFormat.NumberDecimalSeparator != ".")
+            var originalCulture = Thread.CurrentThread.CurrentCulture;
+            try
             {
-                separatorBackup.NumberFormat.NumberDecimalSeparator = ".";
-                // Like PatternToArray, this leaves the thread culture changed after return.
-                Thread.CurrentThread.CurrentCulture = separatorBackup;
-            }
-
-            for (int p = 0; p < points.Length; p++)
-            {
-                if (p > 0)
+                if (separatorBackup.NumberFormat.NumberDecimalSeparator != ".")
                 {
-                    pattern += " ";
+                    separatorBackup.NumberFormat.NumberDecimalSeparator = ".";
+                    // Like PatternToArray, this changes the thread culture until return.
+                    Thread.CurrentThread.CurrentCulture = separatorBackup;
                 }
 
-                pattern += string.Format(separatorBackup, "{0},{1}", points[p].X, points[p].Y);
-            }
+                for (int p = 0; p < points.Length; p++)
+                {
+                    if (p > 0)
+                    {
+                        pattern += " ";
+                    }
 
-            return pattern;
+                    pattern += string.Format(separatorBackup, "{0},{1}", points[p].X, points[p].Y);
+                }
+
+                return pattern;
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = originalCulture;
+            }
         }
 
         public static Point PointMove(Point point, Point vector)
