@@ -14,10 +14,8 @@ namespace Zalrator.BLL.DCalc.Model
     {
         public string SharedOffers
         {
-            // The translated label and the count are joined here before string.Format runs. If the
-            // label contains a format placeholder, such as {0}, the call throws because no
-            // arguments are passed.
-            get { return string.Format(DataTranslation.MVC_SHAREDOFFER + " " + this.SharedCount.ToString()); }
+            // The translated label is the format string; its {0} placeholder takes the count.
+            get { return string.Format(DataTranslation.MVC_SHAREDOFFER, this.SharedCount); }
         }
 
         /// <summary>
@@ -50,7 +48,7 @@ namespace Zalrator.BLL.DCalc.Model
                         }
 
                     case Zalrator.BLL.DCalc.Model.StorageType.SharedByMe:
-                        // Unlike SharedOffers, here the count is passed as a format argument, so
+                        // As in SharedOffers, the count is passed as a format argument, so
                         // the label must contain {0} to show it.
                         return string.Format(DataTranslation.MVC_SHAREDOFFER, this.SharedCount);
 
