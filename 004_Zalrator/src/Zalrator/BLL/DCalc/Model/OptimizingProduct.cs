@@ -265,7 +265,7 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 if (CalibrationDefExists("LENGTH1"))
                 {
-                    return double.Parse(CalibrationDefByName("LENGTH1").CalibrationParamValue, System.Globalization.NumberStyles.None);
+                    return double.Parse(CalibrationDefByName("LENGTH1").CalibrationParamValue, System.Globalization.NumberStyles.Float);
                 }
                 else
                 {
@@ -281,7 +281,7 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 if (CalibrationDefExists("LENGTH2"))
                 {
-                    return double.Parse(CalibrationDefByName("LENGTH2").CalibrationParamValue, System.Globalization.NumberStyles.None);
+                    return double.Parse(CalibrationDefByName("LENGTH2").CalibrationParamValue, System.Globalization.NumberStyles.Float);
                 }
                 else
                 {
