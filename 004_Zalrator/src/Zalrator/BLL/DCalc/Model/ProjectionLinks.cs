@@ -14,7 +14,7 @@ namespace Zalrator.BLL.DCalc.Model
     /// scalar ID and point fields are exposed to clients.
     /// </summary>
     [IgnoreProperties("DmdObject", "E1DmdOutline", "E2DmdOutline")]
-    [DataServiceKey("DmdMaterialDefinitionTypeID")]
+    [DataServiceKey("E1DmdOutlineID", "E1DmdShapeID", "E1DmdPoint1ID", "E1DmdPoint2ID", "E2DmdOutlineID", "E2DmdShapeID", "E2DmdPoint1ID", "E2DmdPoint2ID")]
     [DataContract(IsReference = true)]
     public class ProjectionLinks : BaseEntityModel
     {
