@@ -314,11 +314,11 @@ namespace Zalrator.BLL.DCalc.Model
 			List<ReqUsage> neightbouringReqItemShortSides = new List<ReqUsage>();
 			if (outlineLayer.RoofingAssemblyPlane == RoofingAssemblyPlane.X1Axis)
 			{
-				neightbouringReqItemShortSides = OutlineLayer.ResultsList.Where(p => (p.PositionX + p.ReqTransportRef.Width == this.PositionX || p.PositionX == PositionX + ReqTransportRef.Width) && ((p.PositionY > PositionY && p.PositionY + p.ReqTransportRef.Height < PositionY) || ((p.PositionY + p.ReqTransportRef.Height > PositionY || p.PositionY + p.ReqTransportRef.Height < PositionY + ReqTransportRef.Height)))).ToList();
+				neightbouringReqItemShortSides = OutlineLayer.ResultsList.Where(p => (p.PositionX + p.ReqTransportRef.Width == this.PositionX || p.PositionX == PositionX + ReqTransportRef.Width) && (p.PositionY < PositionY + ReqTransportRef.Height && p.PositionY + p.ReqTransportRef.Height > PositionY)).ToList();
 			}
 			else
 			{
-				neightbouringReqItemShortSides = OutlineLayer.ResultsList.Where(p => (p.PositionY + p.ReqTransportRef.Width == this.PositionY || p.PositionY == PositionY + ReqTransportRef.Width) && ((p.PositionX > PositionX && p.PositionX + p.ReqTransportRef.Height < PositionX) || ((p.PositionX + p.ReqTransportRef.Height > PositionX || p.PositionX + p.ReqTransportRef.Height < PositionX + ReqTransportRef.Height)))).ToList();
+				neightbouringReqItemShortSides = OutlineLayer.ResultsList.Where(p => (p.PositionY + p.ReqTransportRef.Width == this.PositionY || p.PositionY == PositionY + ReqTransportRef.Width) && (p.PositionX < PositionX + ReqTransportRef.Height && p.PositionX + p.ReqTransportRef.Height > PositionX)).ToList();
 			}
 
 			return neightbouringReqItemShortSides;
