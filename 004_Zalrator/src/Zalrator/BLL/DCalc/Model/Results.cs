@@ -82,7 +82,7 @@ namespace Zalrator.BLL.DCalc.Model
         /// <summary>
         /// Renders the layer with sheets drawn (first DrawOutline argument true) on every read,
         /// using OutlineDataXML as the shape. Each read allocates a new Bitmap that the caller owns
-        /// and should dispose. The property has no setter, so the serialized value is computed on
+        /// and should dispose. The private setter ignores any value, so the serialized value is computed on
         /// the sending side only.
         /// </summary>
         [DataMember]
@@ -92,6 +92,7 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 return new PrnDrawings(DrawingWidth, DrawingHeight) { OutlineField = Outline.DmdOutline, OutlineLayerField = OutlineLayer }.DrawOutline(true, this.OutlineDataXML);
             }
+            private set { }
         }
 
         /// <summary>
@@ -105,6 +106,7 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 return new PrnDrawings(DrawingWidth, DrawingHeight) { OutlineField = Outline.DmdOutline, OutlineLayerField = OutlineLayer }.DrawOutline(false, this.OutlineDataXML);
             }
+            private set { }
         }
         #endregion List collections
         #region Columns
