@@ -142,6 +142,7 @@ namespace Zalrator.BLL.DCalc.Model
                 }
                 return prLine.Draw2D();
             }
+            private set { }
         }
 
         [DataMember()]
