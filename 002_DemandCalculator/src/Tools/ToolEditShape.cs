@@ -104,6 +104,11 @@ namespace DemandCalculator.Tools
         }
         private IGraphics InsertPoint(Point newPoint, int index)
         {
+            if (surface.GraphicsList.FindPolygon(foundSegment.Dependencies[0] as IPoint) == null)
+            {
+                foundSegment = null;
+                return null;
+            }
             newFreePoint = CreatePointAtCurrentPosition(newPoint);
             var p1 = foundSegment.Dependencies[0];
             var p2 = foundSegment.Dependencies[1];
