@@ -137,14 +137,14 @@ namespace DemandCalculator.Tools
 		}
 
 		/// <summary>
-		/// Acts only if the point belongs to the first polygon on the surface. Old links, figures
+		/// Acts only on the polygon that holds the point. Old links, figures
 		/// and temp results are dropped before the outline is rebuilt without the point.
 		/// </summary>
 		public void DeletePoint(IGraphics point)
 		{
-			IGraphics tempresulttmp = Surface.GraphicsList.Where(p => p is GraphicsPolygon).FirstOrDefault();
+			IGraphics tempresulttmp = Surface.GraphicsList.Where(p => p is GraphicsPolygon && p.Dependencies.Contains(point)).FirstOrDefault();
 
-			if (tempresulttmp.Dependencies.IndexOf(point) >= 0)
+			if (tempresulttmp != null)
 			{
 				Surface.RemoveGraphics(point);
 				tempresulttmp.Dependencies.Remove(point);
