@@ -76,13 +76,10 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                 }
                 else
                 {
-                    // With real slope lengths the G values are rounded to one decimal as Gup/Gdp,
-                    // their plan projections; on the next edit these stored projections are read
-                    // back as real lengths.
-                    _Roof.SetParValueAndDefaultAndLast("GU1", Math.Round(Gup1, 1));
-                    _Roof.SetParValueAndDefaultAndLast("GU2", Math.Round(Gup2, 1));
-                    _Roof.SetParValueAndDefaultAndLast("GD1", Math.Round(Gdp1, 1));
-                    _Roof.SetParValueAndDefaultAndLast("GD2", Math.Round(Gdp2, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GU1", Math.Round(Gu1, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GU2", Math.Round(Gu2, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GD1", Math.Round(Gd1, 1));
+                    _Roof.SetParValueAndDefaultAndLast("GD2", Math.Round(Gd2, 1));
                 }
             }
         }
@@ -259,9 +256,8 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                 // value rather than the original default.
                 _Roof.SetDefaultParValue("L", lval);
                 RecalculateSlopeParams();
-                // The error is attached to D although the range tested is the slope percentage.
-                if (_Roof.ParValue("ALFA_PROC") < 7 || _Roof.ParValue("ALFA_PROC") > 100)
-                    p.AddError(LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", LangID));
+                if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
+                    p.AddError(LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", LangID));
             }
             // Bays are re-initialised whatever the slope type, since their limits depend on D.
             if (_Roof.ParControlValue("BAYUP"))

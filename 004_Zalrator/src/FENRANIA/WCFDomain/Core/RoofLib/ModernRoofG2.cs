@@ -310,11 +310,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                 _Roof.SetParValueAndDefaultAndLast("L2", L);
                 RecalculateSlopeParams();
 
-                // This reads ALFA_PROC, which the preceding call is expected to update through
-                // SetupSlopeParam.
-                if (_Roof.ParValue("ALFA_PROC") < 7 || _Roof.ParValue("ALFA_PROC") > 100)
+                if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
                 {
-                    param.AddError(FENRANIA.Localization.LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", LangID));
+                    param.AddError(FENRANIA.Localization.LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", LangID));
                 }
             }
 
