@@ -152,9 +152,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                     l.Value = Math.Round(DemandCalculator.Core.Math.RealByProjectionDeg(p1b.Value, alfa.Value), 1);
                     break;
                 case (int)SlopeType.Percent:
-                    // In Percent mode the percent conversion is given P1ALFA, so it relies on
-                    // SetupSlopeParam having placed the value the formula expects there.
-                    l.Value = Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(p1b.Value, alfa.Value), 1);
+                    l.Value = Math.Round(DemandCalculator.Core.Math.RealByProjectionPercent(p1b.Value, _Roof.ParValue("P1ALFA_PROC")), 1);
                     break;
             }
         }
