@@ -442,9 +442,8 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
 		{
 			get
 			{
-				// Rafter over half of (B + D) plus the A height. This differs from L_A_FromSlope,
-				// which uses B/2.
-				return Math.Sqrt(0.25 * (B + D) * (B + D) + Height_A * Height_A);
+				// Rafter over the half width B/2, matching Height_A and L_A_FromSlope.
+				return Math.Sqrt(0.25 * B * B + Height_A * Height_A);
 			}
 		}
 		/// <summary>
