@@ -131,7 +131,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             foreach (var item in outline.DmdShapes)
             {
                 var point = EntityOperations.ShapeMinXPoint(item);
-                if (point != null && point.X < pointMin.X)
+                if (point != null && (pointMin == null || point.X < pointMin.X))
                 {
                     pointMin = point;
                 }
@@ -150,7 +150,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             foreach (var item in outline.DmdShapes)
             {
                 var point = EntityOperations.ShapeMinYPoint(item);
-                if (point != null && point.Y < pointMin.Y)
+                if (point != null && (pointMin == null || point.Y < pointMin.Y))
                 {
                     pointMin = point;
                 }
@@ -168,7 +168,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             foreach (var item in outline.DmdShapes)
             {
                 var point = EntityOperations.ShapeMaxYPoint(item);
-                if (point != null && point.Y > pointMax.Y)
+                if (point != null && (pointMax == null || point.Y > pointMax.Y))
                 {
                     pointMax = point;
                 }
