@@ -433,10 +433,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 if (roofingAssemblyPlane == RoofingAssemblyPlane.Vertical)
                 {
-                    // Across the sheet direction, the item moves by whole effective widths. With
-                    // deltaX 2500 and width 1000, floor gives 2 and X drops by 2000. With deltaX
-                    // -2500, floor gives -3 and X rises by 3000.
-                    int ispace = Convert.ToInt32(Math.Floor(deltaX / effectiveWidth));
+                    // Across the sheet direction, the item moves by the nearest whole number of
+                    // effective widths, alike in both directions: deltaX 2400 or -2400 with width
+                    // 1000 moves it by 2000.
+                    int ispace = Convert.ToInt32(Math.Round(deltaX / effectiveWidth, MidpointRounding.AwayFromZero));
                     usagePoint.X -= ispace * effectiveWidth;
                     item.PositionX = usagePoint.X;
                 }
@@ -488,7 +488,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 }
                 else
                 {
-                    int ispace = Convert.ToInt32(Math.Floor(deltaY / effectiveWidth));
+                    int ispace = Convert.ToInt32(Math.Round(deltaY / effectiveWidth, MidpointRounding.AwayFromZero));
                     usagePoint.Y -= ispace * effectiveWidth;
                     item.PositionY = usagePoint.Y;
                 }

@@ -285,9 +285,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
             var retPoint = Position(item);
             
             if(HSensitivePassed(item, newPosition)){
-                // Math.Floor rounds negative deltas away from zero, so rightward and upward moves
-                // take one extra step compared with the other directions.
-                int widthCount =Convert.ToInt32( Math.Floor( deltaPos.X / effectiveWidth));
+                // Rounded to the nearest whole step, the same way in both directions.
+                int widthCount =Convert.ToInt32( Math.Round( deltaPos.X / effectiveWidth, MidpointRounding.AwayFromZero));
                 for(int i =0;i < Math.Abs(widthCount);i++){
                     if(widthCount > 0){
                         MoveLeft(item);
@@ -299,7 +298,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             }
             
             if(VSensitivePassed(item, newPosition)){
-                int heightCount =Convert.ToInt32( Math.Floor( deltaPos.Y / moduleHeight));
+                int heightCount =Convert.ToInt32( Math.Round( deltaPos.Y / moduleHeight, MidpointRounding.AwayFromZero));
                 for(int i =0;i < Math.Abs(heightCount);i++){
                     if(heightCount > 0){
                         MoveDownModule(item);
