@@ -913,7 +913,11 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 if (_dmdDmdShapes != value)
                 {
+                    if (_dmdDmdShapes != null)
+                        _dmdDmdShapes.CollectionChanged -= _dmdDmdShapes_CollectionChanged;
                     _dmdDmdShapes = value;
+                    if (_dmdDmdShapes != null)
+                        _dmdDmdShapes.CollectionChanged += _dmdDmdShapes_CollectionChanged;
                 }
             }
         }
