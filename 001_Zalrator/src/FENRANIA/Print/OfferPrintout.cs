@@ -167,8 +167,7 @@ namespace FENRANIA.Print
                         MemoryStream stream1 = new MemoryStream(logo);
                         // The bitmap is made while the stream is still open; the stream is
                         // disposed right after the ImageSource has been created.
-                        System.Drawing.Image img1 = new System.Drawing.Bitmap(stream1);
-                        xrPictureBox.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(img1);
+                        xrPictureBox.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(new System.Drawing.Bitmap(stream1));
                         stream1.Dispose();
                     }
                     catch { }
@@ -287,9 +286,8 @@ namespace FENRANIA.Print
                     // The existing bindings are cleared first, so the designer's image binding
                     // cannot compete with the new one.
                     xrPictureBox1.DataBindings.Clear();
-                    DevExpress.XtraReports.UI.XRBinding xrbinding = new DevExpress.XtraReports.UI.XRBinding("Image",
-                        dataTree, "DmdObjects.DmdOutlines.DmdLayers.OutlineDrawingWOSheets");
-                    xrPictureBox1.DataBindings.Add(xrbinding);
+                    xrPictureBox1.DataBindings.Add(new DevExpress.XtraReports.UI.XRBinding("Image",
+                        dataTree, "DmdObjects.DmdOutlines.DmdLayers.OutlineDrawingWOSheets"));
                 }
 
                 DevExpress.XtraReports.UI.XRLabel xrMaterialSpec = report.FindControl("xrMaterialSpec", false) as DevExpress.XtraReports.UI.XRLabel;
@@ -325,8 +323,7 @@ namespace FENRANIA.Print
                 if (companyLogo != null)
                 {
                     MemoryStream stream = new MemoryStream(companyLogo);
-                    System.Drawing.Image img = new System.Drawing.Bitmap(stream);
-                    xrPictureBox.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(img);
+                    xrPictureBox.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(new System.Drawing.Bitmap(stream));
                     stream.Dispose();
                 }
                 else
@@ -359,8 +356,7 @@ namespace FENRANIA.Print
                 if (companyLogo != null)
                 {
                     MemoryStream stream = new MemoryStream(companyLogo);
-                    System.Drawing.Image img = new System.Drawing.Bitmap(stream);
-                    xrPictureBox.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(img);
+                    xrPictureBox.ImageSource = new DevExpress.XtraPrinting.Drawing.ImageSource(new System.Drawing.Bitmap(stream));
                     stream.Dispose();
                 }
                 else
@@ -569,8 +565,7 @@ namespace FENRANIA.Print
                 BinaryReader reader = new BinaryReader(stream);
                 stream.Position = 0;
 
-                byte[] data = reader.ReadBytes((int)stream.Length);
-                return data;
+                return reader.ReadBytes((int)stream.Length);
             }
             catch (Exception) //error
             {
@@ -615,8 +610,7 @@ namespace FENRANIA.Print
                 BinaryReader reader = new BinaryReader(stream);
                 stream.Position = 0;
 
-                byte[] data = reader.ReadBytes((int)stream.Length);
-                return data;
+                return reader.ReadBytes((int)stream.Length);
             }
             catch (Exception) //error
             {
@@ -642,8 +636,7 @@ namespace FENRANIA.Print
                 BinaryReader reader = new BinaryReader(stream);
                 stream.Position = 0;
 
-                byte[] data = reader.ReadBytes((int)stream.Length);
-                return data;
+                return reader.ReadBytes((int)stream.Length);
             }
             catch (Exception) //error
             {
