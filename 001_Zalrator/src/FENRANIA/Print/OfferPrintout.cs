@@ -80,9 +80,9 @@ namespace FENRANIA.Print
         /// </summary>
         private static void SetQRVisible(xtraDrariRoOffer report, string qrName, string qrLink)
         {
-            DevExpress.XtraReports.UI.XRBarCode xrBarCodeProducts = report.FindControl(qrName, false) as DevExpress.XtraReports.UI.XRBarCode;
+            DevExpress.XtraReports.UI.XRBarCode barCode = report.FindControl(qrName, false) as DevExpress.XtraReports.UI.XRBarCode;
 
-            if (xrBarCodeProducts != null)
+            if (barCode != null)
             {
                 var label = report.FindControl(qrName + "Caption", false) as DevExpress.XtraReports.UI.XRLabel;
                 if (label != null)
@@ -90,7 +90,7 @@ namespace FENRANIA.Print
                     var hand = report.FindControl(qrName + "Hand", false) as DevExpress.XtraReports.UI.XRPictureBox;
                     if (hand != null)
                     {
-                        xrBarCodeProducts.Visible = !string.IsNullOrEmpty(qrLink);
+                        barCode.Visible = !string.IsNullOrEmpty(qrLink);
                         label.Visible = !string.IsNullOrEmpty(qrLink);
                         hand.Visible = !string.IsNullOrEmpty(qrLink);
                         // NavigateUrl is set even when the link is empty, so a hidden caption
@@ -99,9 +99,9 @@ namespace FENRANIA.Print
 
                         // Text is only assigned for a non-empty link; this keeps the barcode from
                         // being given empty content.
-                        if (xrBarCodeProducts.Visible)
+                        if (barCode.Visible)
                         {
-                            xrBarCodeProducts.Text = qrLink;
+                            barCode.Text = qrLink;
                         }
                     }
                 }
