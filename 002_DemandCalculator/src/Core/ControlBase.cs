@@ -6,7 +6,7 @@ namespace DemandCalculator.Core
     {
         protected override int DefaultZOrder()
         {
-            return 10;
+            return (int)ZOrder.Controls;
         }
 
         /// <summary>

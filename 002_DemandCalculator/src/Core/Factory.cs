@@ -634,8 +634,7 @@ namespace DemandCalculator.Core
                 var line = surface.GraphicsList.FindLine(p1, p2);
                 if (line == null)
                 {
-                    GraphicsSegment result = CreateSegment(surface, p1, p2);
-                    yield return result;
+                    yield return CreateSegment(surface, p1, p2);
                 }
             }
         }
@@ -731,7 +730,7 @@ namespace DemandCalculator.Core
         /// </summary>
         public static LabelWithOffsetMovable CreateSizeLabelSheet(ISurface surface, string constantText, string distanceFormat, IPoint point1, IPoint point2, bool showDistance, bool horizontal, string uom, Color? backColour = null)
         {
-            var result = new LabelWithOffsetMovable(horizontal, backColour ?? Colors.Transparent)
+            return new LabelWithOffsetMovable(horizontal, backColour ?? Colors.Transparent)
             {
                 Surface = surface,
                 ObjectUom = uom,
@@ -741,19 +740,17 @@ namespace DemandCalculator.Core
                 ShowDistance = showDistance,
                 Horizontal = horizontal
             };
-            return result;
         }
 
 		        public static LabelWithOffsetMovable2 CreateSizeLabelSheet2(ISurface surface, FormatLabel e, IPoint point1, IPoint point2, bool horizontal, string uom, Color? backColour = null)
         {
-            var result = new LabelWithOffsetMovable2(horizontal, e, backColour ?? Colors.Transparent)
+            return new LabelWithOffsetMovable2(horizontal, e, backColour ?? Colors.Transparent)
             {
                 Surface = surface,
                 Dependencies = new GraphicsList(new IGraphics[] { point1, point2 }),
                 Horizontal = horizontal,
                 ObjectUom = uom,
             };
-            return result;
         }
 
         /// <summary>
@@ -762,7 +759,7 @@ namespace DemandCalculator.Core
         /// </summary>
         public static LabelWithOffsetMovable3 CreateSizeLabelSheet3(ISurface surface,FormatLabel e, List<IPoint> pointsList, IPoint point1, IPoint point2, bool horizontal,List<Point> points, bool showDistance, string uom, Color? backColour = null)
         {
-            var result = new LabelWithOffsetMovable3(horizontal, e, backColour ?? Colors.Transparent)
+            return new LabelWithOffsetMovable3(horizontal, e, backColour ?? Colors.Transparent)
             {
                 Surface = surface,
                 ObjectUom = uom,
@@ -771,7 +768,6 @@ namespace DemandCalculator.Core
                 Corners = pointsList,
                 LabelBound = points,
             };
-            return result;
         }
 
          /// <summary>
@@ -779,7 +775,7 @@ namespace DemandCalculator.Core
          /// </summary>
          public static LabelWithOffsetMovable CreateSizeLabelSegment(ISurface surface, IPoint point1, IPoint point2, string text, Color? backColour = null)
         {
-            var result = new LabelWithOffsetMovable(false, backColour ?? Colors.Transparent)
+            return new LabelWithOffsetMovable(false, backColour ?? Colors.Transparent)
             {
                 Surface = surface,
                 Dependencies = new GraphicsList(new IGraphics[] { point1, point2 }),
@@ -787,7 +783,6 @@ namespace DemandCalculator.Core
                 ShowDistance = false,
                 ConstantLabel = text
             };
-            return result;
         }
 
         /// <summary>

@@ -97,7 +97,7 @@ namespace DemandCalculator.Core
     /// </summary>
     public class GraphicsArea : GraphicsShape<Polygon>
     {
-        protected override int DefaultZOrder() { return 30; }
+        protected override int DefaultZOrder() { return (int)ZOrder.Areas; }
 
         protected override Polygon CreateShape()
         {
@@ -229,7 +229,7 @@ namespace DemandCalculator.Core
 
     public class GraphicsCorner : GraphicsPoint, IMovable, IGraphicsMaterial
     {
-        protected override int DefaultZOrder() { return 70; }
+        protected override int DefaultZOrder() { return (int)ZOrder.Corner; }
 
         public int MaterialOrder
         {

@@ -51,7 +51,7 @@ namespace DemandCalculator.Core
 
         protected override int DefaultZOrder()
         {
-            return 110;
+            return (int)ZOrder.Points;
         }
 
         public override IGraphics HitTest(Point point)

@@ -8,7 +8,7 @@ namespace DemandCalculator.Core
     {
         protected override int DefaultZOrder()
         {
-            return 40;
+            return (int)ZOrder.Polygons;
         }    
 
         protected override Polygon CreateShape()

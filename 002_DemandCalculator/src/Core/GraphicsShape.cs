@@ -73,7 +73,7 @@ namespace DemandCalculator.Core
         /// </summary>
         protected virtual int DefaultZOrder()
         {
-            return 60;
+            return (int)ZOrder.Figures;
         }
 
         /// <summary>

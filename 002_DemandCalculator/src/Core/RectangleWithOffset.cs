@@ -15,7 +15,7 @@ namespace DemandCalculator.Core
         }
         protected override int DefaultZOrder()
         {
-            return 10;
+            return (int)ZOrder.Controls;
         }
         public override void ApplyStyle()
         {

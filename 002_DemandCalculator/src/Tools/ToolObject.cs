@@ -122,7 +122,7 @@ namespace DemandCalculator.Tools
             var polygon = Surface.GraphicsList.FindPolygon(pointA as IPoint);
             if (polygon == null)
             {
-                Surface.GraphicsList.Remove(newFreePoint as GraphicsFreePoint);
+                Surface.GraphicsList.Remove(newFreePoint);
                 newFreePoint = null;
                 foundSegment = null;
                 return null;
@@ -156,7 +156,7 @@ namespace DemandCalculator.Tools
             Surface.Recalculate();
             startedAddingPoint = false;
             startedMoving = false;
-            Surface.GraphicsList.Remove(newFreePoint as GraphicsFreePoint);
+            Surface.GraphicsList.Remove(newFreePoint);
             newFreePoint = null;
             return point2;
         }
@@ -381,9 +381,7 @@ namespace DemandCalculator.Tools
 
             if (FoundDependencies.Count > 2)
             {
-                var result = CreateFigures();
-
-                Surface.AddGraphics(result);
+                Surface.AddGraphics(CreateFigures());
 
             }
             else

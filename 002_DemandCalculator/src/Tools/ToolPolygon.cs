@@ -59,8 +59,7 @@ namespace DemandCalculator.Tools
                 // not duplicated.
                 if (Surface.GraphicsList.FindLine(p1, p2) == null)
                 {
-                    var result1 = Factory.CreateSegment(Surface, p1, p2);
-                    yield return result1;
+                    yield return Factory.CreateSegment(Surface, p1, p2);
 
                     var foundDependencies = new List<IGraphics>();
                     foundDependencies.Add(p1);

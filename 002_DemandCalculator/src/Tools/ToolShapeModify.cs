@@ -223,9 +223,7 @@ namespace DemandCalculator.Tools
 
                 if (Surface.GraphicsList.FindLine(point1, point2) == null)
                 {
-                    GraphicsSegment segment = Factory.CreateSegment(Surface, point1, point2);
-
-                    yield return segment;
+                    yield return Factory.CreateSegment(Surface, point1, point2);
 
                     List<IGraphics> listGrp = new List<IGraphics>();
                     listGrp.Add(point1);
@@ -634,14 +632,14 @@ namespace DemandCalculator.Tools
 			// neighbour to the given distance.
 			if (lengthModel.IsLength1Changed && !lengthModel.IsLength2Changed)
 			{
-				var toPoint = MathAlgorithms.PointFromDist(point1, (Point)newPoint, lengthModel.Length1, true);
+				var toPoint = MathAlgorithms.PointFromDist(point1, newPoint, lengthModel.Length1, true);
 				Surface.EditPointX = Math.Round(toPoint.X);
 				Surface.EditPointY = Math.Round(toPoint.Y);
 				lengthModel.SolutionNo = 0;
 			}
 			else if (lengthModel.IsLength2Changed && !lengthModel.IsLength1Changed)
 			{
-				var toPoint = MathAlgorithms.PointFromDist(point2, (Point)newPoint, lengthModel.Length2, true);
+				var toPoint = MathAlgorithms.PointFromDist(point2, newPoint, lengthModel.Length2, true);
 				Surface.EditPointX = Math.Round(toPoint.X);
 				Surface.EditPointY = Math.Round(toPoint.Y);
 				lengthModel.SolutionNo = 0;

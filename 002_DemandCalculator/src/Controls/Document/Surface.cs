@@ -963,7 +963,7 @@ namespace DemandCalculator.Controls.Document
 
             // Nine slots, one per ToolType value below Count. Adding a tool type needs a bigger
             // array and a slot here.
-            tools = new Tool[9];
+            tools = new Tool[(int)ToolType.Count];
             var pointerTool = new ToolPointer();
             var polygonTool = new ToolPolygon();
             var moveTool = new ToolMove();

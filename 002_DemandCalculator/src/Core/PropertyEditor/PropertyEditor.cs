@@ -107,9 +107,7 @@ namespace DemandCalculator.Core.PropertyEditor
         {
             // The title is the object's ToString, which for a type without an override is its full
             // type name.
-            var result = editableObject.ToString();
-
-            return result;
+            return editableObject.ToString();
         }
     }
 }

@@ -61,9 +61,9 @@ namespace DemandCalculator.Core.ShapeRepository
                 switch (SlopeType)
                 {
 
-                    case 1:
+                    case (int)Zalrator.BLL.DCalc.Enumeration.SlopeType.Percent:
                         return "%";
-                    case 2:
+                    case (int)Zalrator.BLL.DCalc.Enumeration.SlopeType.Degree:
                         return "°";
                     default:
                         break;
