@@ -94,7 +94,7 @@ namespace Zalrator.WebSCM.Services
             dmdOutline.DmdShapes = new ObservableCollection<DmdShape>();
             // Slope type 2 is used because the slope is given as an angle in degrees converted
             // from the pitch.
-            dmdOutline.SlopeType = 2;
+            dmdOutline.SlopeType = (int)SlopeType.Degree;
             dmdOutline.OutlineName = face.designator;
             dmdOutline.Angle = (decimal)faceAngle;
             dmdOutline.Slope = (decimal)MeasureSystemConverts.PitchToSlopeDeg(face.POLYGON.pitch);

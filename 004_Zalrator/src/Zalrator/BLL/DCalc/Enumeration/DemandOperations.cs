@@ -66,7 +66,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
             // Location value 0 and Edge both count as inside, so a point lying exactly on the
             // contour line returns true.
-            bool inConutour = (int)location == 0 || location == PolygonLocation.Edge;
+            bool inConutour = location == PolygonLocation.Inside || location == PolygonLocation.Edge;
 
             return inConutour;
         }
@@ -90,7 +90,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 {
                     PolygonLocation locationHole = MathAlgorithms.PointInPolygon(point, Model.MetadataOperation.ConvertDmdPointsToSysPoints(outline.GapShapes[i].DmdPoints).ToArray());
 
-                    var PointInsideGaps = (int)locationHole == 0 || locationHole == PolygonLocation.Edge;
+                    var PointInsideGaps = locationHole == PolygonLocation.Inside || locationHole == PolygonLocation.Edge;
 
                     // Overwritten on every pass, but the break below keeps a true result from
                     // being reset by a later hole.
@@ -117,7 +117,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             PolygonLocation location = MathAlgorithms.PointInPolygon(point, Model.MetadataOperation.ConvertDmdPointsToSysPoints(outline.ContourShape.DmdPoints).ToArray());
 
             // Points on the contour edge count as inside the contour.
-            bool inConutour = (int)location == 0 || location == PolygonLocation.Edge;
+            bool inConutour = location == PolygonLocation.Inside || location == PolygonLocation.Edge;
 
             bool inHoles = false;
 
@@ -130,7 +130,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     
                     // A point on a hole's edge counts as in the hole, so it is excluded from the
                     // outline.
-                    var PointInsideGaps = (int)locationHole == 0 || locationHole == PolygonLocation.Edge;
+                    var PointInsideGaps = locationHole == PolygonLocation.Inside || locationHole == PolygonLocation.Edge;
 
                     inHoles = PointInsideGaps;
 

@@ -43,8 +43,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             // below always finds at least one point.
             var pointX = shape.DmdPoints.Max(p => p.X);
             // When several points share the extreme X, the first one in list order is returned.
-            var shapePoints = shape.DmdPoints.Where(i => i.X == pointX).FirstOrDefault();
-            return shapePoints;
+            return shape.DmdPoints.Where(i => i.X == pointX).FirstOrDefault();
         }
 
         public static DmdPoint ShapeMinXPoint(DmdShape shape)
@@ -54,8 +53,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 return null;
             }
             var pointX = shape.DmdPoints.Min(p => p.X);
-            var shapePoints = shape.DmdPoints.Where(i => i.X == pointX).FirstOrDefault();
-            return shapePoints;
+            return shape.DmdPoints.Where(i => i.X == pointX).FirstOrDefault();
         }
 
         public static DmdPoint ShapeMaxYPoint(DmdShape shape)
@@ -65,8 +63,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 return null;
             }
             var pointY = shape.DmdPoints.Max(p => p.Y);
-            var shapePoints = shape.DmdPoints.Where(i => i.Y == pointY).FirstOrDefault();
-            return shapePoints;
+            return shape.DmdPoints.Where(i => i.Y == pointY).FirstOrDefault();
         }
 
         public static DmdPoint ShapeMinYPoint(this DmdShape shape)
@@ -76,8 +73,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 return null;
             }
             var pointY = shape.DmdPoints.Min(p => p.Y);
-            var shapePoints = shape.DmdPoints.Where(i => i.Y == pointY).FirstOrDefault();
-            return shapePoints;
+            return shape.DmdPoints.Where(i => i.Y == pointY).FirstOrDefault();
         }
 
         public static bool IsYonHood(DmdShape shape, double y)

@@ -316,12 +316,12 @@ namespace Zalrator.BLL.DCalc.Enumeration
             int lastPoint = polygon.Length - 1;
             if (lastPoint < 2)
                 return 0;
-            double total = ((double)polygon[lastPoint].X + polygon[0].X) * ((double)polygon[0].Y - polygon[lastPoint].Y);
+            double total = (polygon[lastPoint].X + polygon[0].X) * (polygon[0].Y - polygon[lastPoint].Y);
 
             for (int i = 1; i <= lastPoint; i++)
             {
-                total += ((double)polygon[i - 1].X + polygon[i].X) *
-                    ((double)polygon[i].Y - polygon[i - 1].Y);
+                total += (polygon[i - 1].X + polygon[i].X) *
+                    (polygon[i].Y - polygon[i - 1].Y);
             }
 
             return Math.Abs(total / 2d);

@@ -1385,7 +1385,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             }
             foreach (var outline in obj.DmdOutlines)
             {
-                var layers = outline.DmdOutlinesLayers.Where(p => !(p.OptimizingProductRef == null || p.OptimizingProductRef.DmdMaterialDefinitionID != 25)).ToList();
+                var layers = outline.DmdOutlinesLayers.Where(p => !(p.OptimizingProductRef == null || p.OptimizingProductRef.DmdMaterialDefinitionID != (int)ProductTypeEnum.PV_PANEL)).ToList();
                 foreach (var layer in layers)
                 {
                     var ids = layer.ResultsList.Select(x => x.ReqTransportID).ToList();
@@ -1413,7 +1413,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             }
             // PV materials are told to refresh after results have been removed so their quantities
             // follow the reduced lists.
-            foreach (var objectMaterial in obj.DmdObjectMaterials.Where(p => p.OptimizingProduct.DmdMaterialDefinitionID == 25))
+            foreach (var objectMaterial in obj.DmdObjectMaterials.Where(p => p.OptimizingProduct.DmdMaterialDefinitionID == (int)ProductTypeEnum.PV_PANEL))
             {
                 objectMaterial.RaiseChange();
             }
@@ -1429,7 +1429,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 productMember.OptimizingProductRef.UpdateCalibrationParams(productMember.CalibrationDef);
             }
-            int?[] pvPanels = new int?[] { 25/*PV Panels*/};
+            int?[] pvPanels = new int?[] { (int)ProductTypeEnum.PV_PANEL };
             var productPvPanels = productSet.ProductSetMembers.Where(m => pvPanels.Contains(m.OptimizingProductRef.DmdMaterialDefinitionID) && m.Selected).ToList();
             if (productPvPanels.Count > 0)
             {
@@ -1456,7 +1456,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 }
             }
 
-            int?[] pvRailDependentAccessories = new int?[] { 26/*Rail*/, 29 /*Rail Connectors*/, 28 /*Braket*/ };
+            int?[] pvRailDependentAccessories = new int?[] { (int)ProductTypeEnum.PV_RAIL, 29 /*Rail Connectors*/, (int)ProductTypeEnum.PV_BRACKET };
             var productRailsDependent = productSet.ProductSetMembers.Where(m => pvRailDependentAccessories.Contains(m.OptimizingProductRef.DmdMaterialDefinitionID) && m.Selected).ToList();
 
             if (productRailsDependent.Count > 0)

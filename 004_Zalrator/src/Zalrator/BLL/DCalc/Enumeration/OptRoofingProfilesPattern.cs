@@ -59,16 +59,16 @@ namespace Zalrator.BLL.DCalc.Enumeration
                     assemblyEffectiveWidth = assemblyBottomTrapPlate.EffectiveWidth;
                 }
             }
-            var mj = calculatingOutlineLayer.LayerOffsetX ?? 0;
+            var offsetX = calculatingOutlineLayer.LayerOffsetX ?? 0;
             // Offset beyond one effective width is treated as the leftover to stop short of;
             // outside 0..effectiveWidth it is ignored. Example: offset 1300 with width 1000 gives
             // 300.
-            var lastOffset = mj - effectiveWidth;
+            var lastOffset = offsetX - effectiveWidth;
             if (lastOffset < 0 || lastOffset > effectiveWidth)
             {
                 lastOffset = 0;
             }
-            calculatingOutlineLayer.LayerOffsetX = mj;
+            calculatingOutlineLayer.LayerOffsetX = offsetX;
             xStart = 0; xEnd = 0;
             var xStep = 0;
             assemblyStep = 0;
@@ -86,7 +86,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 xStep = effectiveWidth;
                 assemblyStep = assemblyEffectiveWidth ;
-                xStart = dim.X - mj;
+                xStart = dim.X - offsetX;
                 xEnd = xStart + dim.Width;
             }
             double xPos = xStart;
@@ -346,7 +346,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             var dim = DemandOperations.OutlineDimension(calculatingOutlineLayer.DmdOutline);
 
-            var mj = calculatingOutlineLayer.LayerOffsetX ?? 0;
+            var offsetX = calculatingOutlineLayer.LayerOffsetX ?? 0;
 
             // Rows are rounded up so the strips cover the full height. Example: height 5500, width
             // 1000 gives 6 rows.
@@ -357,27 +357,27 @@ namespace Zalrator.BLL.DCalc.Enumeration
             }
             // The offset is capped at the overhang of the rounded-up rows so the strips still
             // cover the outline. Example: 6 rows of 1000 over 5500 caps the offset at 500.
-            if (Math.Abs(mj) > Math.Abs(dim.Height - rowCount * effectiveWidth))
+            if (Math.Abs(offsetX) > Math.Abs(dim.Height - rowCount * effectiveWidth))
             {
-                mj = (int)Math.Abs(dim.Height - (rowCount * effectiveWidth));
+                offsetX = (int)Math.Abs(dim.Height - (rowCount * effectiveWidth));
             }
 
             // The capped offset is written back to the layer, so a later run starts from the
             // adjusted value.
-            calculatingOutlineLayer.LayerOffsetX = mj;
+            calculatingOutlineLayer.LayerOffsetX = offsetX;
             double yPos = 0;
             int ySkok = 0;
 
             if (AssemblyDirection == RoofingAssemblyDirectionVertical.FromDown)
             {
-                yPos = dim.Y + dim.Height + mj;
+                yPos = dim.Y + dim.Height + offsetX;
                 ySkok = -effectiveWidth;
             }
             else
             {
                 // The start is placed one width before the first row because the loop steps before
                 // laying each strip.
-                yPos = dim.Y - effectiveWidth - mj;
+                yPos = dim.Y - effectiveWidth - offsetX;
                 ySkok = effectiveWidth;
             }
             for (int i = 0; i < rowCount; i++)

@@ -16,7 +16,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
     {
         protected CuttingPanelList countourCuttingPanels;
         protected int effectiveWidth;
-        protected int mj;
+        protected int sheetTotalWidth;
         protected RoofingAssemblyDirectionHorizontal hAssemblyDirection;
         protected RoofingAssemblyDirectionVertical vAssemblyDirection;
         protected double bottomEmergency;
@@ -59,7 +59,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
             assemblyPlane = (RoofingAssemblyPlane)Enum.Parse(typeof(RoofingAssemblyPlane), calculatingOutlineLayer.OutlineLayerCalibrationDefByName("ASSEMBLY_PLANE").CalibrationParamValue, true);
             effectiveWidth = Convert.ToInt32(calculatingOutlineLayer.OutlineLayerCalibrationDefByName("EFFECTIVE_WIDTH").CalibrationParamValue);
-            mj = Convert.ToInt32(calculatingOutlineLayer.OutlineLayerCalibrationDefByName("TOTAL_WIDTH").CalibrationParamValue);
+            sheetTotalWidth = Convert.ToInt32(calculatingOutlineLayer.OutlineLayerCalibrationDefByName("TOTAL_WIDTH").CalibrationParamValue);
             hAssemblyDirection = (RoofingAssemblyDirectionHorizontal)Enum.Parse(typeof(RoofingAssemblyDirectionHorizontal), calculatingOutlineLayer.OutlineLayerCalibrationDefByName("HORIZONTAL_ASSEMBLY_DIRECTION").CalibrationParamValue, true);
             vAssemblyDirection = (RoofingAssemblyDirectionVertical)Enum.Parse(typeof(RoofingAssemblyDirectionVertical), calculatingOutlineLayer.OutlineLayerCalibrationDefByName("VERTICAL_ASSEMBLY_DIRECTION").CalibrationParamValue, true);
             bottomEmergency = Convert.ToDouble(calculatingOutlineLayer.OutlineLayerCalibrationDefByName("BOTTOM_EMERGENCY").CalibrationParamValue);
@@ -120,7 +120,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             Int32 sign = offsetX >= 0 ? 1 : -1;
             // The side overlap of one sheet is its total width minus its effective width, e.g.
             // 1100 - 1000 = 100.
-            Int32 overlap = mj - effectiveWidth;
+            Int32 overlap = sheetTotalWidth - effectiveWidth;
 
             if (overlap < 0 || overlap > effectiveWidth)
                 overlap = 0;			// wyklucz bledne zakladki. Nie moze byc wieksza od szerokosci efektywnej, ani nie moze byc ujemna

@@ -95,8 +95,7 @@ using System.Windows;
             /// panel joins the shared transport.
             /// </summary>
             internal static ReqUsage CloneReqUsage(DmdOutlinesLayer layer, ReqUsage usage) {
-                ReqUsage result = CreateItem(layer, new Point(usage.PositionX, usage.PositionY));
-                return result;
+                return CreateItem(layer, new Point(usage.PositionX, usage.PositionY));
             }
         }
     }

@@ -100,8 +100,7 @@ using System.Windows;
             public static double WavesWidth(DmdOutlinesLayer layer) {
                 double roofEffectiveWidth = Convert.ToDouble(layer.OutlineLayerCalibrationDefByName("EFFECTIVE_WIDTH").CalibrationParamValue);
                 int wavesCount = Convert.ToInt32(layer.OutlineLayerCalibrationDefByName("WAVES_COUNT").CalibrationParamValue);
-                double singleWaveWidth = roofEffectiveWidth / wavesCount;
-                return singleWaveWidth;
+                return roofEffectiveWidth / wavesCount;
             }
            
             public static void MoveUp(ReqUsage r) {

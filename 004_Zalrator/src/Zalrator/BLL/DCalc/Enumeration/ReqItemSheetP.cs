@@ -876,7 +876,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
             // Pricing method 6 prices on TOTAL_WIDTH. All other methods price on the effective
             // width.
-            if (layer.OptimizingProductRef.PricingMethodID == 6)
+            if (layer.OptimizingProductRef.PricingMethodID == (int)PricingMethodName.P_m)
             {
                 //使用传输材的计算价格宽度
                 rqTran.PricingWidth = Convert.ToDouble(layer.OutlineLayerCalibrationDefByName("TOTAL_WIDTH").CalibrationParamValue);

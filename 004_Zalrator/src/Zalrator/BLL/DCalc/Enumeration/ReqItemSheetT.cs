@@ -637,7 +637,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             rqTran.Width = Convert.ToDouble(layer.OutlineLayerCalibrationDefByName("EFFECTIVE_WIDTH").CalibrationParamValue);
             rqTran.PricingWidth = rqTran.Width;
 
-            if(layer.OptimizingProductRef.PricingMethodID == 6){
+            if(layer.OptimizingProductRef.PricingMethodID == (int)PricingMethodName.P_m){
 
                 rqTran.PricingWidth = Convert.ToDouble(layer.OutlineLayerCalibrationDefByName("TOTAL_WIDTH").CalibrationParamValue);
 

@@ -170,8 +170,7 @@ using System.Windows;
             /// Only the position is copied; the new tile gets usage 1 and the shared transport.
             /// </summary>
             internal static ReqUsage CloneReqUsage(DmdOutlinesLayer layer, ReqUsage usage) {
-                ReqUsage result = CreateItem(layer, new Point(usage.PositionX, usage.PositionY));
-                return result;
+                return CreateItem(layer, new Point(usage.PositionX, usage.PositionY));
             }
         }
     }

@@ -518,8 +518,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
         internal bool RectOverlapSegment(double rx1, double ry1, double rx2, double ry2, Point p1, Point p2)
         {
-            bool rc = MathAlgorithms.SegmentIntersectRectangle(rx1, ry1, rx2, ry2, p1.X, p1.Y, p2.X, p2.Y);
-            return rc;
+            return MathAlgorithms.SegmentIntersectRectangle(rx1, ry1, rx2, ry2, p1.X, p1.Y, p2.X, p2.Y);
         }
 
         /// <summary>

@@ -313,8 +313,7 @@ namespace Zalrator.BLL.DCalc.Model
                 // The area is summed over all outlines and formatted with the default number
                 // format, without rounding.
                 var area = DmdOutlines.Sum(p => p.OutlineArea);
-                string retArea = String.Format("{0} m²", area);
-                return retArea;
+                return String.Format("{0} m²", area);
             }
         }
 
@@ -1028,7 +1027,7 @@ namespace Zalrator.BLL.DCalc.Model
             // Left or Right slopes
             if (Math.Abs(refP1.X - refP2.X) < 0.1)
             {
-                edgeType = (byte)((int)MathAlgorithms.SetBitOn(edgeType, (int)RoofEdgeType.Slope));
+                edgeType = MathAlgorithms.SetBitOn(edgeType, (int)RoofEdgeType.Slope);
 
                 if (outline.IsLeft(refP1.X, refP1.Y, refP2.X, refP2.Y))
                     edgeType = MathAlgorithms.SetBitOn(edgeType, (int)RoofEdgeType.SlopeLeft);

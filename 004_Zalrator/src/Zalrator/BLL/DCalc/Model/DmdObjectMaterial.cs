@@ -1082,11 +1082,11 @@ namespace Zalrator.BLL.DCalc.Model
 
         public bool IsAreaProduct
         {
-            get { return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 1; }
+            get { return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == (int)DmdMaterialDefinitionTypeEnum.Plane; }
         }
         public bool IsAreaOrAccessoryProduct
         {
-            get { return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 1 || this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 4; }
+            get { return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == (int)DmdMaterialDefinitionTypeEnum.Plane || this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 4; }
         }
         public bool IsAreaOrSegmentProduct
         {
@@ -1094,18 +1094,18 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 // By C# precedence this reads (type 1 and definition 1 or 2) or definition 9 or
                 // type 2.
-                return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 1 && (
+                return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == (int)DmdMaterialDefinitionTypeEnum.Plane && (
                     this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionID == 1 ||
                     this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionID == 2 ) ||
                     this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionID == 9 ||
-                    this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 2;
+                    this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == (int)DmdMaterialDefinitionTypeEnum.Edge;
             }
         }
         public bool IsSteelRoofTileOrTrapez
         {
             get
             {
-                return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 1 && (
+                return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == (int)DmdMaterialDefinitionTypeEnum.Plane && (
                     this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionID == 1 ||
                     this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionID == 2 );
             }
@@ -1115,7 +1115,7 @@ namespace Zalrator.BLL.DCalc.Model
         {
             get
             {
-                return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == 1 &&
+                return this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionTypeID == (int)DmdMaterialDefinitionTypeEnum.Plane &&
                     this.OptimizingProduct.DmdMaterialDefinition.DmdMaterialDefinitionID == 8;
             }
         }

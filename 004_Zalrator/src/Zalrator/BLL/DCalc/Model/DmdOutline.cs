@@ -1074,8 +1074,7 @@ namespace Zalrator.BLL.DCalc.Model
 
         public DmdOutlinesLayer GetLayer(OptimizingProduct prop)
         {
-            DmdOutlinesLayer layer = DmdOutlinesLayers.Where(p => p.OptimizationProductID == prop.OptimizingProductID).FirstOrDefault();
-            return layer;
+            return DmdOutlinesLayers.Where(p => p.OptimizationProductID == prop.OptimizingProductID).FirstOrDefault();
         }
 
         /// <summary>
@@ -1472,15 +1471,15 @@ namespace Zalrator.BLL.DCalc.Model
                 }
                 else
                 {
-                    prev = (DmdPoint)ContourShape.DmdPoints[nextId - 1];
+                    prev = ContourShape.DmdPoints[nextId - 1];
                 }
                 if (nextId == ContourShape.DmdPoints.Count - 1)
                 {
-                    next = (DmdPoint)ContourShape.DmdPoints[0];
+                    next = ContourShape.DmdPoints[0];
                 }
                 else
                 {
-                    next = (DmdPoint)ContourShape.DmdPoints[nextId + 1];
+                    next = ContourShape.DmdPoints[nextId + 1];
                 }
 
                 double prevLow = p1.X < p2.X ? p1.X : p2.X;

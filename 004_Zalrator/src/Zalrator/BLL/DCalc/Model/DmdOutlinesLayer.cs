@@ -464,8 +464,7 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 if (DmdOutline != null)
                 {
-                    DmdObjectMaterial dom = DmdOutline.DmdObject.DmdObjectMaterials.FirstOrDefault(p => p.OptimizationProductID == OptimizationProductID);
-                    return dom;
+                    return DmdOutline.DmdObject.DmdObjectMaterials.FirstOrDefault(p => p.OptimizationProductID == OptimizationProductID);
                 }
                 else
                 {
@@ -482,8 +481,7 @@ namespace Zalrator.BLL.DCalc.Model
 
         public CalibrationDefinition OutlineLayerCalibrationDefByName(string calibrationParamName)
         {
-            CalibrationDefinition cal = CalibrationDefList.FirstOrDefault(p => p.CalibrationParamName == calibrationParamName);
-            return cal;
+            return CalibrationDefList.FirstOrDefault(p => p.CalibrationParamName == calibrationParamName);
         }
 
         /// <summary>
@@ -1358,25 +1356,25 @@ namespace Zalrator.BLL.DCalc.Model
         public int BandNumber(ReqUsage item, ObservableCollection<ReqUsage> list)
         {
             double module = 0;
-            List<double> plettes = null;
+            List<double> bandPositions = null;
             // A horizontal assembly groups bands by Y. Every other plane groups them by X.
             if (RoofingAssemblyPlane == RoofingAssemblyPlane.Horizontal)
             {
                 module = item.PositionY;
-                plettes = (from k in list select k.PositionY).Distinct().ToList();
+                bandPositions = (from k in list select k.PositionY).Distinct().ToList();
 
             }
             else
             {
 
                 module = item.PositionX;
-                plettes = (from k in list select k.PositionX).Distinct().ToList();
+                bandPositions = (from k in list select k.PositionX).Distinct().ToList();
             }
 
             // The band number is the 1-based position of the item's coordinate among the distinct
             // coordinates, taken in list order rather than sorted. It returns 0 when the
             // coordinate is not in the list.
-            return plettes.IndexOf(module) + 1;
+            return bandPositions.IndexOf(module) + 1;
         }
 
         public int BandNumber(ReqUsage item)

@@ -425,12 +425,12 @@ namespace Zalrator.BLL.DCalc.Model
 
                 switch (newSlopeType)
                 {
-                    case 0:
+                    case (int)Enumeration.SlopeType.Real:
                         {
                             orgY = YCalc;
                             break;
                         }
-                    case 1:
+                    case (int)Enumeration.SlopeType.Percent:
                         {
                             // Y = b * sin(alfa)
                             // b = sqrt(a^2 + h^2), where a = 1m
@@ -442,7 +442,7 @@ namespace Zalrator.BLL.DCalc.Model
 
                             break;
                         }
-                    case 2:
+                    case (int)Enumeration.SlopeType.Degree:
                         {
                             // For example, 1000 at 60 degrees gives 500.
                             orgY = Math.Round(orgY * Math.Cos((Math.PI * scope) / 180), 0);
@@ -585,11 +585,11 @@ namespace Zalrator.BLL.DCalc.Model
 
                     switch (it.SlopeType)
                     {
-                        case 0:
+                        case (int)Enumeration.SlopeType.Real:
                             {
                                 break;
                             }
-                        case 1:
+                        case (int)Enumeration.SlopeType.Percent:
                             {
 
                                 // Percent slope: the projected length equals Y * 100 /
@@ -599,7 +599,7 @@ namespace Zalrator.BLL.DCalc.Model
 
                                 break;
                             }
-                        case 2:
+                        case (int)Enumeration.SlopeType.Degree:
                             {
 
                                 newY = Math.Round(Y * Math.Cos((Math.PI * scope) / 180), 0);
@@ -626,11 +626,11 @@ namespace Zalrator.BLL.DCalc.Model
 
                     switch (it.SlopeType)
                     {
-                        case 0:
+                        case (int)Enumeration.SlopeType.Real:
                             {
                                 break;
                             }
-                        case 1:
+                        case (int)Enumeration.SlopeType.Percent:
                             {
                                 // b = tg alfa * a
                                 var b = (value * scope) / 100;
@@ -639,7 +639,7 @@ namespace Zalrator.BLL.DCalc.Model
                                 newY = Math.Sqrt(b * b + value * value) * (value < 0 ? -1 : 1);
                                 break;
                             }
-                        case 2:
+                        case (int)Enumeration.SlopeType.Degree:
                             {
                                 // Near 90 degrees the cosine approaches 0 and the result grows
                                 // without bound.

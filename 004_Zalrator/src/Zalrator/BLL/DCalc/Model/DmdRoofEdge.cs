@@ -203,8 +203,7 @@ namespace Zalrator.BLL.DCalc.Model
                     if (commonElements != null && commonElements.Count > 0 && this.DmdObjectRoof != null
                         && this.DmdObjectRoof.DmdObject!=null && this.DmdObjectRoof.DmdObject.DmdOutlines!=null)
                     {
-                        var hoodObjectOutline = this.DmdObjectRoof.DmdObject.DmdOutlines.Where(k => k.DmdOutlineID == commonElements[0]).FirstOrDefault();
-                        return hoodObjectOutline;
+                        return this.DmdObjectRoof.DmdObject.DmdOutlines.Where(k => k.DmdOutlineID == commonElements[0]).FirstOrDefault();
                     }
                 }
             }

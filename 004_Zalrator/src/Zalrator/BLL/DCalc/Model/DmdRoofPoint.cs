@@ -164,8 +164,7 @@ namespace Zalrator.BLL.DCalc.Model
         /// </summary>
         public int NumberOfOutlinesConected()
         {
-            var c1 = this.References.Select(p => p.DmdOutlineID).Distinct().Count();
-            return c1;
+            return this.References.Select(p => p.DmdOutlineID).Distinct().Count();
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ namespace Zalrator.BLL.DCalc.Model
             {
                 var currentStart = 0;
                 string wrapper;
-                var wntes = new List<string>();
+                var lines = new List<string>();
 
                 for (var w = 1; w <= t; w++)
                 {
@@ -166,7 +166,7 @@ namespace Zalrator.BLL.DCalc.Model
 
                     if (!string.IsNullOrWhiteSpace(wrapper))
                     {
-                        wntes.Add(wrapper);
+                        lines.Add(wrapper);
                     }
 
                     currentStart = closestWordBoundary;
@@ -176,10 +176,10 @@ namespace Zalrator.BLL.DCalc.Model
 
                 if (!string.IsNullOrWhiteSpace(wrapper))
                 {
-                    wntes.Add(wrapper);
+                    lines.Add(wrapper);
                 }
 
-                wraps.Add(string.Join("\r\n", wntes));
+                wraps.Add(string.Join("\r\n", lines));
             }
 
             return wraps;

@@ -143,7 +143,7 @@ namespace Zalrator.BLL.DCalc.Model
                 g.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
                 // Sheets are drawn only for material definition type 1 and only when the caller
                 // asks for them.
-                if (OutlineLayerField.OptimizingProductRef.DmdMaterialDefinitionTypeID == 1 && showSheets)
+                if (OutlineLayerField.OptimizingProductRef.DmdMaterialDefinitionTypeID == (int)DmdMaterialDefinitionTypeEnum.Plane && showSheets)
                 {
                     foreach (var item in OutlineLayerField.ResultsList)
                     {

@@ -161,7 +161,7 @@ namespace Zalrator.BLL.DCalc.Model
 			{
 				if (DmdObjectMaterialsRef != null)
 				{
-					return (double)((DmdObjectMaterialsRef.TotalWidth() * Height) / 1000.0 / 1000.0);
+					return (DmdObjectMaterialsRef.TotalWidth() * Height) / 1000.0 / 1000.0;
 				}
 
 				return 0.0;
@@ -174,7 +174,7 @@ namespace Zalrator.BLL.DCalc.Model
 			{
 				if (DmdObjectMaterialsRef != null)
 				{
-					return (double)((DmdObjectMaterialsRef.EffectiveWidth() * Height) / 1000.0 / 1000.0);
+					return (DmdObjectMaterialsRef.EffectiveWidth() * Height) / 1000.0 / 1000.0;
 				}
 
 				return 0.0;
