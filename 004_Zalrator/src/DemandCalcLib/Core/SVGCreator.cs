@@ -134,24 +134,24 @@ public static class SVGCreator
 
             SvgPolygon polygon = new SvgPolygon();
             SvgPolyline polyline = new SvgPolyline();
-            ((SvgPolygon)polyline).Points = new SvgPointCollection();
+            polyline.Points = new SvgPointCollection();
 
             foreach (DmdShape dmdshape in dmdoutline.DmdShapes)
             {
-                foreach (DmdPoint tsFloor in dmdshape.DmdPoints)
+                foreach (DmdPoint point in dmdshape.DmdPoints)
                 {
-                    float x = (float)tsFloor.X;
+                    float x = (float)point.X;
                     // YCalc is negated because SVG y grows downward, so model "up" shows as up on
                     // screen.
-                    float y = (float)-tsFloor.YCalc;
+                    float y = (float)-point.YCalc;
 
-                    ((SvgPolygon)polyline).Points.Add(new SvgUnit(x));
-                    ((SvgPolygon)polyline).Points.Add(new SvgUnit(y));
+                    polyline.Points.Add(new SvgUnit(x));
+                    polyline.Points.Add(new SvgUnit(y));
                 }
             }
             //Zamyka why
-            ((SvgPolygon)polyline).Points.Add(((SvgPolygon)polyline).Points[0]);
-            ((SvgPolygon)polyline).Points.Add(((SvgPolygon)polyline).Points[1]);
+            polyline.Points.Add(polyline.Points[0]);
+            polyline.Points.Add(polyline.Points[1]);
 
             
             polyline.Fill = new SvgColourServer(GetColor(dmdoutline.OutlineHue));
@@ -180,8 +180,8 @@ public static class SVGCreator
             // Rotation is about the outline's first vertex (Points[0], Points[1]), not its centre.
             // Listed after the translate, it acts on the points first, so the pivot is the first
             // vertex before the offset.
-            SvgRotate rotate = new SvgRotate((float)dmdoutline.Angle, (float)((SvgPolygon)polyline).Points[0],
-                (float)((SvgPolygon)polyline).Points[1]);
+            SvgRotate rotate = new SvgRotate((float)dmdoutline.Angle, (float)polyline.Points[0],
+                (float)polyline.Points[1]);
             polyline.Transforms.Add(rotate);
             
             outlineGroup.Children.Add(polyline);
@@ -253,23 +253,23 @@ public static class SVGCreator
 
         // These offsets are in screen pixels. The translate below divides them by scale because it
         // follows the scale in the same transform list, so it acts in scaled units.
-        int centy = screenWidth/2 - (int)(((svgDocument.Bounds.Width + svgDocument.Bounds.X) * scale)) / 2;
-        int centx = (int)screenWidth - screenWidth/2 + ((int)(((svgDocument.Bounds.Height - svgDocument.Bounds.Y) / 2) * scale) - (int)((svgDocument.Bounds.Height / 2) * scale));
+        int centx = screenWidth/2 - (int)(((svgDocument.Bounds.Width + svgDocument.Bounds.X) * scale)) / 2;
+        int centy = screenWidth - screenWidth/2 + ((int)(((svgDocument.Bounds.Height - svgDocument.Bounds.Y) / 2) * scale) - (int)((svgDocument.Bounds.Height / 2) * scale));
         Svg.Transforms.SvgScale svgScale4 = new SvgScale(scale, scale);
         svgGroup.Transforms = new SvgTransformCollection();
         svgGroup.Transforms.Add(svgScale4);
         // The same scale and translate go on every drawn group, so outlines and any overlay share
         // one coordinate frame.
-        Svg.Transforms.SvgTranslate translate5 = new SvgTranslate(centy / scale,
-            (int)centx / scale);
+        Svg.Transforms.SvgTranslate translate5 = new SvgTranslate(centx / scale,
+            centy / scale);
         svgGroup.Transforms.Add(translate5);
 
         SvgGroup svgGroup2 = new SvgGroup();
         Svg.Transforms.SvgScale svgScale5 = new SvgScale(scale, scale);
         svgGroup2.Transforms = new SvgTransformCollection();
         svgGroup2.Transforms.Add(svgScale5);
-        Svg.Transforms.SvgTranslate translate6 = new SvgTranslate(centy / scale,
-            (int)centx / scale);
+        Svg.Transforms.SvgTranslate translate6 = new SvgTranslate(centx / scale,
+            centy / scale);
         svgGroup2.Transforms.Add(translate6);
 
         svgDocument.Children.Add(svgGroup2);
@@ -323,23 +323,23 @@ public static class SVGCreator
 
             SvgPolygon polygon = new SvgPolygon();
             SvgPolyline polyline = new SvgPolyline();
-            ((SvgPolygon)polyline).Points = new SvgPointCollection();
+            polyline.Points = new SvgPointCollection();
 
             foreach (DmdShape dmdshape in dmdoutline.DmdShapes)
             {
-                foreach (DmdPoint tsFloor in dmdshape.DmdPoints)
+                foreach (DmdPoint point in dmdshape.DmdPoints)
                 {
-                    float x = (float)tsFloor.X;
-                    float y = -(float)tsFloor.YCalc;
+                    float x = (float)point.X;
+                    float y = -(float)point.YCalc;
 
 
-                    ((SvgPolygon)polyline).Points.Add(new SvgUnit(x));
-                    ((SvgPolygon)polyline).Points.Add(new SvgUnit(y));
+                    polyline.Points.Add(new SvgUnit(x));
+                    polyline.Points.Add(new SvgUnit(y));
                 }
             }
             //Zamyka why
-            ((SvgPolygon)polyline).Points.Add(((SvgPolygon)polyline).Points[0]);
-            ((SvgPolygon)polyline).Points.Add(((SvgPolygon)polyline).Points[1]);
+            polyline.Points.Add(polyline.Points[0]);
+            polyline.Points.Add(polyline.Points[1]);
 
             
             polyline.Fill = new SvgColourServer(System.Drawing.Color.MintCream);
@@ -353,8 +353,8 @@ public static class SVGCreator
                 (int)dmdoutline.OffsetY);
 
             polyline.Transforms.Add(tran);
-            SvgRotate rotate = new SvgRotate((float)dmdoutline.Angle, (float)((SvgPolygon)polyline).Points[0],
-                (float)((SvgPolygon)polyline).Points[1]);
+            SvgRotate rotate = new SvgRotate((float)dmdoutline.Angle, (float)polyline.Points[0],
+                (float)polyline.Points[1]);
            
             polyline.Transforms.Add(rotate);
           
@@ -423,12 +423,12 @@ public static class SVGCreator
         foreach (ObjectParameter par in pars)
         {
             SvgPolyline line = new SvgPolyline();
-            ((SvgPolygon)line).Points = new SvgPointCollection();
+            line.Points = new SvgPointCollection();
 
-            ((SvgPolygon)line).Points.Add(new SvgUnit((int)par.Point1X));
-            ((SvgPolygon)line).Points.Add(new SvgUnit((int)-par.Point1Y));
-            ((SvgPolygon)line).Points.Add(new SvgUnit((int)par.Point2X));
-            ((SvgPolygon)line).Points.Add(new SvgUnit((int) -par.Point2Y));
+            line.Points.Add(new SvgUnit((int)par.Point1X));
+            line.Points.Add(new SvgUnit((int)-par.Point1Y));
+            line.Points.Add(new SvgUnit((int)par.Point2X));
+            line.Points.Add(new SvgUnit((int) -par.Point2Y));
 
             line.Fill = new SvgColourServer(System.Drawing.Color.MintCream);
             line.Fill = new SvgColourServer(GetColor(i++));
@@ -451,20 +451,20 @@ public static class SVGCreator
         }
 
         
-        int centy = screenWidth / 2 - (int)(((svgDocument.Bounds.Width + svgDocument.Bounds.X) * scale)) / 2;
-        int centx = (int)screenWidth - screenWidth / 2 + ((int)(((svgDocument.Bounds.Height - svgDocument.Bounds.Y) / 2) * scale) - (int)((svgDocument.Bounds.Height / 2) * scale));
+        int centx = screenWidth / 2 - (int)(((svgDocument.Bounds.Width + svgDocument.Bounds.X) * scale)) / 2;
+        int centy = screenWidth - screenWidth / 2 + ((int)(((svgDocument.Bounds.Height - svgDocument.Bounds.Y) / 2) * scale) - (int)((svgDocument.Bounds.Height / 2) * scale));
         Svg.Transforms.SvgScale svgScale4 = new SvgScale(scale, scale);
         svgGroup.Transforms = new SvgTransformCollection();
         svgGroup.Transforms.Add(svgScale4);
-        Svg.Transforms.SvgTranslate translate5 = new SvgTranslate(centy / scale,
-            (int)centx / scale);
+        Svg.Transforms.SvgTranslate translate5 = new SvgTranslate(centx / scale,
+            centy / scale);
         svgGroup.Transforms.Add(translate5);
 
         Svg.Transforms.SvgScale svgScale5 = new SvgScale(scale, scale);
         svgParametersGroup.Transforms = new SvgTransformCollection();
         svgParametersGroup.Transforms.Add(svgScale5);
-        Svg.Transforms.SvgTranslate translate6 = new SvgTranslate(centy / scale,
-            (int)centx / scale);
+        Svg.Transforms.SvgTranslate translate6 = new SvgTranslate(centx / scale,
+            centy / scale);
         svgParametersGroup.Transforms.Add(translate6);
         
         
@@ -485,9 +485,7 @@ public static class SVGCreator
             memoryStream.Position = 0;
 
             StreamReader streamReader = new StreamReader(memoryStream);
-            string data = streamReader.ReadToEnd();
-
-            return data;
+            return streamReader.ReadToEnd();
         }
     }
 

@@ -522,7 +522,7 @@ namespace DemandCalcLib.Core
                 foreach (var hood in roof.DmdObject.DmdObjectRoofs)
                 {
                     // Only edges with RoofEdgeType 1 get an overhang line.
-                    var edges = hood.EdgeList.Where(k => k.RoofEdgeType == 1).ToList();
+                    var edges = hood.EdgeList.Where(k => k.RoofEdgeType == (byte)RoofEdgeType.Hood).ToList();
 
                     foreach (var edge in edges)
                     {
@@ -1358,8 +1358,8 @@ namespace DemandCalcLib.Core
         {
             // The anchor starts at the midpoint of the line, lowered by a third of the font size
             // to roughly centre the glyph baseline.
-            var maxx = Math.Min(x1,x2) + Math.Abs(x1 - x2)/2;
-            var maxy = Math.Min(y1, y2) + Math.Abs(y1 - y2)/2 + fontSize/3;
+            var textX = Math.Min(x1,x2) + Math.Abs(x1 - x2)/2;
+            var textY = Math.Min(y1, y2) + Math.Abs(y1 - y2)/2 + fontSize/3;
             // Rotation is bucketed in degrees. Near 0 the text moves up or down by half a font
             // size, near 90 it moves sideways, and near 180 or beyond 225 the directions flip.
             // Angles between 175 and 225 count as upside down.
@@ -1367,50 +1367,50 @@ namespace DemandCalcLib.Core
             {
                 if (position==TextPosition.Above)
                 {
-                    maxy -= fontSize/2;
+                    textY -= fontSize/2;
                 }
                 else if (position == TextPosition.Below)
                 {
-                    maxy += fontSize / 2;
+                    textY += fontSize / 2;
                 }
             }
             else if (rotation>=45 && rotation<175)
             {
                 if (position == TextPosition.Above)
                 {
-                    maxx -= fontSize;
+                    textX -= fontSize;
                 }
                 else if (position == TextPosition.Below)
                 {
-                    maxx += fontSize / 3;
+                    textX += fontSize / 3;
                 }
             }
             else if (rotation>=175 && rotation<225)
             {
                 if (position == TextPosition.Above)
                 {
-                    maxy += fontSize;
+                    textY += fontSize;
                 }
                 else if (position == TextPosition.Below)
                 {
-                    maxy -= fontSize;
+                    textY -= fontSize;
                 }
             }
             else
             {
                 if (position == TextPosition.Above)
                 {
-                    maxx += fontSize;
+                    textX += fontSize;
                 }
                 else if (position == TextPosition.Below)
                 {
-                    maxx -=  fontSize;
+                    textX -=  fontSize;
                 }
             }
-            var svgText = TextBlock(text, maxx, maxy, SvgTextAnchor.Middle, new SvgUnit(fontSize));
+            var svgText = TextBlock(text, textX, textY, SvgTextAnchor.Middle, new SvgUnit(fontSize));
             // The rotation centre is the shifted anchor, so the offsets above are applied before
             // turning.
-            var rotationTranslate = new SvgRotate(rotation, maxx, maxy);
+            var rotationTranslate = new SvgRotate(rotation, textX, textY);
             svgText.Transforms = new SvgTransformCollection();
             svgText.Transforms.Add(rotationTranslate);
             return svgText;
@@ -1768,12 +1768,12 @@ namespace DemandCalcLib.Core
                 }
             }
 
-            (poly.Points as List<SvgUnit>).Add((poly.Points as List<SvgUnit>)[0]);
-            (poly.Points as List<SvgUnit>).Add((poly.Points as List<SvgUnit>)[1]);
+            poly.Points.Add(poly.Points[0]);
+            poly.Points.Add(poly.Points[1]);
 
             // patternType 0 leaves the fill transparent and uses the polyline's default stroke,
             // since the line colour and width are set only on patterned fills.
-            if (patternType != 0)
+            if (patternType != (byte)PatternType.None)
             {
                 if (outline.Angle.Equals(0) || outline.Angle.Equals(270))
                 {
@@ -1921,8 +1921,8 @@ namespace DemandCalcLib.Core
                     }
                 }
 
-                (selection.Points as List<SvgUnit>).Add((selection.Points as List<SvgUnit>)[0]);
-                (selection.Points as List<SvgUnit>).Add((selection.Points as List<SvgUnit>)[1]);
+                selection.Points.Add(selection.Points[0]);
+                selection.Points.Add(selection.Points[1]);
 
                 ApplyDefaultStyle(selection, useExternalStyles, SvgStyles.svgoutline);
 
@@ -2072,8 +2072,8 @@ namespace DemandCalcLib.Core
                     }
                 }
 
-                (selection.Points as List<SvgUnit>).Add((selection.Points as List<SvgUnit>)[0]);
-                (selection.Points as List<SvgUnit>).Add((selection.Points as List<SvgUnit>)[1]);
+                selection.Points.Add(selection.Points[0]);
+                selection.Points.Add(selection.Points[1]);
 
                 ApplyDefaultStyle(selection, useExternalStyles, SvgStyles.svgoutline);
 
@@ -2231,14 +2231,14 @@ namespace DemandCalcLib.Core
                         // Y is negated because roof coordinates grow upward while SVG y grows
                         // downward.
                         var y = -(float) point.YCalc;
-                        (poly.Points as List<SvgUnit>).Add(new SvgUnit(x));
-                        (poly.Points as List<SvgUnit>).Add(new SvgUnit(y));
+                        poly.Points.Add(new SvgUnit(x));
+                        poly.Points.Add(new SvgUnit(y));
                     }
                 }
 
-                (poly.Points as List<SvgUnit>).Add((poly.Points as List<SvgUnit>)[0]);
-                (poly.Points as List<SvgUnit>).Add((poly.Points as List<SvgUnit>)[1]);
-                if ((byte) patternType != (byte) PatternType.None)
+                poly.Points.Add(poly.Points[0]);
+                poly.Points.Add(poly.Points[1]);
+                if (patternType != PatternType.None)
                 {
                     // Outlines at 0 or 270 degrees get the dark fill and all other angles get the
                     // light fill, so adjacent slopes contrast.
@@ -2287,13 +2287,13 @@ namespace DemandCalcLib.Core
                     {
                         var x = (float) point.X;
                         var y = -(float) point.YCalc;
-                        (selection.Points as List<SvgUnit>).Add(new SvgUnit(x));
-                        (selection.Points as List<SvgUnit>).Add(new SvgUnit(y));
+                        selection.Points.Add(new SvgUnit(x));
+                        selection.Points.Add(new SvgUnit(y));
                     }
                 }
 
-                (selection.Points as List<SvgUnit>).Add((selection.Points as List<SvgUnit>)[0]);
-                (selection.Points as List<SvgUnit>).Add((selection.Points as List<SvgUnit>)[1]);
+                selection.Points.Add(selection.Points[0]);
+                selection.Points.Add(selection.Points[1]);
 
                 ApplyDefaultStyle(selection, useExternalStyles, SvgStyles.svgoutline);
 

@@ -169,7 +169,7 @@ namespace DemandCalcLib.Core
                 polyline.Points.Add(polyline.Points[1]);
 
                 // Pattern type 0 means no fill pattern, so the outline is drawn transparent.
-                if ((byte)patternType != 0)
+                if (patternType != PatternType.None)
                 {
                     // Outlines at 0° or 270° get the dark pattern and every other angle gets the
                     // light one, so neighbouring slopes can be told apart.
@@ -402,7 +402,7 @@ namespace DemandCalcLib.Core
             polyline.Points.Add(polyline.Points[0]);
             polyline.Points.Add(polyline.Points[1]);
 
-            if (patternType != 0)
+            if (patternType != (byte)PatternType.None)
             {
                 if (outline.Angle.Equals(0) || outline.Angle.Equals(270))
                 {
@@ -1088,7 +1088,7 @@ namespace DemandCalcLib.Core
                 foreach (DmdObjectRoof dmdObject in roof.DmdObject.DmdObjectRoofs)
                 {
                     // Only edges of type 1 get a hood line.
-                    foreach (DmdRoofEdge dmdRoofEdge in dmdObject.EdgeList.Where(k => k.RoofEdgeType == 1).ToList())
+                    foreach (DmdRoofEdge dmdRoofEdge in dmdObject.EdgeList.Where(k => k.RoofEdgeType == (byte)RoofEdgeType.Hood).ToList())
                     {
                         // Each flag turns on the offset along its axis.
                         bool parallel = EntityOperations.EdgeIsParallelOrPerpendicular(dmdRoofEdge.Point1.X, dmdRoofEdge.Point2.X);

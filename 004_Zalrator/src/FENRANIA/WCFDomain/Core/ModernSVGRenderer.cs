@@ -697,7 +697,7 @@ namespace FENRANIA.WCFDomain.Core
             // (-180, 180], so only exactly 180 is affected and becomes 0.
             if (angle >= 180)
                 angle = angle - 180;
-            SvgRotate sr = new SvgRotate(angle.ToFloat(), (float)lineCenter.X, -(float)lineCenter.Y);
+            SvgRotate sr = new SvgRotate(angle.ToFloat(), lineCenter.X, -lineCenter.Y);
 
             inputGroup.Transforms = new SvgTransformCollection();
             inputGroup.Transforms.Add(sr);
@@ -749,7 +749,7 @@ namespace FENRANIA.WCFDomain.Core
 
             inputGroup.Children.Add(fObj);
 
-            SvgRotate sr = new SvgRotate(angle.ToFloat(), (float)lineCenter.X, -(float)lineCenter.Y);
+            SvgRotate sr = new SvgRotate(angle.ToFloat(), lineCenter.X, -lineCenter.Y);
 
             inputGroup.Transforms = new SvgTransformCollection();
             inputGroup.Transforms.Add(sr);

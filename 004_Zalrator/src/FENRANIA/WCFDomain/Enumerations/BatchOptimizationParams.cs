@@ -32,7 +32,6 @@ namespace FENRANIA.WCFDomain.Enumerations
 
         public string Serialize()
         {
-            string _tmp = string.Empty;
             string _tmp1 = string.Empty;
             foreach (Point _i in PointsList)
             {
@@ -46,8 +45,7 @@ namespace FENRANIA.WCFDomain.Enumerations
             }
             // Layout is Count#PID1;X1;Y1#PID2;X2;Y2#list, so Deserialize can only accept exactly
             // four '#' fields.
-            _tmp = string.Format("{0}#{1};{2};{3}#{4};{5};{6}#{7}", Count, PID1, Point1.X, Point1.Y, PID2, Point2.X, Point2.Y, _tmp1);
-            return _tmp;
+            return string.Format("{0}#{1};{2};{3}#{4};{5};{6}#{7}", Count, PID1, Point1.X, Point1.Y, PID2, Point2.X, Point2.Y, _tmp1);
         }
 
         private Point ParsePointFromString(string text)

@@ -16,9 +16,7 @@ namespace FENRANIA.WCFDomain.Helpers
                 serializer.WriteObject(stream, obj);
 
                 stream.Position = 0;
-                var xml = reader.ReadToEnd();
-                
-                return xml;
+                return reader.ReadToEnd();
             }
         }
 

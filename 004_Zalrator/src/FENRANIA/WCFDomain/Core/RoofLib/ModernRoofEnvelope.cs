@@ -84,9 +84,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         /// </summary>
         private void HideParams()
         {
-            _Roof.Param("ALFA").Visible = _Roof.SlopeType == 2;
-            _Roof.Param("ALFA_PROC").Visible = _Roof.SlopeType == 1;
-            _Roof.Param("L").Visible = _Roof.SlopeType == 0;
+            _Roof.Param("ALFA").Visible = _Roof.SlopeType == (int)SlopeType.Degree;
+            _Roof.Param("ALFA_PROC").Visible = _Roof.SlopeType == (int)SlopeType.Percent;
+            _Roof.Param("L").Visible = _Roof.SlopeType == (int)SlopeType.Real;
             _Roof.Param("BAYUPDEPTH").Visible = _Roof.ParControlValue("BAYUP");
             _Roof.Param("A1U").Visible = _Roof.ParControlValue("BAYUP");
             _Roof.Param("A2U").Visible = _Roof.ParControlValue("BAYUP");
@@ -102,14 +102,14 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             // In type 0, at most one bay slope length is shown, picked in the order down, up,
             // left, right. Each later line reads the Visible flags already set above it, so these
             // four assignments must keep their order.
-            _Roof.Param("BAYLDOWN").Visible = _Roof.SlopeType == 0 && _Roof.ParControlValue("BAYDOWN");
-            _Roof.Param("BAYLUP").Visible = _Roof.SlopeType == 0 && _Roof.ParControlValue("BAYUP") && !_Roof.Param("BAYLDOWN").Visible;
-            _Roof.Param("BAYLLEFT").Visible = _Roof.SlopeType == 0 && _Roof.ParControlValue("BAYLEFT") && !_Roof.Param("BAYLDOWN").Visible && !_Roof.Param("BAYLUP").Visible;
-            _Roof.Param("BAYLRIGHT").Visible = _Roof.SlopeType == 0 && _Roof.ParControlValue("BAYRIGHT") && !_Roof.Param("BAYLDOWN").Visible && !_Roof.Param("BAYLUP").Visible && !_Roof.Param("BAYLLEFT").Visible;
+            _Roof.Param("BAYLDOWN").Visible = _Roof.SlopeType == (int)SlopeType.Real && _Roof.ParControlValue("BAYDOWN");
+            _Roof.Param("BAYLUP").Visible = _Roof.SlopeType == (int)SlopeType.Real && _Roof.ParControlValue("BAYUP") && !_Roof.Param("BAYLDOWN").Visible;
+            _Roof.Param("BAYLLEFT").Visible = _Roof.SlopeType == (int)SlopeType.Real && _Roof.ParControlValue("BAYLEFT") && !_Roof.Param("BAYLDOWN").Visible && !_Roof.Param("BAYLUP").Visible;
+            _Roof.Param("BAYLRIGHT").Visible = _Roof.SlopeType == (int)SlopeType.Real && _Roof.ParControlValue("BAYRIGHT") && !_Roof.Param("BAYLDOWN").Visible && !_Roof.Param("BAYLUP").Visible && !_Roof.Param("BAYLLEFT").Visible;
             // A shared bay slope is shown in degrees or percent only when at least one bay is on,
             // because all bays use the single BAYALFA.
-            _Roof.Param("BAYALFA").Visible = _Roof.SlopeType == 2 && (_Roof.ParControlValue("BAYUP") || _Roof.ParControlValue("BAYDOWN") || _Roof.ParControlValue("BAYLEFT") || _Roof.ParControlValue("BAYRIGHT"));
-            _Roof.Param("BAYALFA_PROC").Visible = _Roof.SlopeType == 1 && (_Roof.ParControlValue("BAYUP") || _Roof.ParControlValue("BAYDOWN") || _Roof.ParControlValue("BAYLEFT") || _Roof.ParControlValue("BAYRIGHT"));
+            _Roof.Param("BAYALFA").Visible = _Roof.SlopeType == (int)SlopeType.Degree && (_Roof.ParControlValue("BAYUP") || _Roof.ParControlValue("BAYDOWN") || _Roof.ParControlValue("BAYLEFT") || _Roof.ParControlValue("BAYRIGHT"));
+            _Roof.Param("BAYALFA_PROC").Visible = _Roof.SlopeType == (int)SlopeType.Percent && (_Roof.ParControlValue("BAYUP") || _Roof.ParControlValue("BAYDOWN") || _Roof.ParControlValue("BAYLEFT") || _Roof.ParControlValue("BAYRIGHT"));
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckL()
         {
             ModernRoofParam p = _Roof.Param("L");
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 // Recomputes ALFA from the entered L before the degree range check below reads it.
                 RecalculateSlopeParams();
@@ -185,7 +185,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckALFA()
         {
             ModernRoofParam p = _Roof.Param("ALFA");
-            if (_Roof.SlopeType == 2)
+            if (_Roof.SlopeType == (int)SlopeType.Degree)
             {
                 if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
                     p.AddError(Localization.LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", LangID));
@@ -196,7 +196,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckALFA_PROC()
         {
             ModernRoofParam p = _Roof.Param("ALFA_PROC");
-            if (_Roof.SlopeType == 1)
+            if (_Roof.SlopeType == (int)SlopeType.Percent)
             {
                 if (_Roof.ParValue("ALFA_PROC") < 7 || _Roof.ParValue("ALFA_PROC") > 100)
                     p.AddError(Localization.LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", this.LangID));
@@ -213,7 +213,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("BAYALFA");
             if (_Roof.ParControlValue("BAYUP") || _Roof.ParControlValue("BAYDOWN") || _Roof.ParControlValue("BAYLEFT") || _Roof.ParControlValue("BAYRIGHT"))
             {
-                if (_Roof.SlopeType == 2)
+                if (_Roof.SlopeType == (int)SlopeType.Degree)
                 {
                     if (_Roof.ParValue("BAYALFA") < 4 || _Roof.ParValue("BAYALFA") > 65)
                         p.AddError(Localization.LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", this.LangID));
@@ -231,7 +231,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("BAYALFA_PROC");
             if (_Roof.ParControlValue("BAYUP") || _Roof.ParControlValue("BAYDOWN") || _Roof.ParControlValue("BAYLEFT") || _Roof.ParControlValue("BAYRIGHT"))
             {
-                if (_Roof.SlopeType == 1)
+                if (_Roof.SlopeType == (int)SlopeType.Percent)
                 {
                     if (_Roof.ParValue("BAYALFA_PROC") < 7 || _Roof.ParValue("BAYALFA_PROC") > 100)
                         p.AddError(Localization.LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", this.LangID));
@@ -256,7 +256,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("A2D");
             if (_Roof.ParControlValue("BAYDOWN"))
             {
-                if (_Roof.SlopeType == 0)
+                if (_Roof.SlopeType == (int)SlopeType.Real)
                 {
                     // L = half of the shorter side divided by cos(ALFA). With 800 and 34° this
                     // gives 482.5. Writing it as the default also makes it the reset value.
@@ -295,7 +295,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckBAYLDOWN()
         {
             ModernRoofParam p = _Roof.Param("BAYLDOWN");
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 if (Math.Sin(DemandCalculator.Core.Math.ToRadians(_Roof.ParValue("BAYALFA"))) * _Roof.ParValue("BAYLDOWN") > this.Height)
                 {
@@ -335,7 +335,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("A2U");
             if (_Roof.ParControlValue("BAYUP"))
             {
-                if (_Roof.SlopeType == 0)
+                if (_Roof.SlopeType == (int)SlopeType.Real)
                 {
                     double result = Math.Round(0.5 * TriagleBase / Math.Cos(DemandCalculator.Core.Math.ToRadians(hp.Value)), 1);
                     _Roof.SetParValueAndDefault("L", result);
@@ -363,7 +363,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckBAYLUP()
         {
             ModernRoofParam p = _Roof.Param("BAYLUP");
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 if (Math.Sin(DemandCalculator.Core.Math.ToRadians(_Roof.ParValue("BAYALFA"))) * _Roof.ParValue("BAYLUP") > this.Height)
                 {
@@ -458,7 +458,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckB1L()
         {
             ModernRoofParam p = _Roof.Param("B1L");
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 var hp = _Roof.ParamsList.Where(rp => rp.RoofParamCode == "ALFA").FirstOrDefault();
                 double result = Math.Round(0.5 * TriagleBase / Math.Cos(DemandCalculator.Core.Math.ToRadians(hp.Value)), 1);
@@ -473,7 +473,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("B2L");
             if (_Roof.ParControlValue("BAYLEFT"))
             {
-                if (_Roof.SlopeType == 0)
+                if (_Roof.SlopeType == (int)SlopeType.Real)
                 {
                     double result = Math.Round(0.5 * TriagleBase / Math.Cos(DemandCalculator.Core.Math.ToRadians(hp.Value)), 1);
                     _Roof.SetParValueAndDefault("L", result);
@@ -501,7 +501,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckBAYLLEFT()
         {
             ModernRoofParam p = _Roof.Param("BAYLLEFT");
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 if (Math.Sin(DemandCalculator.Core.Math.ToRadians(_Roof.ParValue("BAYALFA"))) * _Roof.ParValue("BAYLLEFT") > this.Height)
                 {
@@ -533,7 +533,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckB1R()
         {
             ModernRoofParam p = _Roof.Param("B1R");
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 var hp = _Roof.ParamsList.Where(rp => rp.RoofParamCode == "ALFA").FirstOrDefault();
                 double result = Math.Round(0.5 * TriagleBase / Math.Cos(DemandCalculator.Core.Math.ToRadians(hp.Value)), 1);
@@ -548,7 +548,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("B2R");
             if (_Roof.ParControlValue("BAYRIGHT"))
             {
-                if (_Roof.SlopeType == 0)
+                if (_Roof.SlopeType == (int)SlopeType.Real)
                 {
                     double result = Math.Round(0.5 * TriagleBase / Math.Cos(DemandCalculator.Core.Math.ToRadians(hp.Value)), 1);
                     _Roof.SetParValueAndDefault("L", result);
@@ -576,7 +576,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         private bool CheckBAYLRIGHT()
         {
             ModernRoofParam p = _Roof.Param("BAYLRIGHT");
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 if (Math.Sin(DemandCalculator.Core.Math.ToRadians(_Roof.ParValue("BAYALFA"))) * _Roof.ParValue("BAYLRIGHT") > this.Height)
                 {
@@ -615,7 +615,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("A");
             if (p.Value > 6000)
                 p.AddError(String.Format(Localization.LocalizedStrings.GetGlobalResourceString("VALUENOTGREATERTHAN", this.LangID), 6000));
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 double result = Math.Round(0.5 * TriagleBase / Math.Cos(DemandCalculator.Core.Math.ToRadians(hp.Value)), 1);
                 _Roof.SetParValue("L", result);
@@ -630,7 +630,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             ModernRoofParam p = _Roof.Param("B");
             if (p.Value > 6000)
                 p.AddError(String.Format(Localization.LocalizedStrings.GetGlobalResourceString("VALUENOTGREATERTHAN", this.LangID), 6000));
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 double result = Math.Round(0.5 * TriagleBase / Math.Cos(DemandCalculator.Core.Math.ToRadians(hp.Value)), 1);
                 _Roof.SetParValue("L", result);

@@ -1517,11 +1517,11 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             foreach (var section in DmdObject.DmdObjectRoofs)
             {
                 var items = section.EdgeList
-                        .Where(p => p.RoofEdgeType == 2 && p.ReferencedOutlineID.Count < 2)
+                        .Where(p => p.RoofEdgeType == (int)RoofEdgeType.Gutter && p.ReferencedOutlineID.Count < 2)
                         .ToList();
                 foreach (var item in items)
                 {
-                    item.RoofEdgeType = 4;
+                    item.RoofEdgeType = (int)RoofEdgeType.Valley;
                 }
             }
         }

@@ -505,9 +505,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         {
             foreach (DmdObjectRoof objectRoof in DmdObject.DmdObjectRoofs)
             {
-                foreach (DmdRoofEdge edge in objectRoof.EdgeList.Where(p => p.RoofEdgeType == 2 && p.ReferencedOutlineID.Count < 2).ToList())
+                foreach (DmdRoofEdge edge in objectRoof.EdgeList.Where(p => p.RoofEdgeType == (int)RoofEdgeType.Gutter && p.ReferencedOutlineID.Count < 2).ToList())
                 {
-                    edge.RoofEdgeType = 4;
+                    edge.RoofEdgeType = (int)RoofEdgeType.Valley;
                 }
             }
         }
@@ -559,7 +559,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
 
             if (changedParam.RoofParamCode == "HU")
             {
-                if (_Roof.SlopeType != 0)
+                if (_Roof.SlopeType != (int)SlopeType.Real)
                 {
                     // Converts a horizontal width to a slope length, e.g. HU 265.3 at 34° gives GU
                     // ≈ 320.
@@ -588,27 +588,27 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
             _Roof.Param("BU").Visible = _Roof.ParControlValue("BAYUP");
             _Roof.Param("EU").Visible = _Roof.ParControlValue("BAYUP");
             _Roof.Param("FU").Visible = _Roof.ParControlValue("BAYUP");
-            _Roof.Param("GU").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType == 0;
-            _Roof.Param("HU").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType != 0;
+            _Roof.Param("GU").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("HU").Visible = _Roof.ParControlValue("BAYUP") && _Roof.SlopeType != (int)SlopeType.Real;
 
             _Roof.Param("CD").Visible = _Roof.ParControlValue("BAYDOWN");
             _Roof.Param("BD").Visible = _Roof.ParControlValue("BAYDOWN");
             _Roof.Param("ED").Visible = _Roof.ParControlValue("BAYDOWN");
             _Roof.Param("FD").Visible = _Roof.ParControlValue("BAYDOWN");
-            _Roof.Param("GD").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType == 0;
-            _Roof.Param("HD").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType != 0;
+            _Roof.Param("GD").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("HD").Visible = _Roof.ParControlValue("BAYDOWN") && _Roof.SlopeType != (int)SlopeType.Real;
 
-            _Roof.Param("ALFA_PROC").Visible = _Roof.SlopeType == 1;
-            _Roof.Param("ALFA").Visible = _Roof.SlopeType == 2;
-            _Roof.Param("L").Visible = _Roof.SlopeType == 0;
-            _Roof.Param("L2").Visible = _Roof.SlopeType == 0;
+            _Roof.Param("ALFA_PROC").Visible = _Roof.SlopeType == (int)SlopeType.Percent;
+            _Roof.Param("ALFA").Visible = _Roof.SlopeType == (int)SlopeType.Degree;
+            _Roof.Param("L").Visible = _Roof.SlopeType == (int)SlopeType.Real;
+            _Roof.Param("L2").Visible = _Roof.SlopeType == (int)SlopeType.Real;
         }
 
         private bool CheckL()
         {
             ModernRoofParam paramL = _Roof.Param("L");
 
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 RecalculateSlopeParams();
 
@@ -648,7 +648,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         {
             ModernRoofParam paramL2 = _Roof.Param("L2");
 
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 RecalculateSlopeParams();
 
@@ -680,7 +680,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         {
             ModernRoofParam paramAlfa = _Roof.Param("ALFA");
 
-            if (_Roof.SlopeType == 2)
+            if (_Roof.SlopeType == (int)SlopeType.Degree)
             {
                 if (_Roof.ParValue("ALFA") < 4 || _Roof.ParValue("ALFA") > 65)
                 {
@@ -695,7 +695,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         {
             ModernRoofParam paramAlfaProc = _Roof.Param("ALFA_PROC");
 
-            if (_Roof.SlopeType == 1)
+            if (_Roof.SlopeType == (int)SlopeType.Percent)
             {
                 if (_Roof.ParValue("ALFA_PROC") < 7 || _Roof.ParValue("ALFA_PROC") > 100)
                 {
@@ -761,7 +761,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
                 paramD.AddError(string.Format(LocalizedStrings.GetGlobalResourceString("VALUENOTGREATERTHAN", LangID), 6000));
             }
 
-            if (_Roof.SlopeType == 0)
+            if (_Roof.SlopeType == (int)SlopeType.Real)
             {
                 // Keeps the angle and rescales L: D 800 at 34° gives L ≈ 482.5, and L2 is set to
                 // the same value.

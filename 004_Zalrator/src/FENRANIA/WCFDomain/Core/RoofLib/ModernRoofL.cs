@@ -47,9 +47,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
       // is shown, chosen by the slope type.
       this._Roof.Param("E").Visible = this._Roof.ParControlValue("SLOPEONRIGHT");
       this._Roof.Param("F").Visible = this._Roof.ParControlValue("SLOPEONDOWN");
-      this._Roof.Param("ALFA_PROC").Visible = this._Roof.SlopeType == (byte) 1;
-      this._Roof.Param("ALFA").Visible = this._Roof.SlopeType == (byte) 2;
-      this._Roof.Param("L").Visible = this._Roof.SlopeType == (byte) 0;
+      this._Roof.Param("ALFA_PROC").Visible = this._Roof.SlopeType == (int)SlopeType.Percent;
+      this._Roof.Param("ALFA").Visible = this._Roof.SlopeType == (int)SlopeType.Degree;
+      this._Roof.Param("L").Visible = this._Roof.SlopeType == (int)SlopeType.Real;
     }
 
     public void InitializeParameters(ModernRoof roof, string langID)
@@ -74,7 +74,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
     private bool CheckL()
     {
       ModernRoofParam modernRoofParam = this._Roof.Param("L");
-      if (this._Roof.SlopeType == (byte) 0)
+      if (this._Roof.SlopeType == (int)SlopeType.Real)
       {
         // For slope type 0, ALFA is derived from L first so the angle range check below sees the
         // value L implies.
@@ -96,7 +96,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
       ModernRoofParam modernRoofParam = this._Roof.Param("ALFA");
       // Only checked when ALFA is the entered value (slope type 2). Otherwise ALFA is derived and
       // is checked by the other checks.
-      if (this._Roof.SlopeType == (byte) 2 && (this._Roof.ParValue("ALFA") < 4.0 || this._Roof.ParValue("ALFA") > 65.0))
+      if (this._Roof.SlopeType == (int)SlopeType.Degree && (this._Roof.ParValue("ALFA") < 4.0 || this._Roof.ParValue("ALFA") > 65.0))
         modernRoofParam.AddError(LocalizedStrings.GetGlobalResourceString("DEG_SLOPE_RANGE", this.LangID));
       return !modernRoofParam.HasError();
     }
@@ -105,7 +105,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
     {
       ModernRoofParam modernRoofParam = this._Roof.Param("ALFA_PROC");
       // Only checked when the percent slope is entered (slope type 1). Its allowed range is 7–100.
-      if (this._Roof.SlopeType == (byte) 1 && (this._Roof.ParValue("ALFA_PROC") < 7.0 || this._Roof.ParValue("ALFA_PROC") > 100.0))
+      if (this._Roof.SlopeType == (int)SlopeType.Percent && (this._Roof.ParValue("ALFA_PROC") < 7.0 || this._Roof.ParValue("ALFA_PROC") > 100.0))
         modernRoofParam.AddError(LocalizedStrings.GetGlobalResourceString("PERCENT_SLOPE_RANGE", this.LangID));
       return !modernRoofParam.HasError();
     }
@@ -149,7 +149,7 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
       ModernRoofParam modernRoofParam = this._Roof.Param("D");
       if (modernRoofParam.Value > this._Roof.ParValue("A"))
         modernRoofParam.AddError("Długość D nie może być większa od A");
-      if (this._Roof.SlopeType == (byte) 0)
+      if (this._Roof.SlopeType == (int)SlopeType.Real)
       {
         // With L as the entered value (slope type 0), L is rebuilt from the new D and the current
         // angle. For example, 0.5 * 800 / cos(34°) ≈ 482.5, which matches the default L. It is
@@ -277,10 +277,10 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
     {
       get
       {
-        double num1 = 0.017453292519943295 * this.SlopeMain;
+        double rad = 0.017453292519943295 * this.SlopeMain;
         // Ridge height comes from the narrower wing: half of the smaller of C and D times tan of
         // the slope.
-        return this.D > this.C ? 0.5 * this.C * System.Math.Tan(num1) : 0.5 * this.D * System.Math.Tan(num1);
+        return this.D > this.C ? 0.5 * this.C * System.Math.Tan(rad) : 0.5 * this.D * System.Math.Tan(rad);
       }
     }
 
@@ -292,9 +292,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
 
     public void RecalculateSlopeParams()
     {
-      ModernRoofParam modernRoofParam1 = this._Roof.Param("ALFA");
-      ModernRoofParam modernRoofParam2 = this._Roof.Param("L");
-      ModernRoofParam modernRoofParam3 = this._Roof.Param("D");
+      ModernRoofParam paramAlfa = this._Roof.Param("ALFA");
+      ModernRoofParam paramL = this._Roof.Param("L");
+      ModernRoofParam paramD = this._Roof.Param("D");
       switch ((SlopeType) this._Roof.SlopeType)
       {
         case SlopeType.Real:
@@ -302,15 +302,15 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
           // 800 and L = 482.5 give 400 / 482.5 ≈ 0.829, which is about 34.0°. L must be greater
           // than D / 2 or Acos gets a value above 1 and returns NaN. CheckL reports that case, but
           // only after this recalculation has run.
-          double num1 = System.Math.Acos(0.5 * modernRoofParam3.Value / modernRoofParam2.Value);
-          this._Roof.SetParValue("ALFA", System.Math.Round(DemandCalculator.Core.Math.ToDegrees(num1), 1));
+          double angle = System.Math.Acos(0.5 * paramD.Value / paramL.Value);
+          this._Roof.SetParValue("ALFA", System.Math.Round(DemandCalculator.Core.Math.ToDegrees(angle), 1));
           this._Roof.SetupSlopeParam("ALFA");
           break;
         case SlopeType.Degree:
-          modernRoofParam2.Value = DemandCalculator.Core.Math.RealByProjectionDeg(modernRoofParam3.Value / 2.0, modernRoofParam1.Value);
+          paramL.Value = DemandCalculator.Core.Math.RealByProjectionDeg(paramD.Value / 2.0, paramAlfa.Value);
           break;
         case SlopeType.Percent:
-          modernRoofParam2.Value = DemandCalculator.Core.Math.RealByProjectionDeg(modernRoofParam3.Value / 2.0, modernRoofParam1.Value);
+          paramL.Value = DemandCalculator.Core.Math.RealByProjectionDeg(paramD.Value / 2.0, paramAlfa.Value);
           break;
       }
     }
@@ -319,18 +319,18 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
     {
       DmdOutline outline = builder.NewOutline(this._Roof.ParValue("ALFA"), (byte) 2, this._Roof.EaveDepth, this._Roof.EaveDepth, 270.0, this.D, 0.5 * this.C, this._Roof.FasadeHeight, 0.0);
       DmdShape dmdShape = builder.NewShape(outline);
-      double num1 = System.Math.Cos(this.SlopeMainRad);
+      double cosSlope = System.Math.Cos(this.SlopeMainRad);
       // Zero cosine, tangent or sine are swapped for double.Epsilon so the divisions below stay
       // finite. The slope check limits ALFA to 4–65°, so this only matters when an unchecked angle
       // reaches the builder.
-      if (num1 == 0.0)
-        num1 = double.Epsilon;
-      double num2 = System.Math.Tan(this.SlopeMainRad);
-      if (num2 == 0.0)
-        num2 = double.Epsilon;
-      double num3 = System.Math.Sin(this.SlopeMainRad);
-      if (num3 == 0.0)
-        num3 = double.Epsilon;
+      if (cosSlope == 0.0)
+        cosSlope = double.Epsilon;
+      double tanSlope = System.Math.Tan(this.SlopeMainRad);
+      if (tanSlope == 0.0)
+        tanSlope = double.Epsilon;
+      double sinSlope = System.Math.Sin(this.SlopeMainRad);
+      if (sinSlope == 0.0)
+        sinSlope = double.Epsilon;
       if (this.C > this.D)
       {
         // When C > D, the ridge point of this plane is moved back by C/2 scaled by the LC - LD
@@ -342,11 +342,11 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(num5), DoubleConversions.ToFloat(this.LD)));
         if (this._Roof.ParControlValue("SLOPEONDOWN"))
         {
-          double num6 = 0.5 * this.F / num1;
+          double num6 = 0.5 * this.F / cosSlope;
           // num6 is the slope length over half of F, and num7 is taken from it. A negative
           // radicand would make num7 NaN, so the point would get a NaN coordinate.
           double num7 = System.Math.Sqrt(num6 * num6 - 0.25 * this.F);
-          double num8 = num3 * num7 / num2;
+          double num8 = sinSlope * num7 / tanSlope;
           double num9 = this.CalculateSlopeByBase(0.5 * this.F);
           builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(num8), DoubleConversions.ToFloat(this.LD)));
           // When F equals D, the side slope takes the whole gable, so no extra corner point is
@@ -359,19 +359,19 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
       }
       else if (this.C <= this.D)
       {
-        double num10 = this.HD / num2;
+        double num10 = this.HD / tanSlope;
         double num11 = this.B - num10;
-        double num12 = this.HC / num3;
+        double num12 = this.HC / sinSlope;
         builder.AddPointReal(dmdShape, new Vector2(0.0f, 0.0f));
         builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(this.B - this.C), 0.0f));
         builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(this.B - 0.5 * this.C), DoubleConversions.ToFloat(num12)));
         builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(num11), DoubleConversions.ToFloat(this.LD)));
         if (this._Roof.ParControlValue("SLOPEONDOWN"))
         {
-          double num13 = 0.5 * this.F / num1;
+          double num13 = 0.5 * this.F / cosSlope;
           double num14 = System.Math.Sqrt(num13 * num13 - 0.25 * this.F);
-          double num15 = num3 * num14;
-          double num16 = num2 == 0.0 ? 0.0 : num15 / num2;
+          double num15 = sinSlope * num14;
+          double num16 = tanSlope == 0.0 ? 0.0 : num15 / tanSlope;
           double num17 = this.CalculateSlopeByBase(0.5 * this.F);
           builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(num16), DoubleConversions.ToFloat(this.LD)));
           if (this.F < this.D)
@@ -489,15 +489,15 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
     {
       DmdOutline outline = builder.NewOutline(this._Roof.ParValue("ALFA"), (byte) 2, this._Roof.EaveDepth, this._Roof.EaveDepth, 90.0, 0.0, -this.G - 0.5 * this.C, this._Roof.FasadeHeight, 0.0);
       DmdShape dmdShape = builder.NewShape(outline);
-      double num1 = System.Math.Cos(this.SlopeMainRad);
-      if (num1 == 0.0)
-        num1 = double.Epsilon;
-      double num2 = System.Math.Tan(this.SlopeMainRad);
-      if (num2 == 0.0)
-        num2 = double.Epsilon;
-      double num3 = System.Math.Sin(this.SlopeMainRad);
-      if (num3 == 0.0)
-        num3 = double.Epsilon;
+      double cosSlope = System.Math.Cos(this.SlopeMainRad);
+      if (cosSlope == 0.0)
+        cosSlope = double.Epsilon;
+      double tanSlope = System.Math.Tan(this.SlopeMainRad);
+      if (tanSlope == 0.0)
+        tanSlope = double.Epsilon;
+      double sinSlope = System.Math.Sin(this.SlopeMainRad);
+      if (sinSlope == 0.0)
+        sinSlope = double.Epsilon;
       if (this.D < this.C)
       {
         double num4 = 0.5 * this.C / this.LC * (this.LC - this.LD);
@@ -506,9 +506,9 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
         builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(this.B), 0.0f));
         if (this._Roof.ParControlValue("SLOPEONDOWN"))
         {
-          double num6 = 0.5 * this.F / num1;
+          double num6 = 0.5 * this.F / cosSlope;
           double num7 = System.Math.Sqrt(num6 * num6 - 0.25 * this.F);
-          double num8 = num3 * num7 / num2;
+          double num8 = sinSlope * num7 / tanSlope;
           double num9 = this.CalculateSlopeByBase(0.5 * this.F);
           if (this.F < this.D)
             builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(this.B), DoubleConversions.ToFloat(this.LD - num9)));
@@ -523,15 +523,15 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
       {
         // When the tangent was replaced by Epsilon, HD / tan would blow up, so half of D is used
         // as the horizontal run instead.
-        double num10 = num2 == double.Epsilon ? this.D / 2.0 : this.HD / num2;
+        double num10 = tanSlope == double.Epsilon ? this.D / 2.0 : this.HD / tanSlope;
         double num11 = this.B - num10;
         builder.AddPointReal(dmdShape, new Vector2(0.0f, 0.0f));
         builder.AddPointReal(dmdShape, new Vector2(DoubleConversions.ToFloat(this.B), 0.0f));
         if (this._Roof.ParControlValue("SLOPEONDOWN"))
         {
-          double num12 = 0.5 * this.F / num1;
+          double num12 = 0.5 * this.F / cosSlope;
           double num13 = System.Math.Sqrt(num12 * num12 - 0.25 * this.F);
-          double num14 = num3 * num13 / num2;
+          double num14 = sinSlope * num13 / tanSlope;
           double num15 = this.CalculateSlopeByBase(0.5 * this.F);
           // num15 is clamped so the gable point never lies above LD.
           if (num15 < 0.0)
@@ -566,12 +566,12 @@ namespace FENRANIA.WCFDomain.Core.RoofLib
     {
       if (!this._Roof.ParControlValue("SLOPEONDOWN"))
         return;
-      double num1 = System.Math.Sin(this.SlopeMainRad);
-      if (num1 == 0.0)
-        num1 = double.Epsilon;
+      double sinSlope = System.Math.Sin(this.SlopeMainRad);
+      if (sinSlope == 0.0)
+        sinSlope = double.Epsilon;
       double num2 = 0.5 * this.F / System.Math.Cos(this.SlopeMainRad);
       double num3 = System.Math.Sqrt(num2 * num2 - 0.25 * this.F);
-      double num4 = num1 * num3;
+      double num4 = sinSlope * num3;
       double num5 = 0.5 * this.D * System.Math.Tan(this.SlopeMainRad);
       // Same as the right side slope, but measured against half of D. The shape starts at (D - F)
       // / 2 so that F is centred on D.

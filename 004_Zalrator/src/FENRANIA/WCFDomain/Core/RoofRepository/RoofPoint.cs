@@ -180,8 +180,8 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
 
         public RoofPoint SubstractVector(Vector2 vector)
         {
-            Vector2 addedVector = Vector2.Subtract(this.ToVector(), vector);
-            return new RoofPoint() { Verges = new List<RoofVerge>(), X = addedVector.X, Y = addedVector.Y };
+            Vector2 difference = Vector2.Subtract(this.ToVector(), vector);
+            return new RoofPoint() { Verges = new List<RoofVerge>(), X = difference.X, Y = difference.Y };
         }
 
     }

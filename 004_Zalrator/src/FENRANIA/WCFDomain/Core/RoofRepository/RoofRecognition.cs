@@ -271,11 +271,11 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
 
         public bool Recognize()
         {
-            // Sorting ascending means this takes the shortest outline verge, despite the name. It
+            // Sorting ascending means this takes the shortest outline verge. It
             // throws when there are no outline verges.
-            RoofVerge longestVerge = this.verges.Where(p=> p.IsOutlineVerge).OrderBy(k => k.VergeLength()).FirstOrDefault();
+            RoofVerge shortestVerge = this.verges.Where(p=> p.IsOutlineVerge).OrderBy(k => k.VergeLength()).FirstOrDefault();
             // Example: a shortest verge of 600 gives a delta of 150.
-            delta = Math.Round(longestVerge.VergeLength() / 4);
+            delta = Math.Round(shortestVerge.VergeLength() / 4);
             CreateSkeletonLayer(0);
             return true;
         }
@@ -288,14 +288,14 @@ namespace FENRANIA.WCFDomain.Core.RoofRepository
 
             for (int i = 0; i < wingVerges.Count; i++)
             {
-                var ivge = wingVerges[i];
-                var linInt = ivge.HalfWingLearFunc();
+                var wingVerge = wingVerges[i];
+                var linInt = wingVerge.HalfWingLearFunc();
                 // Throws when either neighbouring verge is missing.
-                var longerVerge = ivge.VergeP1.VergeLength() > ivge.VergeP2.VergeLength() ? ivge.VergeP1 : ivge.VergeP2;
-                var p1 = (longerVerge.Point1 == ivge.Point1 || longerVerge.Point1 == ivge.Point2) ? longerVerge.Point2 : longerVerge.Point1;
+                var longerVerge = wingVerge.VergeP1.VergeLength() > wingVerge.VergeP2.VergeLength() ? wingVerge.VergeP1 : wingVerge.VergeP2;
+                var p1 = (longerVerge.Point1 == wingVerge.Point1 || longerVerge.Point1 == wingVerge.Point2) ? longerVerge.Point2 : longerVerge.Point1;
                 var p2 = (p1 == longerVerge.Point1) ? longerVerge.Point2 : longerVerge.Point1;
                 Vector2 vector = longerVerge.GetVectorFrom(p2, p1);
-                RoofPoint newLine = ivge.VergeLinearFunc().Solve(linInt);
+                RoofPoint newLine = wingVerge.VergeLinearFunc().Solve(linInt);
                 RoofPoint newLine2 = newLine.SubstractVector(vector);
                 halfVerges.Add(new RoofVerge { IsRoofWing = false, Point1 = newLine, Point2 = newLine2, VergeType = RoofVergeType.HalfVerge });
 
