@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraReports written for this project (no registry serves DevExpress).
-// Report controls, bands, data bindings and calculated fields: only what the offer printout (001_Zalrator) uses.
+// Report controls, bands, data bindings and calculated fields: only what the offer printout (FENRANIA.Print) uses.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

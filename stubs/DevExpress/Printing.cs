@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraReports written for this project (no registry serves DevExpress).
-// Fonts, paper, alignment, pages and the watermark: only what the offer printout (001_Zalrator) uses.
+// Fonts, paper, alignment, pages and the watermark: only what the offer printout (FENRANIA.Print) uses.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
