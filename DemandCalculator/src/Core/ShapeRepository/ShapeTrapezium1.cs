@@ -10,9 +10,7 @@ namespace DemandCalculator.Core.ShapeRepository
     {
         public ShapeTrapezium1(string languageID) : base(languageID)
         {
-            // Shares its code string with ShapeTrapezium2, so the two cannot be told apart by
-            // code.
-            Code = "SR_SHAPETRAPEZIUM2";
+            Code = "SR_SHAPETRAPEZIUM1";
             Description = string.Empty;
 
             AddParameter("A", "A", 10000);
