@@ -64,7 +64,7 @@ namespace DemandCalculator.Core.Styles
             if (graphic is GraphicsSegment)
                 return segmentStyle;
 
-            if (graphic is GraphicsDashedLineStyle)
+            if (graphic is GraphicsDashedLine)
                 return lineDashedStyle;
 
             if (graphic is GraphicsSheetSoffit)
