@@ -142,19 +142,23 @@ namespace Zalrator.BLL.DCalc.Enumeration
                                                     gap.DmdPoints.ConvertDmdPointsToSysPoints().ToArray()))
                 {
                     // Cuts a gap that crosses the contour out of it and rebuilds the contour
-                    // points with IDs 1..n, so any IDs held earlier no longer match.
+                    // points. A point that stays keeps its ID, so IDs held earlier still match;
+                    // a new point takes the next free ID of the outline.
                     Point[] changed = MathAlgorithms.PolygonsSubstract(outline.ContourShape.DmdPoints.ConvertDmdPointsToSysPoints().ToArray(),
                                                     gap.DmdPoints.ConvertDmdPointsToSysPoints().ToArray());
 
                     outline.DmdShapes.Remove(gap);
 
+                    List<DmdPoint> oldPoints = outline.ContourShape.DmdPoints.ToList();
+                    int nextID = outline.DmdShapes.SelectMany(s => s.DmdPoints).Max(p => p.DmdPointID);
                     outline.ContourShape.DmdPoints.Clear();
 
                     for (int dmd = 0; dmd < changed.Length; dmd++)
                     {
+                        DmdPoint kept = oldPoints.FirstOrDefault(p => p.X == changed[dmd].X && p.Y == changed[dmd].Y);
                         outline.ContourShape.DmdPoints.Add(new DmdPoint()
                         {
-                            DmdPointID = dmd + 1,
+                            DmdPointID = kept != null ? kept.DmdPointID : ++nextID,
                             DmdShapeID = outline.ContourShape.DmdShapeID,
                             DmdShape = outline.ContourShape,
                             X = changed[dmd].X,
