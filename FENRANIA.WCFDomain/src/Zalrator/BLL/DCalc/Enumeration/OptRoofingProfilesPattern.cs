@@ -39,7 +39,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             Rect dim = DemandOperations.OutlineDimension(calculatingOutlineLayer.DmdOutline);
             int assemblyEffectiveWidth = calculatingOutlineLayer.EffectiveWidth;
             var layersOnLayer = calculatingOutlineLayer.DmdOutline.DmdOutlinesLayers
-                .Where(p => p.OptimizingProductRef?.DmdMaterialDefinitionID == 24).ToList();
+                .Where(p => p.OptimizingProductRef?.DmdMaterialDefinitionID == 24 && p != calculatingOutlineLayer).ToList();
             double xStart;
             double xEnd;
             int assemblyStep;
@@ -77,10 +77,9 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 xStep = -effectiveWidth;
                 assemblyStep = -assemblyEffectiveWidth;
                 xStart = dim.X + dim.Width;
-                // From the right the end is pushed one extra width past the left edge so the last
-                // strip still covers it. Example: X 0, width 5000, step 1000 starts at 5000 and
-                // ends at -1000.
-                xEnd = xStart - dim.Width - effectiveWidth;
+                // From the right the loop runs while a strip still reaches past the left edge.
+                // Example: X 0, width 5000, step 1000 starts at 5000 and ends at 0.
+                xEnd = xStart - dim.Width;
             }
             else
             {
@@ -99,9 +98,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 // True for the strip with no room for another one after it.
                 bool isLast = ((xPos + xStep >= (xEnd - lastOffset) && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromLeft) ||
                 (xPos + xStep <= xEnd && AssemblyDirection == RoofingAssemblyDirectionHorizontal.FromRight));
-                // The half-span is measured from zero, not from xStart, so it only marks the
-                // centre strip when the span starts at the origin.
-                bool isMiddle = ((( Math.Abs(xEnd- xStart) / 2 ).IsWithin( xPos, xPos + xStep,false))) ;
+                // True for the strip over the middle of the outline, in either direction.
+                bool isMiddle = (((dim.X + dim.Width / 2).IsWithin(Math.Min(xPos, xPos + xStep), Math.Max(xPos, xPos + xStep), false)));
                 if ((!PatternMatch(rowNo, isLast,isMiddle)))
                 {
                     rowNo++;
