@@ -49,7 +49,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
         }
 
         /// <summary>
-        /// This returns false even on success; callers must read Errors to see failures.
+        /// Returns true when the optimizer succeeds and no error is recorded; the reasons for false
+        /// are in Errors.
         /// </summary>
         public virtual bool CalculateRequirements(DmdOutlinesLayer selectOutlineLayer)
         {
@@ -70,6 +71,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 // as errors.
                 if (optimizer.RequirementsList.Count == 0)
                     errors.AddRange(selectOutlineLayer.OptimizationRecomendations);
+                result = errors.Count == 0;
             }
             catch (Exception ex)
             {
