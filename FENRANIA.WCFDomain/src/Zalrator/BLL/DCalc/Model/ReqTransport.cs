@@ -270,10 +270,6 @@ namespace Zalrator.BLL.DCalc.Model
 		{
 			get
 			{
-				// These two reads dereference the material before the null check below, so a
-				// missing material fails here rather than yielding an empty list.
-				DimensionRoundingMethod roundMethodKey = this.dmdObjectMaterialsRef.MaterialRoundingMethod.Key;
-				int qtyCalculationArg = this.dmdObjectMaterialsRef.QtyCalculationArg;
 				if (usageReferenceList == null)
 				{
 					Initialize();
@@ -282,8 +278,11 @@ namespace Zalrator.BLL.DCalc.Model
 				// The list is rebuilt from the outlines on every read, so each access reflects
 				// current placements and items added by callers are discarded.
 				usageReferenceList.Clear();
+				// Without a material the list stays empty.
 				if (DmdObjectMaterialsRef != null)
 				{
+					DimensionRoundingMethod roundMethodKey = this.dmdObjectMaterialsRef.MaterialRoundingMethod.Key;
+					int qtyCalculationArg = this.dmdObjectMaterialsRef.QtyCalculationArg;
 					foreach (DmdOutline outline in DmdObjectMaterialsRef.DmdObject.DmdOutlines)
 					{
 						// Only the first layer per outline matching the material's optimization
