@@ -487,7 +487,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
         /// <summary>
         /// Looks for an existing sheet entry by Width; when none is found, a new one is created
-        /// with Height set to the length, added to the material, and a change is raised.
+        /// with Width set to the length, added to the material, and a change is raised.
         /// </summary>
         public static ReqTransport FindReqTransport(DmdOutlinesLayer layer, double length)
         {
@@ -500,7 +500,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 rqTran.DmdObjectMaterialsRef = material;
                 rqTran.ReqType = ConstReqType;
                 rqTran.OptimizationProductID = layer.OptimizationProductID;
-                rqTran.Height = length;
+                rqTran.Width = length;
                 material.ResultsSheetList.Add(rqTran);
                 material.RaiseChange();
             }

@@ -23,7 +23,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
             result.DmdObjectMaterialsRef = dmdObjectMaterial;
             result.ReqType = ConstReqType;
             result.OptimizationProductID = layer.OptimizationProductID;
-            result.Height = length;
+            result.Width = length;
             dmdObjectMaterial.ResultsSheetList.Add(result);
             dmdObjectMaterial.RaiseChange();
         }

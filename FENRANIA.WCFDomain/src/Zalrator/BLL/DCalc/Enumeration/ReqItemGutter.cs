@@ -13,8 +13,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         {
             DmdObjectMaterial doMaterial = layer.DmdOutline.DmdObject.DmdObjectMaterialByID(layer);
 
-            // Matches on Width while a new item sets only Height to the length, so a transport
-            // created here is not found by a later call through this filter.
+            // Matches on Width, which a new item takes from the length.
             ReqTransport foundRH = doMaterial.ResultsSheetList.Where(p => p.Width == length).FirstOrDefault();
             if (foundRH == null)
             {
@@ -22,7 +21,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
                 foundRH.DmdObjectMaterialsRef = doMaterial;
                 foundRH.ReqType = ConstReqType;
                 foundRH.OptimizationProductID = layer.OptimizationProductID;
-                foundRH.Height = length;
+                foundRH.Width = length;
 
                 doMaterial.ResultsSheetList.Add(foundRH);
 
