@@ -89,8 +89,7 @@ namespace Zalrator.BLL.DCalc.Enumeration
         }
 
         /// <summary>
-        /// Unlike the other optimizers this one does not clear earlier results first, so running it
-        /// twice adds a second accessory.
+        /// Earlier results are cleared first, so running it twice keeps one accessory.
         /// </summary>
         public override bool Optimize(Zalrator.BLL.DCalc.Model.DmdOutlinesLayer OutlineLayer)
         {
@@ -98,6 +97,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
 
             try
             {
+                DeleteResults(OutlineLayer);
+
                 PrepareElements();
 
                 result = true;
