@@ -221,7 +221,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
                                 }
                             }
                         }
-                        req.CalculateRequirements(layer);
+                        if (layer != null)
+                        {
+                            req.CalculateRequirements(layer);
+                        }
                     }
                 }
             }
@@ -1243,11 +1246,11 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 foreach (var outline in this.DmdObject.DmdOutlines)
                 {
-                    List<DmdOutlinesLayer> soffitCoverLayers = new List<DmdOutlinesLayer>();
-                    productsSelected.ForEach(x => soffitCoverLayers.Add(outline.GetLayerForPolygon(x.OptimizingProductRef, outline.ContourShape.DmdShapeID)));
-
                     if (outline.ContourShape != null)
                     {
+                        List<DmdOutlinesLayer> soffitCoverLayers = new List<DmdOutlinesLayer>();
+                        productsSelected.ForEach(x => soffitCoverLayers.Add(outline.GetLayerForPolygon(x.OptimizingProductRef, outline.ContourShape.DmdShapeID)));
+
                         int pol = outline.ContourShape.DmdShapeID;
                         var layer = outline.GetLayerForPolygon(prod.OptimizingProduct, pol);
                         SetLayerDefaultParameters(layer);
@@ -1274,11 +1277,11 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 foreach (var outline in this.DmdObject.DmdOutlines)
                 {
-                    List<DmdOutlinesLayer> soffitCoverLayers = new List<DmdOutlinesLayer>();
-                    soffitCover.ForEach(x => soffitCoverLayers.Add(outline.GetLayerForPolygon(x.OptimizingProductRef, outline.ContourShape.DmdShapeID)));
-
                     if (outline.ContourShape != null)
                     {
+                        List<DmdOutlinesLayer> soffitCoverLayers = new List<DmdOutlinesLayer>();
+                        soffitCover.ForEach(x => soffitCoverLayers.Add(outline.GetLayerForPolygon(x.OptimizingProductRef, outline.ContourShape.DmdShapeID)));
+
                         int pol = outline.ContourShape.DmdShapeID;
                         var layer = outline.GetLayerForPolygon(prod.OptimizingProduct, pol);
                         SetLayerDefaultParameters(layer);
@@ -1304,11 +1307,11 @@ namespace Zalrator.BLL.DCalc.Enumeration
             {
                 foreach (var outline in this.DmdObject.DmdOutlines)
                 {
-                    List<DmdOutlinesLayer> soffitCoverLayers = new List<DmdOutlinesLayer>();
-                    products.ForEach(x => soffitCoverLayers.Add(outline.GetLayerForPolygon(x.OptimizingProductRef, outline.ContourShape.DmdShapeID)));
-
                     if (outline.ContourShape != null)
                     {
+                        List<DmdOutlinesLayer> soffitCoverLayers = new List<DmdOutlinesLayer>();
+                        products.ForEach(x => soffitCoverLayers.Add(outline.GetLayerForPolygon(x.OptimizingProductRef, outline.ContourShape.DmdShapeID)));
+
                         int pol = outline.ContourShape.DmdShapeID;
                         var layer = outline.GetLayerForPolygon(prod.OptimizingProduct, pol);
                         SetLayerDefaultParameters(layer);
@@ -1398,8 +1401,8 @@ namespace Zalrator.BLL.DCalc.Enumeration
                         {
                             // Double.Parse uses the current culture, so the decimal separator in
                             // the entries must match it.
-                            var posX = Double.Parse(position.Substring(position.IndexOf("!") + 1, (position.IndexOf("-") - position.IndexOf("!") - 1)));
-                            var posY = Double.Parse(position.Substring(position.IndexOf("-") + 1));
+                            var posX = Double.Parse(position.Substring(position.IndexOf("!") + 1, (position.IndexOf("-", position.IndexOf("!")) - position.IndexOf("!") - 1)));
+                            var posY = Double.Parse(position.Substring(position.IndexOf("-", position.IndexOf("!")) + 1));
 
                             var resToRemove = layer.ResultsList.Where(p => p.PositionX == posX && p.PositionY == posY).FirstOrDefault();
 
