@@ -86,8 +86,10 @@ namespace Zalrator.BLL.DCalc.Enumeration
         public static bool IsPointNearLineSegment(Point linePoint1, Point linePoint2, Point point3)
         {
             double lineLength = Math.Sqrt(Math.Pow(linePoint2.Y - linePoint1.Y, 2) + Math.Pow(linePoint2.X - linePoint1.X, 2));
-            double d = Math.Abs((linePoint2.Y - linePoint1.Y) * point3.X - (linePoint2.X - linePoint1.X) * point3.Y + linePoint2.X * linePoint1.Y - linePoint2.Y * linePoint1.X);
-            double distance = d / lineLength;
+            // The foot of the perpendicular is kept between the ends, so a point beyond an end is
+            // measured to that end, and a segment of zero length to its point.
+            double t = lineLength == 0 ? 0 : Math.Max(0, Math.Min(1, ((point3.X - linePoint1.X) * (linePoint2.X - linePoint1.X) + (point3.Y - linePoint1.Y) * (linePoint2.Y - linePoint1.Y)) / (lineLength * lineLength)));
+            double distance = Math.Sqrt(Math.Pow(linePoint1.X + t * (linePoint2.X - linePoint1.X) - point3.X, 2) + Math.Pow(linePoint1.Y + t * (linePoint2.Y - linePoint1.Y) - point3.Y, 2));
             return (distance < 10);
         }
 
