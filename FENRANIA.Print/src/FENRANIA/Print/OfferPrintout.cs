@@ -582,6 +582,7 @@ namespace FENRANIA.Print
         bool IsOpenVersion, PrintSections sectionsToPrint, PrintOptions printOptions, PrintVersion printVersion,
             string langID, bool printWatermark, string companyName, UserProfile profile, string id, string companyPath)
         {
+            CultureInfo culture = FENRANIA.Localization.DataTranslation.Culture;
             try
             {
                 string qrProductsCatalog = profile.CompanyParameterByNameStr("QR-PRODUCTS-CATALOG");
@@ -598,8 +599,8 @@ namespace FENRANIA.Print
                 printSettings.Add("QR-PRODUCTS-CATALOG", qrProductsCatalog);
                 printSettings.Add("QR-ACCESSORIES-CATALOG", qrAccessoriesCatalog);
                 printSettings.Add("QR-ASSEMBLY-MANUAL", qrAssemblyManual);
-                // Setting the culture changes a static used for all translations, so it must be
-                // set before the report is built, and it stays set for later calls.
+                // The culture is set on this thread before the report is built and is put back
+                // when the offer is done, so no other offer prints in this language.
                 FENRANIA.Localization.DataTranslation.Culture = new CultureInfo(langID);
 
                 DevExpress.XtraReports.UI.XtraReport report = CreateOfferDocumentPrintOut(document, offerVariantNumber, vatID, companyID, IsOpenVersion,
@@ -616,6 +617,10 @@ namespace FENRANIA.Print
             {
                 return null;
             }
+            finally
+            {
+                FENRANIA.Localization.DataTranslation.Culture = culture;
+            }
         }
 
         /// <summary>
@@ -625,6 +630,7 @@ namespace FENRANIA.Print
         bool IsOpenVersion, PrintSections sectionsToPrint, PrintOptions printOptions, PrintVersion printVersion,
             string langID, bool printWatermark, string companyName, string id)
         {
+            CultureInfo culture = FENRANIA.Localization.DataTranslation.Culture;
             try
             {
                 FENRANIA.Localization.DataTranslation.Culture = new CultureInfo(langID);
@@ -641,6 +647,10 @@ namespace FENRANIA.Print
             catch (Exception) //error
             {
                 return null;
+            }
+            finally
+            {
+                FENRANIA.Localization.DataTranslation.Culture = culture;
             }
         }
     }
