@@ -72,6 +72,8 @@ namespace Zalrator.Tests
             // Each 10 m eave takes two 4 m gutters and 2 m; the second 2 m comes from the first offcut.
             Assert.Equal(6, Pieces(planes, "Gutter 125").Count);
             Assert.Equal(new[] { 1.0, 1, 1, 1, 1 }, Material(planes, "Gutter 125").ResultsSheetList.Select(t => t.Quantity));
+            var layer = Pieces(planes, "Gutter 125").First().OutlineLayer;
+            Assert.Same(ReqItemGutter.FindReqTransport(layer, 3000), ReqItemGutter.FindReqTransport(layer, 3000));
         }
 
         [Fact]
@@ -101,13 +103,8 @@ namespace Zalrator.Tests
             var catalog = LoadCatalog();
             var planes = Planes(catalog);
             var outline = planes.DmdOutlines.Last();
-            foreach (var gap in new[] { new[] { 1500, -500, 2500, 1000 }, new[] { 3900, 2000, 5100, 2600 } })
-            {
-                var shape = new DmdShape { DmdShapeID = outline.DmdShapes.Count + 1, ShapeTypeID = 1, DmdOutline = outline };
-                foreach (var p in new[] { new[] { gap[0], gap[1] }, new[] { gap[2], gap[1] }, new[] { gap[2], gap[3] }, new[] { gap[0], gap[3] } })
-                    shape.DmdPoints.Add(new DmdPoint { DmdPointID = shape.DmdPoints.Count + 1, X = p[0], Y = p[1], DmdShape = shape });
-                outline.DmdShapes.Add(shape);
-            }
+            AddGap(outline, new[] { 1500, -500, 2500, 1000 });
+            AddGap(outline, new[] { 3900, 2000, 5100, 2600 });
 
             Run(planes, catalog, 1, Sheet);
 
@@ -118,11 +115,30 @@ namespace Zalrator.Tests
             Assert.Equal(new[] { -50.0, 2600 }, Pieces(planes, Sheet, "B").Where(s => s.PositionX == 4000).Select(s => s.PositionY).OrderBy(y => y));
         }
 
+        [Theory]
+        [InlineData("FromLeft", "P2", 8500)]
+        [InlineData("FromRight", "P3", 3500)]
+        public void OnlyMiddleLaysTheStripOverTheMiddleOfAnUnevenPlane(string direction, string outline, double strip)
+        {
+            var catalog = LoadCatalog();
+            var roof = Roof(catalog);
+            var product = Product(catalog, "Trapezoidal sheet T35 pattern");
+            product.CalibrationDefByName("ASSEMBLY_PATTERN").CalibrationParamValue = "OnlyMiddle";
+            product.CalibrationDefByName("HORIZONTAL_ASSEMBLY_DIRECTION").CalibrationParamValue = direction;
+
+            Run(roof, catalog, 1, "Trapezoidal sheet T35 pattern");
+
+            // P2 runs from X 4500 to 14000 and P3 from 0 to 7500.
+            Assert.Equal(new[] { strip }, Pieces(roof, "Trapezoidal sheet T35 pattern", outline).Select(s => s.PositionX));
+        }
+
         [Fact]
         public void MissingOptimizerClassOrDefinitionIsReportedNotThrown()
         {
             var catalog = LoadCatalog();
             var planes = Planes(catalog);
+            var first = planes.DmdOutlines.First();
+            Assert.True(new RequirementsGen(planes).CalculateRequirements(first.GetLayerForPolygon(Product(catalog, Sheet), first.ContourShape.DmdShapeID)));
             var outline = planes.DmdOutlines.Last();
             var layer = outline.GetLayerForPolygon(Product(catalog, Sheet), outline.ContourShape.DmdShapeID);
             catalog.MaterialSystem.DmdMaterialDefinitions.Single(d => d.DmdMaterialDefinitionID == 1).OptimizationClass = "OptNothing";
@@ -192,6 +208,8 @@ namespace Zalrator.Tests
 
             Assert.Equal(9, Pieces(planes, Sheet, "B").Count);
             Assert.Equal(19 * 5.05, Material(planes, Sheet).Qty, 6);
+            // A stock entry not yet given to a material has no pieces.
+            Assert.Equal(0, new ReqTransport().QuantityToPay);
             Assert.True(sheet.OutlineLayer.HumanAdjustment);
         }
 

@@ -53,6 +53,15 @@ namespace Zalrator.Tests
             new OptProductSet(dmdObject).Optimize(productSet);
         }
 
+        /// <summary>Adds a rectangular gap, given as x1, y1, x2, y2, to the outline.</summary>
+        internal static void AddGap(DmdOutline outline, int[] gap)
+        {
+            var shape = new DmdShape { DmdShapeID = outline.DmdShapes.Count + 1, ShapeTypeID = 1, DmdOutline = outline };
+            foreach (var p in new[] { new[] { gap[0], gap[1] }, new[] { gap[2], gap[1] }, new[] { gap[2], gap[3] }, new[] { gap[0], gap[3] } })
+                shape.DmdPoints.Add(new DmdPoint { DmdPointID = shape.DmdPoints.Count + 1, X = p[0], Y = p[1], DmdShape = shape });
+            outline.DmdShapes.Add(shape);
+        }
+
         internal static DmdObjectMaterial Material(DmdObject dmdObject, string name)
         {
             return dmdObject.DmdObjectMaterials.Single(m => m.OptimizingProduct.OptimizingProductName == name);
@@ -86,11 +95,19 @@ namespace Zalrator.Tests
         [InlineData("OnlyLeft", new[] { 0 })]
         [InlineData("OnlyLeftAndRight", new[] { 0, 9 })]
         [InlineData("UserCustom", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 })]
-        public void CoverPatternChoosesTheStripsThatAreLaid(string pattern, int[] strips)
+        [InlineData("OnlyLeftAndRight", new[] { 0, 9 }, "FromRight")]
+        [InlineData(null, new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 })]
+        public void CoverPatternChoosesTheStripsThatAreLaid(string pattern, int[] strips, string direction = "FromLeft")
         {
             var catalog = LoadCatalog();
             var planes = Planes(catalog);
-            Product(catalog, "Trapezoidal sheet T35 pattern").CalibrationDefByName("ASSEMBLY_PATTERN").CalibrationParamValue = pattern;
+            var product = Product(catalog, "Trapezoidal sheet T35 pattern");
+            // No pattern definition at all lays every strip.
+            if (pattern == null)
+                product.CalibrationDefList.Remove(product.CalibrationDefByName("ASSEMBLY_PATTERN"));
+            else
+                product.CalibrationDefByName("ASSEMBLY_PATTERN").CalibrationParamValue = pattern;
+            product.CalibrationDefByName("HORIZONTAL_ASSEMBLY_DIRECTION").CalibrationParamValue = direction;
 
             Run(planes, catalog, 1, "Trapezoidal sheet T35 pattern");
 
@@ -134,9 +151,13 @@ namespace Zalrator.Tests
         {
             var catalog = LoadCatalog();
             var roof = Roof(catalog);
+            var req = new RequirementsGen(roof);
+            roof.Calculator = req;
 
             Run(roof, catalog, 1, "Ceramic roof tile", "Ridge tile");
 
+            // P4, the last plane, has no ridge edge, so it is not calculated and leaves no error.
+            Assert.Empty(req.Errors);
             Assert.Equal(1322, Material(roof, "Ceramic roof tile").Qty);
             // Ridge tiles only on the two planes that reach the ridge with a contour edge.
             Assert.Equal(new[] { "P1", "P3" }, roof.DmdOutlines.Where(o => Pieces(roof, "Ridge tile", o.OutlineName).Count > 0).Select(o => o.OutlineName));
@@ -170,6 +191,9 @@ namespace Zalrator.Tests
             // Each eave takes as many 1900 mm bars as cover it: 14, 7, 5 and 10 m.
             Assert.Equal(new[] { 8, 4, 3, 6 }, roof.DmdOutlines.Select(o => Pieces(roof, "Eaves flashing", o.OutlineName).Count));
             Assert.Equal(21 * 1.9, Material(roof, "Eaves flashing").Qty, 6);
+            // A stock length is looked up by its length, so asking twice finds the same entry.
+            var layer = Pieces(roof, "Eaves flashing").First().OutlineLayer;
+            Assert.Same(ReqItemFlashing.FindReqTransport(layer, 3000), ReqItemFlashing.FindReqTransport(layer, 3000));
         }
 
         [Fact]
@@ -181,6 +205,8 @@ namespace Zalrator.Tests
             var layer = outline.GetLayerForPolygon(Product(catalog, "Corner piece"), outline.ContourShape.DmdShapeID);
             layer.PointsList.Add(2);
             layer.PointsList.Add(3);
+            // A gap over the eaves is cut out of the contour first; the marked points keep their IDs.
+            AddGap(outline, new[] { 1500, -500, 2500, 1000 });
 
             Run(planes, catalog, 1, "Corner piece");
 
@@ -198,6 +224,9 @@ namespace Zalrator.Tests
 
             // MULTIPLIER 1 and DIVISOR 10: one vent for every 10 m2, rounded to the product precision.
             Assert.Equal(planes.DmdOutlines.Sum(o => Math.Round(o.OutlineArea / 10, 2)), Material(planes, "Roof vent").Qty, 6);
+            // A second run replaces the vents of the first.
+            Run(planes, catalog, 1, "Roof vent");
+            Assert.Equal(planes.DmdOutlines.Count, Pieces(planes, "Roof vent").Count);
         }
 
         [Fact]
@@ -221,6 +250,9 @@ namespace Zalrator.Tests
         {
             var catalog = LoadCatalog();
             var roof = Roof(catalog);
+
+            // An outline without a contour shape is passed over.
+            roof.DmdOutlines.Add(new DmdOutline { DmdObject = roof, OutlineName = "empty" });
 
             Run(roof, catalog, 6, "Soffit board", "Soffit border");
 
@@ -283,6 +315,7 @@ namespace Zalrator.Tests
             // Whole rails share the first stock entry; each cut piece takes room left on a bar.
             Assert.Equal(24, Material(planes, "PV rail").ResultsSheetList.First().Quantity);
             Assert.All(Material(planes, "PV rail").ResultsSheetList.Skip(1), t => Assert.InRange(t.Quantity, 0, 1.000001));
+            Assert.Same(ReqItemPvRail.FindReqTransport(rails[0].OutlineLayer, 580), ReqItemPvRail.FindReqTransport(rails[0].OutlineLayer, 580));
         }
 
         [Fact]
@@ -295,12 +328,15 @@ namespace Zalrator.Tests
             productSet.ProductSetMembers.Add(new ProductSetMember { OptimizingProduct = panel, Selected = true });
             var limit = new List<ProductLimitJS> { new ProductLimitJS { ProductID = panel.OptimizingProductID.ToString(), Limit = 25 } };
 
-            new OptProductSet(planes, limit, null).Optimize(productSet, new List<string> { "AA_B!300-300" });
+            // An outline name may hold a hyphen too.
+            planes.DmdOutlines.First().OutlineName = "A-1";
 
-            Assert.Equal(16, Pieces(planes, "PV panel 400W", "A").Count);
+            new OptProductSet(planes, limit, null).Optimize(productSet, new List<string> { "AA_B!300-300", "AA_A-1!300-300" });
+
+            Assert.Equal(15, Pieces(planes, "PV panel 400W", "A-1").Count);
             Assert.Equal(8, Pieces(planes, "PV panel 400W", "B").Count);
-            Assert.DoesNotContain(Pieces(planes, "PV panel 400W", "B"), p => p.PositionX == 300 && p.PositionY == 300);
-            Assert.Equal(24, Material(planes, "PV panel 400W").Qty);
+            Assert.DoesNotContain(Pieces(planes, "PV panel 400W"), p => p.PositionX == 300 && p.PositionY == 300);
+            Assert.Equal(23, Material(planes, "PV panel 400W").Qty);
         }
 
         [Fact]

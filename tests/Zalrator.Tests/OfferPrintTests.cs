@@ -60,6 +60,8 @@ namespace Zalrator.Tests
 
             string full = Full(document, PrintVersion.Full);
             string simple = Text(OfferPrintout.GetOfferSimpleBuffer(document, 0, "", 0, false, new PrintSections("1000"), new PrintOptions("0"), PrintVersion.Full, "en-US", false, "", "selbeto2"));
+            // The language of one offer is not left set for the next.
+            Assert.Null(FENRANIA.Localization.DataTranslation.Culture);
 
             foreach (string text in new[] { full, simple })
             {
